@@ -173,6 +173,9 @@ namespace SupervisionTool
                         // コンフィグ情報設定ファイル
                         SSCommon.LoadConfigurationDataFile();
 
+                        // 入力チェック設定ファイル
+                        SSCommon.IsInputStyleFileLoad();
+
                         // FileSystemの読み込み
                         if (SSCommon.IsLoadFileSystemData() == false)
                         {

@@ -350,6 +350,9 @@ namespace SupervisionTool.Commons
 
                 // configファイルから文言を取得
                 returnValue = GetConfigMemberXML();
+
+                // Grid column styles of the language (widths, shown, required).
+                SSCommon.IsListHeaderStyleFileLoad();
             }
             catch (Exception ex)
             {
@@ -426,7 +429,7 @@ namespace SupervisionTool.Commons
             try
             {
                 //EXEの配下にパスを取得する
-                string filePass = System.Windows.Forms.Application.StartupPath + "\\Config" + SSCommon.g_FileDetailCaptionList;
+                string filePass = SSCommon.LocalPath(System.Windows.Forms.Application.StartupPath + "\\Config" + SSCommon.g_FileDetailCaptionList);
                 // Of the three readers only this one logs a missing file; the dialog and config
                 // readers return false silently.
                 if (!File.Exists(filePass))
@@ -1052,7 +1055,7 @@ namespace SupervisionTool.Commons
             try
             {
                 //EXEの配下にパスを取得する
-                string filePass = System.Windows.Forms.Application.StartupPath + "\\Config" + SSCommon.g_FileDialogCaptionList;
+                string filePass = SSCommon.LocalPath(System.Windows.Forms.Application.StartupPath + "\\Config" + SSCommon.g_FileDialogCaptionList);
                 if (!File.Exists(filePass))
                 {
                     return returnValue;
@@ -1262,7 +1265,7 @@ namespace SupervisionTool.Commons
             try
             {
                 //EXEの配下にパスを取得する
-                string filePass = System.Windows.Forms.Application.StartupPath + "\\Config" + SSCommon.g_FileConfigCaptionList;
+                string filePass = SSCommon.LocalPath(System.Windows.Forms.Application.StartupPath + "\\Config" + SSCommon.g_FileConfigCaptionList);
                 if (!File.Exists(filePass))
                 {
                     return returnValue;

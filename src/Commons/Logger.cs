@@ -47,7 +47,7 @@ namespace SupervisionTool.Commons
             rwl.AcquireWriterLock(Timeout.Infinite);
             try
             {
-                using (StreamWriter writer = new StreamWriter(strPath, true, SSCommon.g_FileFormatEncoding))
+                using (StreamWriter writer = new StreamWriter(SSCommon.LocalPath(strPath), true, SSCommon.g_FileFormatEncoding))
                 {
                     // 結果をログファイルに書き込む
                     writer.WriteLine(msg);
@@ -72,7 +72,7 @@ namespace SupervisionTool.Commons
             try
             {
                 // line 毎にデータ処理する。
-                using (StreamWriter writer = new StreamWriter(strPath, false, SSCommon.g_FileFormatEncoding))
+                using (StreamWriter writer = new StreamWriter(SSCommon.LocalPath(strPath), false, SSCommon.g_FileFormatEncoding))
                 {
                     for (int i = 0; i < strLines.Length; i++)
                     {

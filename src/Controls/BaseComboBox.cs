@@ -118,6 +118,36 @@ namespace SupervisionTool.Controls
                 throw;
             }
         }
+
+        /// <summary>アイテム設定 (list of item objects)</summary>
+        /// <typeparam name="T">Item class; one item is made per dictionary entry</typeparam>
+        /// <param name="dics">コンボボックス用Dictionary (key = value member, value = shown text)</param>
+        /// <remarks>A key that is a whole number is kept as an int, so a caller can select the
+        /// item through SelectedValue with the stored int value.</remarks>
+        public void SetItems<T>(Dictionary<string, string> dics) where T : ComboBoxItem, new()
+        {
+            try
+            {
+                List<T> items = new List<T>();
+                foreach (KeyValuePair<string, string> pair in dics)
+                {
+                    int iKey;
+                    T item = new T();
+                    item.Key = int.TryParse(pair.Key, out iKey) ? (object)iKey : pair.Key;
+                    item.Value = pair.Value;
+                    items.Add(item);
+                }
+
+                this.DataSource = null;
+                this.ValueMember = "Key";
+                this.DisplayMember = "Value";
+                this.DataSource = items;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
         #endregion
 
         #region "イベント"
@@ -224,5 +254,21 @@ namespace SupervisionTool.Controls
 
         private const string m_Value = "VALUE";
         #endregion
+    }
+
+    /// <summary>One item of a combo box: the value behind it (Key) and the text shown (Value).</summary>
+    public class ComboBoxItem
+    {
+        /// <summary>Value member of the item</summary>
+        public object Key { get; set; }
+
+        /// <summary>Text shown for the item</summary>
+        public string Value { get; set; }
+
+        /// <summary>The shown text</summary>
+        public override string ToString()
+        {
+            return this.Value;
+        }
     }
 }

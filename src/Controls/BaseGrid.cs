@@ -201,6 +201,22 @@ namespace SupervisionTool.Controls
                 List<string> rstrKey = new List<string>();
                 string colName = string.Empty;
 
+                // The columns are the terminal list entries ("TRMONI_") of the language's header
+                // styles, in file order, with their stored width and visibility.
+                int styleCol = 0;
+                foreach (ListHeaderStyle style in MainDataList.HeaderStyles.Values)
+                {
+                    if (style.KeyName.StartsWith("TRMONI_") && styleCol < this.Cols.Count)
+                    {
+                        this.Cols[styleCol].Name = style.KeyName;
+                        this.Cols[styleCol].Width = style.Width;
+                        this.Cols[styleCol].Visible = style.Visible;
+                        styleCol++;
+                    }
+                }
+
+                this.Cols.Count = styleCol;
+
                 for (int i = 0; i < this.Cols.Count; i++)
                 {
                     colName = this.Cols[i].Name;

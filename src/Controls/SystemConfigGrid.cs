@@ -594,7 +594,7 @@ namespace SupervisionTool.Controls
             int intColumn = 0;
             try
             {
-                string xmlFilePath = SSCommon.g_ApplicationPath + "\\Config" + SSCommon.g_FileHeaderCaptionList;
+                string xmlFilePath = SSCommon.LocalPath(SSCommon.g_ApplicationPath + "\\Config" + SSCommon.g_FileHeaderCaptionList);
 
                 if (!System.IO.File.Exists(xmlFilePath))
                 {

@@ -403,11 +403,11 @@ namespace SupervisionTool.Dialogs {
 
                 if(oldSysName != this.txtSysName.Text) {
                     string oldFilePath = SSCommon.g_ProgramDataPath + MainDataList.SupervisionData.strLastSessionRelativePath;   // 変更前のシステム設定ファイルが書き込まれたフォルダ
-                    tmpFilePath = Path.GetDirectoryName(oldFilePath);   // 変更前のシステム名を含まないファイルパス
+                    tmpFilePath = Path.GetDirectoryName(SSCommon.LocalPath(oldFilePath));   // 変更前のシステム名を含まないファイルパス
 
                     // 変更前のシステム設定ファイルが書き込まれたフォルダ名を変更後のシステム名に変更
                     tmpFilePath = tmpFilePath + @"\" + this.txtSysName.Text;
-                    Directory.Move(oldFilePath, tmpFilePath);
+                    Directory.Move(SSCommon.LocalPath(oldFilePath), SSCommon.LocalPath(tmpFilePath));
 
                     // システム設定ファイルのパス変更
                     SSCommon.g_LoadSystemDirectry = tmpFilePath;
@@ -415,7 +415,7 @@ namespace SupervisionTool.Dialogs {
                     MainDataList.SupervisionData.strLastSessionRelativePath = newFileDir;
                 } else {
                     tmpFilePath = SSCommon.g_ProgramDataPath + MainDataList.SupervisionData.strLastSessionRelativePath;   // 変更前のシステム設定ファイルが書き込まれたフォルダ
-                    tmpFilePath = Path.GetDirectoryName(tmpFilePath);   // 変更前のシステム名を含まないファイルパス
+                    tmpFilePath = Path.GetDirectoryName(SSCommon.LocalPath(tmpFilePath));   // 変更前のシステム名を含まないファイルパス
                     tmpFilePath = tmpFilePath + @"\" + this.txtSysName.Text;
                 }
 
@@ -813,7 +813,6 @@ namespace SupervisionTool.Dialogs {
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.lblSetting);
             this.Controls.Add(this.shcTitle);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "SupervisionToolSetting";
             this.Text = "SupervisionToolSetting";
             this.grbSupport.ResumeLayout(false);

@@ -754,8 +754,8 @@ namespace SupervisionTool.Displays
         {
             try
             {
-                MainDisplay mDisp = (MainDisplay)MdiParent;
-                mDisp.CheckChildDisplay((int)MainDisplay.DisplayName.MAIN);
+                Parent mDisp = (Parent)MdiParent;
+                mDisp.CheckChildDisplay((int)Displays.Parent.DisplayName.MAIN);
             }
             catch (Exception ex)
             {
@@ -778,15 +778,15 @@ namespace SupervisionTool.Displays
                     // 保存が正常終了した場合、操作状態画面に戻る
                     if (true == blnIsRet)
                     {
-                        MainDisplay mDisp = (MainDisplay)MdiParent;
-                        mDisp.CheckChildDisplay((int)MainDisplay.DisplayName.OPERATIONSTATUS);
+                        Parent mDisp = (Parent)MdiParent;
+                        mDisp.CheckChildDisplay((int)Displays.Parent.DisplayName.OPERATIONSTATUS);
                     }
                 }
                 else
                 {
                     // ｴﾝｼﾞﾆｱﾘﾝｸﾞ情報に変更がない場合は、操作状態画面に戻る
-                    MainDisplay mDisp = (MainDisplay)MdiParent;
-                    mDisp.CheckChildDisplay((int)MainDisplay.DisplayName.OPERATIONSTATUS);
+                    Parent mDisp = (Parent)MdiParent;
+                    mDisp.CheckChildDisplay((int)Displays.Parent.DisplayName.OPERATIONSTATUS);
                 }
             }
             catch (Exception ex)

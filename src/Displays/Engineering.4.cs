@@ -777,7 +777,7 @@ namespace SupervisionTool.Displays
                 // ErrChkCommon.IsInputItem takes a key naming the field's rule plus the text, and
                 // returns false when the text is rejected.
                 ErrChkCommon cls = new ErrChkCommon();
-                String[] fraudString = SSCommon.g_FraudStrings;
+                char[] fraudString = SSCommon.g_FraudStrings;
                 // 文字数ﾁｪｯｸ用
                 bool strLength = false;
 

@@ -2,14 +2,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
-using SupervisionTool.FPDT_NS;
 using System;
 using SupervisionTool.Forms;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using System.Reflection;
-using SupervisionTool.Maintenance.Maintenance;
-using SupervisionTool.Application;
 using SupervisionTool.Controls;
 using Microsoft.VisualBasic.PowerPacks;
 

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using SupervisionTool.Commons;
 using SupervisionTool.Transmissions;
-using SupervisionTool.ControlsData;
 using SupervisionTool.ConfigFiles;
 using SupervisionTool.Forms;
 
@@ -493,6 +492,8 @@ namespace SupervisionTool.Displays
                 // abnormal list, so stations finishing together are handled one at a time.
                 lock (m_lockAddTroubleDataObject)
                 {
+                    // The watch result turns abnormal with the first abnormal terminal (header of the mails).
+                    if (!sAbnormalData.Success) SupervisionFlg.blnTroubleOverWatchResult = false;
                     //異常処理が存在した場合は、メールを作成する。
                     if (!sAbnormalData.Success && this.g_sTroubleOverwatchThreadData.bMailSend)
                     {
@@ -646,6 +647,7 @@ namespace SupervisionTool.Displays
                     }
                     else
                     {
+                        SendWatchEndMail(false);
                         //EVENT終了通知
                         if (IntPtr.Zero != SSCommon.g_hTroubleMsgEndEvent)
                         {

@@ -15,8 +15,6 @@ using SupervisionTool.ConfigFiles;
 using SupervisionTool.Commons;
 using SupervisionTool.Transmissions;
 using SupervisionTool.Displays;
-using SupervisionTool.Const;
-using SupervisionTool.Widgets;
 
 /// <summary>
 /// 親画面
@@ -433,6 +431,7 @@ namespace SupervisionTool.Displays
 								}
 							}
 						}else{
+						    SendWatchEndMail(true);
 						    if(IntPtr.Zero != SSCommon.g_hLineMsgEndEvent &&
 								!SSCommon.SetEvent(SSCommon.g_hLineMsgEndEvent))
 							{
@@ -476,6 +475,7 @@ namespace SupervisionTool.Displays
 					throw new ApplicationException(MessageCommon.MsgWarOverWatchDataNotFound.Replace("[ReplaceString]",MessageCommon.MsgTroubleWatch));
 				}
 				SupervisionFlg.TroubleWatchStartDateTime = DateTime.Now;
+				SupervisionFlg.blnTroubleOverWatchResult = true;
 
 				// メールの一時ファイルが残っていたら削除する
 				string strWorkMailFilePath = SSCommon.CreateMailWorkFileName(false);

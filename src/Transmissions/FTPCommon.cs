@@ -123,7 +123,7 @@ namespace SupervisionTool.Transmissions
                 // Per-terminal folder: terminal "12" gives ...\Log_OfUser\12\, and the trailing
                 // backslash lets the file name be appended. The folder is created before the
                 // download so the local write has somewhere to go.
-                strPath = SSCommon.g_LoadSystemDirectry + "\\Log_OfUser\\" + tstrTerNum + "\\";
+                strPath = SSCommon.LocalPath(SSCommon.g_LoadSystemDirectry + "\\Log_OfUser\\" + tstrTerNum + "\\");
 
                 string strUser = string.Empty;
                 string strPw = string.Empty;
@@ -220,7 +220,7 @@ namespace SupervisionTool.Transmissions
                     // The key file id_rsa is read from the exe folder that Program stores; because
                     // it is loaded inside the try, a missing or unreadable key ends as a logged
                     // false.
-                    PrivateKeyFile pkf = new PrivateKeyFile(SSCommon.g_ApplicationPath + "\\id_rsa", "YOUR_KEY_PASSPHRASE");
+                    PrivateKeyFile pkf = new PrivateKeyFile(SSCommon.LocalPath(SSCommon.g_ApplicationPath + "\\id_rsa"), "YOUR_KEY_PASSPHRASE");
                     var conn = new PrivateKeyConnectionInfo(url, 22, user, new[] { pkf });
 
 

@@ -530,7 +530,7 @@ namespace SupervisionTool.Transmissions
                             //機器数
                             stringResult = stringResult + "&&&" + StrShortChangeByte(162, byteMsg);
                         }
-                        else if (tcpMsgType.Equals("00"))
+                        else if (tmpString[0].Equals("00"))
                         {
                             //SVエラー通知の場合、使用が不可能と判断して固定値を設定する
                             stringResult = stringResult + "&&&" + "OUT";

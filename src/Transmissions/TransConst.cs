@@ -492,6 +492,25 @@ namespace SupervisionTool.Transmissions
         public const ushort TERM_INFO_OPTION_IN6				= 0x2000;
 
         /// <summary>
+        /// Keys of g_dicTermInfoMessage by bit value (1 to 8192), used when the captions of the
+        /// current language are set into the dictionary.
+        /// </summary>
+        public const UInt16 TERM_ONE_BYTE                               = 1;
+        public const UInt16 TERM_TWO_BYTE                               = 2;
+        public const UInt16 TERM_FOUR_BYTE                              = 4;
+        public const UInt16 TERM_EIGHT_BYTE                             = 8;
+        public const UInt16 TERM_SIXTEEN_BYTE                           = 16;
+        public const UInt16 TERM_THIRTYTWO_BYTE                         = 32;
+        public const UInt16 TERM_SIXTYFOUR_BYTE                         = 64;
+        public const UInt16 TERM_ONEHUNDREDTWENTYEIGHT_BYTE             = 128;
+        public const UInt16 TERM_TWOHUNDREDFIFTYSIX_BYTE                = 256;
+        public const UInt16 TERM_FIVEHUNDREDTWELVE_BYTE                 = 512;
+        public const UInt16 TERM_ONETHOUSANDTWENTYFOUR_BYTE             = 1024;
+        public const UInt16 TERM_TWOTHOUSANDFORTYEIGHT_BYTE             = 2048;
+        public const UInt16 TERM_FOURTHOUSANDNINETYSIX_BYTE             = 4096;
+        public const UInt16 TERM_EIGHTTHOUSANDONEHUNDREDNINETYTWO_BYTE  = 8192;
+
+        /// <summary>
         /// 端末情報メッセージ辞書.
         /// </summary>
         public static Dictionary<ushort, string> g_dicTermInfoMessage = new Dictionary<ushort, string>()
