@@ -1156,7 +1156,8 @@ namespace SupervisionTool
 
                     if (!string.IsNullOrEmpty(strReq))
                     {
-                        strReq      += System.Environment.NewLine;
+                        // SMTP lines end in CRLF on every OS (Environment.NewLine is "\n" off Windows)
+                        strReq      = strReq.Replace(System.Environment.NewLine, "\r\n") + "\r\n";
 
                         byte[]      bytReq      = Encoding.GetEncoding("utf-8").GetBytes(strReq);
                         ioStream.Write(bytReq, 0, bytReq.Length);

@@ -22,7 +22,10 @@ PASS=${SFTP_PASS:-sftp-pass}
 
 stop() {
     if [ -f "$RUN/sshd.pid" ]; then
-        kill "$(cat "$RUN/sshd.pid")" 2>/dev/null || true
+        pid=$(cat "$RUN/sshd.pid")
+        kill "$pid" 2>/dev/null || true
+        i=0
+        while kill -0 "$pid" 2>/dev/null && [ $i -lt 50 ]; do sleep 0.1; i=$((i + 1)); done
         rm -f "$RUN/sshd.pid"
     fi
     if id "$USER_NAME" >/dev/null 2>&1; then userdel "$USER_NAME" 2>/dev/null || true; fi

@@ -15,6 +15,8 @@ import hmac
 import itertools
 import os
 import secrets
+import shutil
+import signal
 import ssl
 import subprocess
 import tempfile
@@ -75,11 +77,24 @@ def make_tls_context(cert_path):
     key = os.path.join(folder, "server.key")
     subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "30",
                     "-keyout", key, "-out", cert_path, "-subj", "/CN=localhost",
-                    "-addext", "subjectAltName=DNS:localhost,IP:127.0.0.1"],
+                    "-addext", "subjectAltName=DNS:localhost,DNS:127.0.0.1,IP:127.0.0.1"],
                    check=True, capture_output=True)
     context = ssl.create_default_context(ssl.Purpose.CLIENT_AUTH)
     context.load_cert_chain(cert_path, key)
     return context
+
+
+def trust(cert_path, folder):
+    os.makedirs(folder, exist_ok=True)
+    name = subprocess.run(["openssl", "x509", "-noout", "-subject_hash", "-in", cert_path],
+                          check=True, capture_output=True, text=True).stdout.strip()
+    n = 0
+    while os.path.exists(os.path.join(folder, f"{name}.{n}")):
+        n += 1
+    path = os.path.join(folder, f"{name}.{n}")
+    shutil.copyfile(cert_path, path)
+    print("trusted", path, flush=True)
+    return path
 
 
 def main():
@@ -91,14 +106,18 @@ def main():
     parser.add_argument("--password", required=True)
     parser.add_argument("--folder", required=True, help="where each received mail is kept")
     parser.add_argument("--cert", help="where the certificate (PEM) is written; default a temp file")
+    parser.add_argument("--trust-dir", help="also put the certificate into this OpenSSL hashed folder "
+                        "(Mono: ~/.config/.mono/new-certs/Trust) until the server stops")
     args = parser.parse_args()
     os.makedirs(args.folder, exist_ok=True)
 
-    context = None
+    context = trusted = None
     if args.mode != "plain":
         cert = args.cert or os.path.join(tempfile.mkdtemp(prefix="smtp_stub_"), "server.crt")
         context = make_tls_context(cert)
         print("certificate", cert, flush=True)
+        if args.trust_dir:
+            trusted = trust(cert, args.trust_dir)
 
     handler = Handler(args)
 
@@ -111,12 +130,15 @@ def main():
     server = loop.run_until_complete(loop.create_server(
         factory, args.host, args.port, ssl=context if args.mode == "tls" else None))
     print(f"listening {args.host}:{args.port} mode={args.mode}", flush=True)
+    loop.add_signal_handler(signal.SIGTERM, loop.stop)
     try:
         loop.run_forever()
     except KeyboardInterrupt:
         pass
     finally:
         server.close()
+        if trusted:
+            os.remove(trusted)
 
 
 if __name__ == "__main__":

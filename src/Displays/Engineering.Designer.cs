@@ -109,7 +109,7 @@ namespace SupervisionTool.Displays
             this.cmbLineNormal1 = new SupervisionTool.Controls.BaseComboBox();
             this.cmbLineNormal2 = new SupervisionTool.Controls.BaseComboBox();
             this.cmbLineNormal3 = new SupervisionTool.Controls.BaseComboBox();
-            this.lblSendTriggerLineRange = new System.Windows.Forms.Label();
+            this.label5 = new System.Windows.Forms.Label();
             this.lblMailSendLineAbnormal = new System.Windows.Forms.Label();
             this.cmbLineAbnormal1 = new SupervisionTool.Controls.BaseComboBox();
             this.cmbLineAbnormal2 = new SupervisionTool.Controls.BaseComboBox();
@@ -125,7 +125,6 @@ namespace SupervisionTool.Displays
             this.cmbTroubleAbnormal2 = new SupervisionTool.Controls.BaseComboBox();
             this.cmbTroubleAbnormal3 = new SupervisionTool.Controls.BaseComboBox();
             this.lblSendTriggerTroubleAbnormalRange = new System.Windows.Forms.Label();
-            this.label5 = new System.Windows.Forms.Label();
             this.lblMailSubmitTriggerName = new System.Windows.Forms.Label();
             this.lblMailSubmitTriggerSubject = new System.Windows.Forms.Label();
             this.lblMailTitleLineNormal = new System.Windows.Forms.Label();
@@ -140,6 +139,7 @@ namespace SupervisionTool.Displays
             this.lblMailTitleTroubleAbnormal = new System.Windows.Forms.Label();
             this.txtSMTPTroubleTitleAbnormal = new SupervisionTool.Controls.BaseTextBox();
             this.lblSendTriggerNameTroubleAbnormalRange = new System.Windows.Forms.Label();
+            this.lblSendTriggerLineRange = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.lblMailServerNameRangeAst1 = new System.Windows.Forms.Label();
@@ -661,7 +661,7 @@ namespace SupervisionTool.Displays
             this.plMailSetting.Controls.Add(this.cmbLineNormal1);
             this.plMailSetting.Controls.Add(this.cmbLineNormal2);
             this.plMailSetting.Controls.Add(this.cmbLineNormal3);
-            this.plMailSetting.Controls.Add(this.lblSendTriggerLineRange);
+            this.plMailSetting.Controls.Add(this.label5);
             this.plMailSetting.Controls.Add(this.lblMailSendLineAbnormal);
             this.plMailSetting.Controls.Add(this.cmbLineAbnormal1);
             this.plMailSetting.Controls.Add(this.cmbLineAbnormal2);
@@ -677,7 +677,6 @@ namespace SupervisionTool.Displays
             this.plMailSetting.Controls.Add(this.cmbTroubleAbnormal2);
             this.plMailSetting.Controls.Add(this.cmbTroubleAbnormal3);
             this.plMailSetting.Controls.Add(this.lblSendTriggerTroubleAbnormalRange);
-            this.plMailSetting.Controls.Add(this.label5);
             this.plMailSetting.Controls.Add(this.lblMailSubmitTriggerName);
             this.plMailSetting.Controls.Add(this.lblMailSubmitTriggerSubject);
             this.plMailSetting.Controls.Add(this.lblMailTitleLineNormal);
@@ -692,6 +691,7 @@ namespace SupervisionTool.Displays
             this.plMailSetting.Controls.Add(this.lblMailTitleTroubleAbnormal);
             this.plMailSetting.Controls.Add(this.txtSMTPTroubleTitleAbnormal);
             this.plMailSetting.Controls.Add(this.lblSendTriggerNameTroubleAbnormalRange);
+            this.plMailSetting.Controls.Add(this.lblSendTriggerLineRange);
             this.plMailSetting.Controls.Add(this.label2);
             this.plMailSetting.Controls.Add(this.label1);
             this.plMailSetting.Controls.Add(this.lblMailServerNameRangeAst1);
@@ -1189,14 +1189,14 @@ namespace SupervisionTool.Displays
             this.cmbLineNormal3.Size = new System.Drawing.Size(125, 20);
             this.cmbLineNormal3.TabIndex = 42;
             // 
-            // lblSendTriggerLineRange
+            // label5
             // 
-            this.lblSendTriggerLineRange.AutoSize = true;
-            this.lblSendTriggerLineRange.Location = new System.Drawing.Point(660, 489);
-            this.lblSendTriggerLineRange.Name = "lblSendTriggerLineRange";
-            this.lblSendTriggerLineRange.Size = new System.Drawing.Size(0, 12);
-            this.lblSendTriggerLineRange.TabIndex = 43;
-            this.lblSendTriggerLineRange.Text = "";
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(660, 489);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(0, 12);
+            this.label5.TabIndex = 43;
+            this.label5.Text = "";
             // 
             // lblMailSendLineAbnormal
             // 
@@ -1336,22 +1336,13 @@ namespace SupervisionTool.Displays
             this.lblSendTriggerTroubleAbnormalRange.TabIndex = 58;
             this.lblSendTriggerTroubleAbnormalRange.Text = "";
             // 
-            // label5
-            // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(660, 582);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(0, 12);
-            this.label5.TabIndex = 59;
-            this.label5.Text = "";
-            // 
             // lblMailSubmitTriggerName
             // 
             this.lblMailSubmitTriggerName.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblMailSubmitTriggerName.Location = new System.Drawing.Point(30, 596);
             this.lblMailSubmitTriggerName.Name = "lblMailSubmitTriggerName";
             this.lblMailSubmitTriggerName.Size = new System.Drawing.Size(230, 26);
-            this.lblMailSubmitTriggerName.TabIndex = 60;
+            this.lblMailSubmitTriggerName.TabIndex = 59;
             this.lblMailSubmitTriggerName.Text = "Trigger";
             this.lblMailSubmitTriggerName.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
@@ -1361,7 +1352,7 @@ namespace SupervisionTool.Displays
             this.lblMailSubmitTriggerSubject.Location = new System.Drawing.Point(259, 596);
             this.lblMailSubmitTriggerSubject.Name = "lblMailSubmitTriggerSubject";
             this.lblMailSubmitTriggerSubject.Size = new System.Drawing.Size(391, 26);
-            this.lblMailSubmitTriggerSubject.TabIndex = 61;
+            this.lblMailSubmitTriggerSubject.TabIndex = 60;
             this.lblMailSubmitTriggerSubject.Text = "Subject";
             this.lblMailSubmitTriggerSubject.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
@@ -1371,7 +1362,7 @@ namespace SupervisionTool.Displays
             this.lblMailTitleLineNormal.Location = new System.Drawing.Point(30, 621);
             this.lblMailTitleLineNormal.Name = "lblMailTitleLineNormal";
             this.lblMailTitleLineNormal.Size = new System.Drawing.Size(230, 26);
-            this.lblMailTitleLineNormal.TabIndex = 62;
+            this.lblMailTitleLineNormal.TabIndex = 61;
             this.lblMailTitleLineNormal.Text = "Line watch OK";
             this.lblMailTitleLineNormal.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -1382,7 +1373,7 @@ namespace SupervisionTool.Displays
             this.txtSMTPLineTitleNormal.Location = new System.Drawing.Point(262, 624);
             this.txtSMTPLineTitleNormal.Name = "txtSMTPLineTitleNormal";
             this.txtSMTPLineTitleNormal.Size = new System.Drawing.Size(385, 19);
-            this.txtSMTPLineTitleNormal.TabIndex = 63;
+            this.txtSMTPLineTitleNormal.TabIndex = 62;
             // 
             // lblSendTriggerNameLineRange
             // 
@@ -1390,7 +1381,7 @@ namespace SupervisionTool.Displays
             this.lblSendTriggerNameLineRange.Location = new System.Drawing.Point(660, 628);
             this.lblSendTriggerNameLineRange.Name = "lblSendTriggerNameLineRange";
             this.lblSendTriggerNameLineRange.Size = new System.Drawing.Size(0, 12);
-            this.lblSendTriggerNameLineRange.TabIndex = 64;
+            this.lblSendTriggerNameLineRange.TabIndex = 63;
             this.lblSendTriggerNameLineRange.Text = "";
             // 
             // lblMailTitleLineAbnormal
@@ -1399,7 +1390,7 @@ namespace SupervisionTool.Displays
             this.lblMailTitleLineAbnormal.Location = new System.Drawing.Point(30, 646);
             this.lblMailTitleLineAbnormal.Name = "lblMailTitleLineAbnormal";
             this.lblMailTitleLineAbnormal.Size = new System.Drawing.Size(230, 26);
-            this.lblMailTitleLineAbnormal.TabIndex = 65;
+            this.lblMailTitleLineAbnormal.TabIndex = 64;
             this.lblMailTitleLineAbnormal.Text = "Line watch NG";
             this.lblMailTitleLineAbnormal.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -1410,7 +1401,7 @@ namespace SupervisionTool.Displays
             this.txtSMTPLineTitleAbnormal.Location = new System.Drawing.Point(262, 649);
             this.txtSMTPLineTitleAbnormal.Name = "txtSMTPLineTitleAbnormal";
             this.txtSMTPLineTitleAbnormal.Size = new System.Drawing.Size(385, 19);
-            this.txtSMTPLineTitleAbnormal.TabIndex = 66;
+            this.txtSMTPLineTitleAbnormal.TabIndex = 65;
             // 
             // lblSendTriggerNameLineAbnormalRange
             // 
@@ -1418,7 +1409,7 @@ namespace SupervisionTool.Displays
             this.lblSendTriggerNameLineAbnormalRange.Location = new System.Drawing.Point(660, 653);
             this.lblSendTriggerNameLineAbnormalRange.Name = "lblSendTriggerNameLineAbnormalRange";
             this.lblSendTriggerNameLineAbnormalRange.Size = new System.Drawing.Size(0, 12);
-            this.lblSendTriggerNameLineAbnormalRange.TabIndex = 67;
+            this.lblSendTriggerNameLineAbnormalRange.TabIndex = 66;
             this.lblSendTriggerNameLineAbnormalRange.Text = "";
             // 
             // lblMailTitleTroubleNormal
@@ -1427,7 +1418,7 @@ namespace SupervisionTool.Displays
             this.lblMailTitleTroubleNormal.Location = new System.Drawing.Point(30, 671);
             this.lblMailTitleTroubleNormal.Name = "lblMailTitleTroubleNormal";
             this.lblMailTitleTroubleNormal.Size = new System.Drawing.Size(230, 26);
-            this.lblMailTitleTroubleNormal.TabIndex = 68;
+            this.lblMailTitleTroubleNormal.TabIndex = 67;
             this.lblMailTitleTroubleNormal.Text = "Trouble watch OK";
             this.lblMailTitleTroubleNormal.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -1438,7 +1429,7 @@ namespace SupervisionTool.Displays
             this.txtSMTPTroubleTitleNormal.Location = new System.Drawing.Point(262, 674);
             this.txtSMTPTroubleTitleNormal.Name = "txtSMTPTroubleTitleNormal";
             this.txtSMTPTroubleTitleNormal.Size = new System.Drawing.Size(385, 19);
-            this.txtSMTPTroubleTitleNormal.TabIndex = 69;
+            this.txtSMTPTroubleTitleNormal.TabIndex = 68;
             // 
             // lblSendTriggerNameTroubleRange
             // 
@@ -1446,7 +1437,7 @@ namespace SupervisionTool.Displays
             this.lblSendTriggerNameTroubleRange.Location = new System.Drawing.Point(660, 678);
             this.lblSendTriggerNameTroubleRange.Name = "lblSendTriggerNameTroubleRange";
             this.lblSendTriggerNameTroubleRange.Size = new System.Drawing.Size(0, 12);
-            this.lblSendTriggerNameTroubleRange.TabIndex = 70;
+            this.lblSendTriggerNameTroubleRange.TabIndex = 69;
             this.lblSendTriggerNameTroubleRange.Text = "";
             // 
             // lblMailTitleTroubleAbnormal
@@ -1455,7 +1446,7 @@ namespace SupervisionTool.Displays
             this.lblMailTitleTroubleAbnormal.Location = new System.Drawing.Point(30, 696);
             this.lblMailTitleTroubleAbnormal.Name = "lblMailTitleTroubleAbnormal";
             this.lblMailTitleTroubleAbnormal.Size = new System.Drawing.Size(230, 26);
-            this.lblMailTitleTroubleAbnormal.TabIndex = 71;
+            this.lblMailTitleTroubleAbnormal.TabIndex = 70;
             this.lblMailTitleTroubleAbnormal.Text = "Trouble watch NG";
             this.lblMailTitleTroubleAbnormal.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -1466,7 +1457,7 @@ namespace SupervisionTool.Displays
             this.txtSMTPTroubleTitleAbnormal.Location = new System.Drawing.Point(262, 699);
             this.txtSMTPTroubleTitleAbnormal.Name = "txtSMTPTroubleTitleAbnormal";
             this.txtSMTPTroubleTitleAbnormal.Size = new System.Drawing.Size(385, 19);
-            this.txtSMTPTroubleTitleAbnormal.TabIndex = 72;
+            this.txtSMTPTroubleTitleAbnormal.TabIndex = 71;
             // 
             // lblSendTriggerNameTroubleAbnormalRange
             // 
@@ -1474,8 +1465,17 @@ namespace SupervisionTool.Displays
             this.lblSendTriggerNameTroubleAbnormalRange.Location = new System.Drawing.Point(660, 703);
             this.lblSendTriggerNameTroubleAbnormalRange.Name = "lblSendTriggerNameTroubleAbnormalRange";
             this.lblSendTriggerNameTroubleAbnormalRange.Size = new System.Drawing.Size(0, 12);
-            this.lblSendTriggerNameTroubleAbnormalRange.TabIndex = 73;
+            this.lblSendTriggerNameTroubleAbnormalRange.TabIndex = 72;
             this.lblSendTriggerNameTroubleAbnormalRange.Text = "";
+            // 
+            // lblSendTriggerLineRange
+            // 
+            this.lblSendTriggerLineRange.AutoSize = true;
+            this.lblSendTriggerLineRange.Location = new System.Drawing.Point(660, 653);
+            this.lblSendTriggerLineRange.Name = "lblSendTriggerLineRange";
+            this.lblSendTriggerLineRange.Size = new System.Drawing.Size(0, 12);
+            this.lblSendTriggerLineRange.TabIndex = 73;
+            this.lblSendTriggerLineRange.Text = "";
             // 
             // label2
             // 

@@ -93,7 +93,7 @@ namespace SupervisionTool.Displays
             this.tlpMain.RowStyles.Add(new RowStyle(SizeType.Absolute, 26F));
             this.tlpMain.RowStyles.Add(new RowStyle(SizeType.Absolute, 22F));
             this.tlpMain.RowStyles.Add(new RowStyle(SizeType.Percent, 60F));
-            this.tlpMain.RowStyles.Add(new RowStyle(SizeType.Absolute, 40F));
+            this.tlpMain.RowStyles.Add(new RowStyle(SizeType.Absolute, 76F));
             this.tlpMain.Controls.Add(this.lblMainTitle, 0, 0);
             this.tlpMain.SetColumnSpan(this.lblMainTitle, 2);
             this.tlpMain.Controls.Add(this.lblLineWatch, 0, 1);

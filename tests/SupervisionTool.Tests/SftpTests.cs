@@ -20,6 +20,7 @@ namespace SupervisionTool.Tests
         private readonly string m_Run;
         private readonly string m_Work = Path.Combine(Path.GetTempPath(), "sftp_" + Guid.NewGuid().ToString("N"));
         private readonly string m_Name = "check_" + Guid.NewGuid().ToString("N") + ".log";
+        private readonly string m_OldSystem = SSCommon.g_LoadSystemDirectry, m_OldApp = SSCommon.g_ApplicationPath;
 
         public SftpTests()
         {
@@ -35,6 +36,8 @@ namespace SupervisionTool.Tests
 
         public void Dispose()
         {
+            SSCommon.g_LoadSystemDirectry = m_OldSystem;
+            SSCommon.g_ApplicationPath = m_OldApp;
             foreach (string sub in new[] { "var/log/device_check", "home/root/valbeto" })
                 File.Delete(Path.Combine(m_Run, "root", sub, m_Name + ".gz"));
             Directory.Delete(m_Work, true);
