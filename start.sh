@@ -21,8 +21,8 @@ touch "$root/terminal/rec11/case1.wav" "$root/terminal/rec11/case2.wav"
 [ -f "$root/terminal/terminals.json" ] || cat > "$root/terminal/terminals.json" <<EOF
 {"terminals": {
   "127.0.0.11": {"id": "admin", "pw": "admin", "recordings": "$root/terminal/rec11"},
-  "127.0.0.12": {"mount": 4095, "fault": 8198},
-  "127.0.0.13": {"waiting": ["127.0.0.21", "127.0.0.22"]}
+  "127.0.0.12": {"trouble_id": "trouble", "trouble_pw": "trouble", "mount": 4095, "fault": 8198},
+  "127.0.0.13": {"id": "admin", "pw": "admin", "waiting": ["127.0.0.21", "127.0.0.22"]}
 }}
 EOF
 

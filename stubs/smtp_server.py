@@ -13,6 +13,7 @@ import asyncio
 import hashlib
 import hmac
 import itertools
+import logging
 import os
 import secrets
 import shutil
@@ -23,6 +24,9 @@ import tempfile
 import time
 
 from aiosmtpd.smtp import SMTP, AuthResult, LoginPassword
+
+# aiosmtpd itself logs a deprecation notice at each AUTH
+logging.getLogger("mail.log").addFilter(lambda record: "login_data" not in record.getMessage())
 
 
 class Handler:
@@ -72,8 +76,7 @@ class OneWriteSMTP(SMTP):
         await self._writer.drain()
 
 
-def make_tls_context(cert_path):
-    folder = tempfile.mkdtemp(prefix="smtp_stub_")
+def make_tls_context(cert_path, folder):
     key = os.path.join(folder, "server.key")
     subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "30",
                     "-keyout", key, "-out", cert_path, "-subj", "/CN=localhost",
@@ -111,32 +114,35 @@ def main():
     args = parser.parse_args()
     os.makedirs(args.folder, exist_ok=True)
 
-    context = trusted = None
-    if args.mode != "plain":
-        cert = args.cert or os.path.join(tempfile.mkdtemp(prefix="smtp_stub_"), "server.crt")
-        context = make_tls_context(cert)
-        print("certificate", cert, flush=True)
-        if args.trust_dir:
-            trusted = trust(cert, args.trust_dir)
-
-    handler = Handler(args)
-
-    def factory():
-        return OneWriteSMTP(handler, hostname="localhost", authenticator=handler.authenticator,
-                            auth_require_tls=False,
-                            tls_context=context if args.mode == "starttls" else None)
-
-    loop = asyncio.new_event_loop()
-    server = loop.run_until_complete(loop.create_server(
-        factory, args.host, args.port, ssl=context if args.mode == "tls" else None))
-    print(f"listening {args.host}:{args.port} mode={args.mode}", flush=True)
-    loop.add_signal_handler(signal.SIGTERM, loop.stop)
+    keys, trusted = tempfile.mkdtemp(prefix="smtp_stub_"), None
     try:
-        loop.run_forever()
-    except KeyboardInterrupt:
-        pass
-    finally:
+        context = None
+        if args.mode != "plain":
+            cert = args.cert or os.path.join(keys, "server.crt")
+            context = make_tls_context(cert, keys)
+            print("certificate", cert, flush=True)
+            if args.trust_dir:
+                trusted = trust(cert, args.trust_dir)
+
+        handler = Handler(args)
+
+        def factory():
+            return OneWriteSMTP(handler, hostname="localhost", authenticator=handler.authenticator,
+                                auth_require_tls=False,
+                                tls_context=context if args.mode == "starttls" else None)
+
+        loop = asyncio.new_event_loop()
+        server = loop.run_until_complete(loop.create_server(
+            factory, args.host, args.port, ssl=context if args.mode == "tls" else None))
+        print(f"listening {args.host}:{args.port} mode={args.mode}", flush=True)
+        loop.add_signal_handler(signal.SIGTERM, loop.stop)
+        try:
+            loop.run_forever()
+        except KeyboardInterrupt:
+            pass
         server.close()
+    finally:
+        shutil.rmtree(keys)
         if trusted:
             os.remove(trusted)
 

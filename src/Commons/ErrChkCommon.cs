@@ -458,7 +458,7 @@ namespace SupervisionTool.Commons
 
                 else if (!string.IsNullOrEmpty(style.DataType))
                 {
-                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::style.DataTypeList[" + style.DataType + "]=[" + style.DataTypeList[style.DataType] + "] Nothing");
+                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::style.DataTypeList[" + style.DataType + "] Nothing");
                     bRet = false;
                 }
 

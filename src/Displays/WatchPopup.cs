@@ -34,6 +34,11 @@ namespace SupervisionTool.Displays
         {
             m_PopupType = type;
             InitializeComponent();
+            // Centred, each type a little further down and right, so pop-ups open together stay visible.
+            Rectangle rcScreen = Screen.PrimaryScreen.WorkingArea;
+            this.StartPosition = FormStartPosition.Manual;
+            this.Location = new Point(rcScreen.Left + (rcScreen.Width - this.Width) / 2 + 40 * (int)type,
+                                      rcScreen.Top + (rcScreen.Height - this.Height) / 2 + 40 * (int)type);
             this.Text = SSConstLanguage.LanguageData.CmnMessageCaption;
             this.btnClose.Text = SSConstLanguage.LanguageData.DlgCommonBtnClose;
             if (string.IsNullOrEmpty(this.btnClose.Text))
@@ -73,6 +78,7 @@ namespace SupervisionTool.Displays
             this.txtDetail.ScrollBars = ScrollBars.Vertical;
             this.txtDetail.Size = new Size(376, 80);
             this.txtDetail.TabIndex = 1;
+            this.txtDetail.TabStop = false;
             //
             // btnClose
             //
@@ -85,6 +91,7 @@ namespace SupervisionTool.Displays
             // WatchPopup
             //
             this.AcceptButton = this.btnClose;
+            this.ActiveControl = this.btnClose;
             this.ClientSize = new Size(400, 192);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.txtDetail);

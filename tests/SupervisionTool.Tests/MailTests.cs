@@ -1,13 +1,17 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
+using SupervisionTool.Displays;
 using SupervisionTool.Transmissions;
 using Xunit;
 
@@ -42,10 +46,15 @@ namespace SupervisionTool.Tests
                     "\"" + Path.Combine(dir, "stubs", "smtp_server.py") + "\" --port " + Ports[i] + " --mode " + modes[i] +
                     " --user " + User + " --password " + Password + " --folder \"" + Folder(i.ToString()) + "\" --trust-dir \"" + trust + "\"")
                 { UseShellExecute = false, RedirectStandardOutput = true });
+                StreamReader output = m_Servers[i].StandardOutput;
                 string line;
-                while ((line = m_Servers[i].StandardOutput.ReadLine()) != null && !line.StartsWith("listening")) { }
-                if (line == null) throw new InvalidOperationException("smtp_server.py did not start");
-                m_Servers[i].BeginOutputReadLine();
+                while ((line = output.ReadLine()) != null && !line.StartsWith("listening")) { }
+                if (line == null)
+                {
+                    Dispose();
+                    throw new InvalidOperationException("smtp_server.py did not start");
+                }
+                new Thread(() => { while (output.ReadLine() != null) { } }) { IsBackground = true }.Start();
             }
         }
 
@@ -57,16 +66,16 @@ namespace SupervisionTool.Tests
         public void Dispose()
         {
             // SIGTERM: the server takes its certificate out of the trust folder as it stops
-            foreach (Process server in m_Servers.Where(p => p != null))
+            foreach (Process server in m_Servers.Where(p => p != null && !p.HasExited))
             {
                 Process.Start("kill", "-TERM " + server.Id).WaitForExit();
                 server.WaitForExit();
             }
-            Directory.Delete(Work, true);
+            if (Directory.Exists(Work)) Directory.Delete(Work, true);
         }
     }
 
-    /// <summary>Mail sending (SMTPCommon) against stubs/smtp_server.py.</summary>
+    /// <summary>Mail sending (SMTPCommon, Environment settings' test mail) against stubs/smtp_server.py.</summary>
     [Collection("Program state")]
     public class MailTests : IClassFixture<SmtpFixture>
     {
@@ -196,6 +205,82 @@ namespace SupervisionTool.Tests
             new SMTPCommon(data).ResultMailSendThread(new object[] { false, "body", "Line watch" });
 
             Assert.Equal(MessageCommon.MsgErrMailSend, SSCommon.g_strMailSendErrMessageBox);
+        }
+
+        /// <summary>
+        /// Opens Environment settings on the saved settings and presses "send test mail"; returns
+        /// the texts of the message boxes shown meanwhile (each is closed as it appears).
+        /// </summary>
+        private static string[] PressSendTestMail(ConfigurationData settings)
+        {
+            SSCommon.IsInputStyleFileLoad();
+            SSCommon.IsComboBoxItemsFileLoad();
+            MainDataList.ConfigData = settings;
+            List<string> shown = new List<string>();
+            HashSet<Form> closed = new HashSet<Form>();
+            using (Engineering screen = new Engineering(false, false))
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                Assert.NotEqual(IntPtr.Zero, screen.Handle);    // the mail thread ends through screen.Invoke
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox") && closed.Add(f)).ToArray())
+                    {
+                        shown.Add(string.Join("|", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box) as string)));
+                        box.BeginInvoke(new Action(box.Close));
+                    }
+                };
+                timer.Start();
+                typeof(Engineering).GetMethod("btnMailSend_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(screen, new object[] { null, EventArgs.Empty });
+            }
+            return shown.ToArray();
+        }
+
+        private ConfigurationData Settings(string crypt, string password)
+        {
+            return new ConfigurationData
+            {
+                MailSend = true, SMTPServerName = "127.0.0.1", SMTPServerPortNo = m_Smtp.Ports[int.Parse(crypt)].ToString(),
+                SMTPCryptMethod = crypt, SMTPAuthentication = "1", SMTPAuthMode = "1", SMTPAuthID = SmtpFixture.User,
+                SMTPAuthPassword = password, SMTPManagerEmailAddr = "tool@example.com",
+                SMTPDstEmailAddr1 = "one@example.com", SMTPDstEmailAddr2 = "two@example.com"
+            };
+        }
+
+        [Fact]
+        public void EnvironmentSettings_SendTestMail_OneMailPerAddressThenCompletion()
+        {
+            string[] shown = PressSendTestMail(Settings("3", SmtpFixture.Password));
+
+            string[] mails = Received("3", 2);
+            Assert.Equal(2, mails.Length);
+            Assert.Contains("X-Envelope-To: one@example.com", mails[0]);
+            Assert.Contains("X-Envelope-To: two@example.com", mails[1]);
+            string title = SSConstLanguage.LanguageData.MailHyphen + " MailSystem " + SSConstLanguage.LanguageData.MailSendTest;
+            Assert.All(mails, m => Assert.Contains(Subject(title), m));
+            Assert.All(mails, m => Assert.Contains("\r\n" + SSConstLanguage.LanguageData.MailTestTermName + SSConstLanguage.LanguageData.MailOpenParentheses + "MailSystem", m));
+            Assert.Contains(MessageCommon.MsgCompEnginnerMailSendTest, Assert.Single(shown));
+        }
+
+        [Theory]
+        [InlineData("1", "wrong")]      // refused authentication
+        [InlineData("0", SmtpFixture.Password)]     // no server on the port
+        public void EnvironmentSettings_SendTestMail_ShowsTheErrorAndSendsNothing(string crypt, string password)
+        {
+            ConfigurationData settings = Settings(crypt == "0" ? "1" : crypt, password);
+            settings.SMTPServerPortNo = m_Smtp.Ports[int.Parse(crypt)].ToString();
+            settings.SMTPDstEmailAddr2 = "";
+
+            string[] shown = PressSendTestMail(settings);
+
+            string error = crypt == "0" ? MessageCommon.MsgErrEngineeringMailServer
+                : MessageCommon.MsgErrEngineeringMailAuth.Replace("[strReplace1]", SmtpFixture.User).Replace("[strReplace2]", password);
+            Assert.Equal(2, shown.Length);
+            Assert.Contains(error, shown[0]);
+            Assert.Contains(MessageCommon.MsgCompEnginnerMailSendTest, shown[1]);
+            Assert.Empty(Received("1", 0));
         }
     }
 }

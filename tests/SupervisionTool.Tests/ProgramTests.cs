@@ -156,16 +156,17 @@ namespace SupervisionTool.Tests
 
             // The second start runs here, in this process: its message box is read and closed by a
             // timer that ticks inside the box's own message loop.
-            string shown = null;
+            string shown = string.Empty;
+            Form[] openBefore = Application.OpenForms.Cast<Form>().ToArray();
             string oldProgramDataPath = SSCommon.g_ProgramDataPath;
             Environment.SetEnvironmentVariable("SystemDrive", drive);
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Except(openBefore).ToArray())
                     {
-                        shown = string.Join("|", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                        shown += string.Join("|", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                             .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form) as string));
                         form.Close();
                     }
