@@ -33,7 +33,7 @@ stop() {
 }
 trap stop EXIT
 
-/usr/bin/python3 stubs/smtp_server.py --port 2525 --mode plain --user supervisor --password supervisor \
+/usr/bin/python3 stubs/smtp_server.py --port 2525 --mode plain --user alert --password alert-pass \
     --folder "$root/mail" > "$root/smtp.log" 2>&1 &
 pids+=($!)
 /usr/bin/python3 stubs/terminal.py "$root/terminal/terminals.json" 10100 10101 > "$root/terminal/terminal.log" 2>&1 &
