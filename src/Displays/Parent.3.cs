@@ -492,7 +492,6 @@ namespace SupervisionTool.Displays
                 if (m_Engineering != null && !m_Engineering.IsDisposed)
                 {
                     m_Engineering.Close();
-                    m_Engineering.Dispose();
                     m_Engineering = null;
 
                     // 環境設定が変わっていれば自動監視を組み直す

@@ -91,7 +91,6 @@ namespace SupervisionTool.Displays
             // WatchPopup
             //
             this.AcceptButton = this.btnClose;
-            this.ActiveControl = this.btnClose;
             this.ClientSize = new Size(400, 192);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.txtDetail);
