@@ -3,18 +3,19 @@
 # gzip logs from. It is Debian's real OpenSSH sshd, run as a separate daemon with its own config,
 # host key and pid file in a run folder (the machine's own sshd and its config are not touched),
 # listening on a loopback address and offering only aes256-ctr and hmac-sha2-512 as the terminal does.
-# The SFTP user is chrooted (internal-sftp) into <run>/root, which holds the terminal's absolute
+# The SFTP user is chrooted (internal-sftp) into /run/supervisiontool-sftp (<run>/root links to it), which holds the terminal's absolute
 # log folders: /var/log/device_check/ (IX-MV7) and /home/root/valbeto/ (other device types).
 # Put a log there as <run>/root/home/root/valbeto/<name>.gz to serve it.
 # Logins: password, or the key <run>/id_rsa (PEM RSA, passphrase YOUR_KEY_PASSPHRASE as FTPCommon
 # names it; copy it beside the exe for key login).
 # Usage: sftp_server.sh start|stop   (as root; needs openssh-server)
-# Environment: SFTP_RUN (run folder, default <repo>/run/sftp), SFTP_ADDR (default 127.0.0.21),
+# Environment: SFTP_RUN (run folder, default <repo>/run/sftp), SFTP_CHROOT, SFTP_ADDR (default 127.0.0.21),
 #              SFTP_PORT (default 22), SFTP_USER (default sftplog), SFTP_PASS (default sftp-pass).
 set -e
 umask 022
 REPO=$(cd "$(dirname "$0")/.." && pwd)
 RUN=${SFTP_RUN:-$REPO/run/sftp}
+CHROOT=${SFTP_CHROOT:-/run/supervisiontool-sftp}
 ADDR=${SFTP_ADDR:-127.0.0.21}
 PORT=${SFTP_PORT:-22}
 USER_NAME=${SFTP_USER:-sftplog}
@@ -38,10 +39,13 @@ start)
     mkdir -p "$RUN" /run/sshd
     RUN=$(cd "$RUN" && pwd)
     chmod 755 "$RUN"
-    # ChrootDirectory: every folder up to the chroot must be root-owned and not group/other writable.
-    mkdir -p "$RUN/root/var/log/device_check" "$RUN/root/home/root/valbeto"
-    chown -R root:root "$RUN/root"
-    chmod -R go-w "$RUN/root"
+    # ChrootDirectory: every folder up to the chroot must be root-owned and not group/other writable,
+    # which a run folder under /tmp is not; so the chroot is made under /run and <run>/root links to it.
+    mkdir -p "$CHROOT/var/log/device_check" "$CHROOT/home/root/valbeto"
+    chown -R root:root "$CHROOT"
+    chmod -R go-w "$CHROOT"
+    [ -L "$RUN/root" ] || rm -rf "$RUN/root"
+    ln -sfn "$CHROOT" "$RUN/root"
     useradd -M -d / -s /usr/sbin/nologin "$USER_NAME"
     echo "$USER_NAME:$PASS" | chpasswd
     [ -f "$RUN/ssh_host_ed25519_key" ] || ssh-keygen -q -t ed25519 -N '' -f "$RUN/ssh_host_ed25519_key"
@@ -54,6 +58,7 @@ ListenAddress $ADDR:$PORT
 HostKey $RUN/ssh_host_ed25519_key
 PidFile $RUN/sshd.pid
 AuthorizedKeysFile $RUN/keys/%u
+StrictModes no
 UsePAM no
 PasswordAuthentication yes
 KbdInteractiveAuthentication no
@@ -63,7 +68,7 @@ Ciphers aes256-ctr
 MACs hmac-sha2-512
 AllowUsers $USER_NAME
 Subsystem sftp internal-sftp
-ChrootDirectory $RUN/root
+ChrootDirectory $CHROOT
 ForceCommand internal-sftp
 AllowTcpForwarding no
 X11Forwarding no
