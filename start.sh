@@ -41,8 +41,11 @@ pids+=($!)
 bash stubs/silent_terminal.sh on 127.0.0.14 || echo "no ping-silent terminal (needs root and iptables)" >&2
 
 exe=src/bin/Debug/net48/SupervisionTool.exe
+trap 'exit 130' INT TERM
 if [ -n "$DISPLAY" ]; then
-    mono "$exe"
+    mono "$exe" &
 else
-    xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe"
+    xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe" &
 fi
+pids+=($!)
+wait $!
