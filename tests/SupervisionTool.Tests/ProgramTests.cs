@@ -180,5 +180,35 @@ namespace SupervisionTool.Tests
 
             Assert.Contains("Error: IX Supervision Tool already running", shown);
         }
+
+        [Theory]
+        [InlineData("zh-TW", "6")]
+        [InlineData("zh-CN", "7")]
+        [InlineData("ja-JP", "1")]
+        [InlineData("fr-CA", "3")]
+        [InlineData("es-ES", "4")]
+        [InlineData("nl-NL", "5")]
+        [InlineData("de-DE", "2")]
+        public void LanguageCode_FollowsTheCultureName(string culture, string code)
+        {
+            MethodInfo setSystemLanguage = typeof(SSCommon).Assembly.GetType("SupervisionTool.Program")
+                .GetMethod("SetSystemLanguage", BindingFlags.Static | BindingFlags.NonPublic);
+            System.Globalization.CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+                object[] args = { string.Empty };
+                setSystemLanguage.Invoke(null, args);
+                Assert.Equal(code, args[0]);
+
+                Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+                Assert.IsType<ArgumentOutOfRangeException>(
+                    Assert.Throws<TargetInvocationException>(() => setSystemLanguage.Invoke(null, args)).InnerException);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
+        }
     }
 }
