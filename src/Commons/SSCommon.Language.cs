@@ -136,9 +136,9 @@ namespace SupervisionTool.Commons
         /// hands every element named elementName that has attributes to readElement.
         /// </summary>
         /// <returns>true when the file was read, false when it is missing</returns>
-        private static bool ReadConfigElements(string fileName, string elementName, Action<XmlReader> readElement)
+        internal static bool ReadConfigElements(string fileName, string elementName, Action<XmlReader> readElement)
         {
-            string filePath = LocalPath(System.Windows.Forms.Application.StartupPath + "\\Config" + fileName);
+            string filePath = LocalPath(ConfigDirectory() + fileName);
             if (!File.Exists(filePath))
             {
                 WriteLog("Error::SSCommon::" + MethodBase.GetCurrentMethod().Name + "::FileNotFound=[" + filePath + "]");
@@ -175,7 +175,7 @@ namespace SupervisionTool.Commons
             {
                 return defaultValue;
             }
-            return value == "1" || value.Equals("true", StringComparison.OrdinalIgnoreCase);
+            return IsFlagOn(value);
         }
     }
 }

@@ -247,11 +247,16 @@ namespace SupervisionTool.Commons
             return strAppPath + CONFIG_DIRECTORY;
         }
 
+        /// <summary>Folder of the system in use (the data folder when there is no system)</summary>
+        private static string SystemDirectory()
+        {
+            return string.IsNullOrEmpty(g_LoadSystemDirectry) ? g_ProgramDataPath : g_LoadSystemDirectry;
+        }
+
         /// <summary>Folder that holds the record files of the system in use</summary>
         private static string RecordDirectory()
         {
-            string strBase = string.IsNullOrEmpty(g_LoadSystemDirectry) ? g_ProgramDataPath : g_LoadSystemDirectry;
-            return strBase + RECORD_DIRECTORY;
+            return SystemDirectory() + RECORD_DIRECTORY;
         }
 
         /// <summary>隠しフォルダ作成 (creates the folder if missing and marks it hidden)</summary>
@@ -458,11 +463,8 @@ namespace SupervisionTool.Commons
             }
             try
             {
-                using (EventWaitHandle ewh = new EventWaitHandle(false, EventResetMode.AutoReset))
+                using (EventWaitHandle ewh = OpenEventHandle(hEvent))
                 {
-                    ewh.SafeWaitHandle.Dispose();
-                    // The handle is not owned here: disposing ewh leaves the waiter's event open.
-                    ewh.SafeWaitHandle = new SafeWaitHandle(hEvent, false);
                     return ewh.Set();
                 }
             }
@@ -471,6 +473,18 @@ namespace SupervisionTool.Commons
                 WriteLog("Exception::SSCommon::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// An EventWaitHandle on the event of a g_h...Event handle. The handle is not owned:
+        /// disposing the result leaves the event open.
+        /// </summary>
+        internal static EventWaitHandle OpenEventHandle(IntPtr hEvent)
+        {
+            EventWaitHandle ewh = new EventWaitHandle(false, EventResetMode.AutoReset);
+            ewh.SafeWaitHandle.Dispose();
+            ewh.SafeWaitHandle = new SafeWaitHandle(hEvent, false);
+            return ewh;
         }
 
         /// <summary>Frees memory no longer used</summary>
@@ -502,9 +516,7 @@ namespace SupervisionTool.Commons
         public static Form CreateShowDialog(string strMsg)
         {
             g_EndFormFlag = false;
-            Form form = new Form();
-            form.FormBorderStyle = FormBorderStyle.FixedDialog;
-            form.StartPosition = FormStartPosition.CenterScreen;
+            Form form = new Forms.DialogDisplay();
             form.ControlBox = false;
             form.ShowInTaskbar = false;
             form.Text = Application.ProductName;
@@ -597,14 +609,14 @@ namespace SupervisionTool.Commons
         public static DialogResult MessageError(string strMsg)
         {
             WriteLog("Error::" + strMsg);
-            return MessageBox.Show(strMsg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return MessageErrorNotLog(strMsg);
         }
 
         /// <summary>Error message of an exception caught in a class's method (logged in full)</summary>
         public static DialogResult MessageError(string strClassName, string strMethodName, Exception ex)
         {
             WriteLog("Exception::" + strClassName + "::" + strMethodName + "::" + ex);
-            return MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return MessageErrorNotLog(ex.Message);
         }
 
         /// <summary>Error message of an exception caught in a form or control (logged in full)</summary>
@@ -795,7 +807,12 @@ namespace SupervisionTool.Commons
             {
                 return bDefault;
             }
-            string strValue = dic[strKey].Trim();
+            return IsFlagOn(dic[strKey].Trim());
+        }
+
+        /// <summary>A flag value: "1" or "true" is on</summary>
+        private static bool IsFlagOn(string strValue)
+        {
             return strValue == "1" || strValue.Equals("true", StringComparison.OrdinalIgnoreCase);
         }
 
@@ -1085,8 +1102,7 @@ namespace SupervisionTool.Commons
         /// <summary>ConfigurationData.txt of the system in use (of the data folder when there is no system)</summary>
         private static string ConfigurationDataFilePath()
         {
-            string strDir = string.IsNullOrEmpty(g_LoadSystemDirectry) ? g_ProgramDataPath : g_LoadSystemDirectry;
-            return strDir + FILE_CONFIGURATION_DATA;
+            return SystemDirectory() + FILE_CONFIGURATION_DATA;
         }
 
         /// <summary>Writes the system settings into the given system folder (made if missing)</summary>
@@ -1152,10 +1168,7 @@ namespace SupervisionTool.Commons
             foreach (string strFile in aryFiles)
             {
                 TerminalDataList terminal = new TerminalDataList();
-                foreach (KeyValuePair<string, string> pair in ReadSettingFile(strFile))
-                {
-                    terminal.TerminalData[pair.Key] = pair.Value;
-                }
+                terminal.TerminalData = ReadSettingFile(strFile);
                 foreach (string strKey in TERMINAL_KEYS)
                 {
                     if (!terminal.TerminalData.ContainsKey(strKey))

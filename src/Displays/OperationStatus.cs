@@ -298,7 +298,7 @@ namespace SupervisionTool.Displays
                            + "    " + StatusCommon.OverWatchAll + " " + iAll
                            + "    " + StatusCommon.OverWatchOK + " " + Math.Max(0, iFinish - iAbnormal)
                            + "    " + StatusCommon.OverWatchNG + " " + iAbnormal;
-            if (SupervisionFlg.THREAD_STATUS.INIT == status || SupervisionFlg.THREAD_STATUS.START == status)
+            if (Displays.Parent.IsWatchRunning(status))
             {
                 lbl.Text = strText + "    " + MessageCommon.MsgOverWatchProgress + " " + iFinish + " / " + iAll;
                 lbl.ForeColor = StatusCommon.ColorDefault;

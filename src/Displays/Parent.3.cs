@@ -7,8 +7,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
-using Microsoft.Win32.SafeHandles;
 
 using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
@@ -405,28 +403,17 @@ namespace SupervisionTool.Displays
         {
             try
             {
-                string strFilePath = SSCommon.LocalPath(Application.StartupPath + "\\Config" + SSCommon.g_FileMenuBar);
-                if (!File.Exists(strFilePath))
-                {
-                    SSCommon.WriteLog("Error::Parent::" + MethodBase.GetCurrentMethod().Name + "::FileNotFound=[" + strFilePath + "]");
-                    return;
-                }
-
                 Dictionary<string, string> dicMenu = new Dictionary<string, string>();
-                using (StreamReader fileStream = new StreamReader(strFilePath, SSCommon.g_FileFormatEncoding))
-                using (XmlReader reader = XmlReader.Create(fileStream))
+                if (!SSCommon.ReadConfigElements(SSCommon.g_FileMenuBar, "MENU", reader =>
                 {
-                    while (reader.Read())
+                    string strKey = reader.GetAttribute("KEYNAME");
+                    if (!string.IsNullOrEmpty(strKey))
                     {
-                        if ((reader.NodeType == XmlNodeType.Element) && (reader.LocalName == "MENU") && reader.HasAttributes)
-                        {
-                            string strKey = reader.GetAttribute("KEYNAME");
-                            if (!string.IsNullOrEmpty(strKey))
-                            {
-                                dicMenu[strKey] = reader.GetAttribute("TEXT") ?? string.Empty;
-                            }
-                        }
+                        dicMenu[strKey] = reader.GetAttribute("TEXT") ?? string.Empty;
                     }
+                }))
+                {
+                    return;
                 }
                 MainDataList.MainMenuItems = dicMenu;
 
@@ -550,7 +537,7 @@ namespace SupervisionTool.Displays
         #endregion
 
         #region 監視の開始・停止
-        private static bool IsWatchRunning(SupervisionFlg.THREAD_STATUS status)
+        internal static bool IsWatchRunning(SupervisionFlg.THREAD_STATUS status)
         {
             return SupervisionFlg.THREAD_STATUS.INIT == status || SupervisionFlg.THREAD_STATUS.START == status;
         }
@@ -696,12 +683,12 @@ namespace SupervisionTool.Displays
                 SMTPCommon clsSMTPCommon = new SMTPCommon(sThreadData);
 
                 string strMailFilePath = SSCommon.CreateMailWorkFileName(bLine);
-                if (File.Exists(SSCommon.LocalPath(strMailFilePath)))
+                if (File.Exists(strMailFilePath))
                 {
                     string strMsg = SSCommon.CreateMailHeaderMsg(bLine, strDateTime, false) + SSCommon.StreamFileRead(strMailFilePath);
                     object[] pram = { false, strMsg, bLine ? SSConstLanguage.LanguageData.MailSendTitleLineAbnormal : SSConstLanguage.LanguageData.MailSendTitleTroubleAbnormal };
                     StartMailThread(bLine, clsSMTPCommon, pram);
-                    File.Delete(SSCommon.LocalPath(strMailFilePath));
+                    File.Delete(strMailFilePath);
                 }
                 if (bLine) m_SendLineMailCount = 0; else m_SendTroubleMailCount = 0;
 
@@ -910,10 +897,7 @@ namespace SupervisionTool.Displays
                     SSCommon.WriteLog("Error::Parent::" + MethodBase.GetCurrentMethod().Name + "::EventHandle Zero Index=[" + i + "]");
                     continue;
                 }
-                // The handle is wrapped without taking ownership; the event stays SSCommon's.
-                EventWaitHandle ewh = new EventWaitHandle(false, EventResetMode.AutoReset);
-                ewh.SafeWaitHandle = new SafeWaitHandle(aryHandle[i], false);
-                lstWait.Add(ewh);
+                lstWait.Add(SSCommon.OpenEventHandle(aryHandle[i]));
                 lstAction.Add(aryAction[i]);
             }
             if (0 == lstWait.Count)

@@ -14,14 +14,12 @@ namespace SupervisionTool.Tests
     [Collection("Program state")]
     public class CoreTests
     {
-        /// <summary>Test bin folder: the program's Config/ files are copied beside the tests.</summary>
-        private static readonly string BinPath = Path.GetDirectoryName(typeof(CoreTests).Assembly.Location);
 
         /// <summary>A fresh data folder (as Program makes it) with the sample system copied in.</summary>
         private static string NewDataFolder()
         {
             string root = Path.Combine(Path.GetTempPath(), "core_" + Guid.NewGuid().ToString("N"));
-            SSCommon.g_ApplicationPath = BinPath;
+            SSCommon.g_ApplicationPath = TestData.BinPath;
             SSCommon.g_ProgramDataPath = root + "\\Valbeto\\CalreRix";
             SSCommon.g_LoadSystemDirectry = string.Empty;
             MainDataList.SupervisionData = new SupervisionToolData();
@@ -33,13 +31,7 @@ namespace SupervisionTool.Tests
 
         private static void CopySampleSystem()
         {
-            string dir = SSCommon.LocalPath(SSCommon.g_ProgramDataPath + "\\SystemData\\SampleSystem");
-            Directory.CreateDirectory(dir);
-            string sample = Path.Combine(BinPath, "..", "..", "..", "..", "..", "stubs", "SampleSystem");
-            foreach (string file in Directory.GetFiles(sample))
-            {
-                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
-            }
+            TestData.CopySampleSystem(SSCommon.LocalPath(SSCommon.g_ProgramDataPath + "\\SystemData\\SampleSystem"));
         }
 
         [Fact]

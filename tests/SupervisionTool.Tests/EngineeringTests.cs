@@ -14,20 +14,13 @@ namespace SupervisionTool.Tests
     [Collection("Program state")]
     public class EngineeringTests
     {
-        private static readonly string BinPath = Path.GetDirectoryName(typeof(EngineeringTests).Assembly.Location);
-
         /// <summary>Starts as Program does, on a fresh data folder holding the sample system.</summary>
         private static void StartWithSampleSystem()
         {
             string root = Path.Combine(Path.GetTempPath(), "eng_" + Guid.NewGuid().ToString("N"));
-            SSCommon.g_ApplicationPath = BinPath;
+            SSCommon.g_ApplicationPath = TestData.BinPath;
             SSCommon.g_ProgramDataPath = root + "\\Valbeto\\CalreRix";
-            string system = SSCommon.LocalPath(SSCommon.g_ProgramDataPath + "\\SystemData\\SampleSystem");
-            Directory.CreateDirectory(system);
-            foreach (string file in Directory.GetFiles(Path.Combine(BinPath, "..", "..", "..", "..", "..", "stubs", "SampleSystem")))
-            {
-                File.Copy(file, Path.Combine(system, Path.GetFileName(file)));
-            }
+            TestData.CopySampleSystem(SSCommon.LocalPath(SSCommon.g_ProgramDataPath + "\\SystemData\\SampleSystem"));
             MainDataList.SupervisionData = new SupervisionToolData();
             MainDataList.SupervisionReadOnly = new SupervisionReadOnly();
             MainDataList.ConfigData = new ConfigurationData();

@@ -31,8 +31,6 @@ namespace SupervisionTool.Tests
 
         public SmtpFixture()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "smtp_server.py"))) dir = Path.GetDirectoryName(dir);
             string trust = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "new-certs", "Trust");
             string[] modes = { null, "plain", "tls", "starttls" };
             for (int i = 0; i < 4; i++)
@@ -43,7 +41,7 @@ namespace SupervisionTool.Tests
                 listener.Stop();
                 if (modes[i] == null) continue;
                 m_Servers[i] = Process.Start(new ProcessStartInfo("/usr/bin/python3",
-                    "\"" + Path.Combine(dir, "stubs", "smtp_server.py") + "\" --port " + Ports[i] + " --mode " + modes[i] +
+                    "\"" + TestData.Stub("smtp_server.py") + "\" --port " + Ports[i] + " --mode " + modes[i] +
                     " --user " + User + " --password " + Password + " --folder \"" + Folder(i.ToString()) + "\" --trust-dir \"" + trust + "\"")
                 { UseShellExecute = false, RedirectStandardOutput = true });
                 StreamReader output = m_Servers[i].StandardOutput;

@@ -16,8 +16,6 @@ namespace SupervisionTool.Tests
     [Collection("Program state")]
     public class ProgramTests : IDisposable
     {
-        private static readonly string BinPath = Path.GetDirectoryName(typeof(ProgramTests).Assembly.Location);
-        private static readonly string RepoPath = Path.GetFullPath(Path.Combine(BinPath, "..", "..", "..", "..", ".."));
         private const string ReinstallMessage = "IX Supervision Tool has become inaccessible. Please re-install the software.";
 
         private readonly string root = Path.Combine(Path.GetTempPath(), "program_" + Guid.NewGuid().ToString("N"));
@@ -38,12 +36,7 @@ namespace SupervisionTool.Tests
         /// <summary>A drive folder holding the sample system, as the README's start command lays it.</summary>
         private string NewDrive()
         {
-            string system = Path.Combine(root, "drive", "Valbeto", "CalreRix", "SystemData", "SampleSystem");
-            Directory.CreateDirectory(system);
-            foreach (string file in Directory.GetFiles(Path.Combine(RepoPath, "stubs", "SampleSystem")))
-            {
-                File.Copy(file, Path.Combine(system, Path.GetFileName(file)));
-            }
+            TestData.CopySampleSystem(Path.Combine(root, "drive", "Valbeto", "CalreRix", "SystemData", "SampleSystem"));
             return Path.Combine(root, "drive");
         }
 
@@ -116,7 +109,7 @@ namespace SupervisionTool.Tests
             File.WriteAllText(newRecord, "new");
             string caption = MainCaption();
 
-            Process process = Start(Path.Combine(BinPath, "SupervisionTool.exe"), drive, Path.Combine(root, "tmp"));
+            Process process = Start(Path.Combine(TestData.BinPath, "SupervisionTool.exe"), drive, Path.Combine(root, "tmp"));
 
             Assert.True(WaitFor(() => WindowNames().Any(n => n.Contains(caption))), "main window not shown");
             Assert.False(process.HasExited);
@@ -133,7 +126,7 @@ namespace SupervisionTool.Tests
             string drive = NewDrive();
             string exeFolder = Path.Combine(root, "exe");
             Directory.CreateDirectory(exeFolder);
-            foreach (string file in Directory.GetFiles(BinPath, "*.dll").Concat(new[] { Path.Combine(BinPath, "SupervisionTool.exe") }))
+            foreach (string file in Directory.GetFiles(TestData.BinPath, "*.dll").Concat(new[] { Path.Combine(TestData.BinPath, "SupervisionTool.exe") }))
             {
                 File.Copy(file, Path.Combine(exeFolder, Path.GetFileName(file)));
             }
@@ -151,7 +144,7 @@ namespace SupervisionTool.Tests
         {
             string drive = NewDrive();
             string caption = MainCaption();
-            Start(Path.Combine(BinPath, "SupervisionTool.exe"), drive, null);
+            Start(Path.Combine(TestData.BinPath, "SupervisionTool.exe"), drive, null);
             Assert.True(WaitFor(() => WindowNames().Any(n => n.Contains(caption))), "first instance not shown");
 
             // The second start runs here, in this process: its message box is read and closed by a

@@ -24,9 +24,7 @@ namespace SupervisionTool.Tests
 
         public SftpTests()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "sftp_server.sh"))) dir = Path.GetDirectoryName(dir);
-            m_Run = Path.Combine(dir, "run", "sftp");
+            m_Run = Path.Combine(TestData.RepoPath, "run", "sftp");
             Directory.CreateDirectory(m_Work);
             SSCommon.g_LoadSystemDirectry = m_Work;
             SSCommon.g_ApplicationPath = m_Work;

@@ -23,8 +23,6 @@ namespace SupervisionTool.Tests
 
         public TerminalFixture()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "terminal.py"))) dir = Path.GetDirectoryName(dir);
             string recordings = Path.Combine(Work, "rec");
             Directory.CreateDirectory(recordings);
             File.WriteAllText(Path.Combine(recordings, "case1.wav"), "1");
@@ -38,7 +36,7 @@ namespace SupervisionTool.Tests
                 "\"127.0.0.43\": {\"result\": \"0001\"}," +
                 "\"127.0.0.44\": {\"result\": \"0003\"}," +
                 "\"127.0.0.45\": {\"sv_error\": true}}}");
-            var start = new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs", "terminal.py") + "\" \"" + config + "\" " + SsPort + " " + SvPort)
+            var start = new ProcessStartInfo("python3", "\"" + TestData.Stub("terminal.py") + "\" \"" + config + "\" " + SsPort + " " + SvPort)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
