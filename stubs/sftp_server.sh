@@ -9,6 +9,8 @@
 # Logins: password, or the key <run>/id_rsa (PEM RSA, passphrase YOUR_KEY_PASSPHRASE as FTPCommon
 # names it; copy it beside the exe for key login).
 # Usage: sftp_server.sh start|stop   (as root; needs openssh-server)
+# sshd reads the authorized keys as the login user, who may not enter the checkout's folders, so
+# they are kept in <chroot>-keys under /run too.
 # Environment: SFTP_RUN (run folder, default <repo>/run/sftp), SFTP_CHROOT, SFTP_ADDR (default 127.0.0.21),
 #              SFTP_PORT (default 22), SFTP_USER (default sftplog), SFTP_PASS (default sftp-pass).
 set -e
@@ -16,6 +18,7 @@ umask 022
 REPO=$(cd "$(dirname "$0")/.." && pwd)
 RUN=${SFTP_RUN:-$REPO/run/sftp}
 CHROOT=${SFTP_CHROOT:-/run/supervisiontool-sftp}
+KEYS=$CHROOT-keys
 ADDR=${SFTP_ADDR:-127.0.0.21}
 PORT=${SFTP_PORT:-22}
 USER_NAME=${SFTP_USER:-sftplog}
@@ -30,6 +33,7 @@ stop() {
         rm -f "$RUN/sshd.pid"
     fi
     if id "$USER_NAME" >/dev/null 2>&1; then userdel "$USER_NAME" 2>/dev/null || true; fi
+    rm -rf "$KEYS"
 }
 
 case "$1" in
@@ -51,13 +55,13 @@ start)
     [ -f "$RUN/ssh_host_ed25519_key" ] || ssh-keygen -q -t ed25519 -N '' -f "$RUN/ssh_host_ed25519_key"
     # SSH.NET 2020.0.2 reads PEM RSA keys and signs with ssh-rsa.
     [ -f "$RUN/id_rsa" ] || ssh-keygen -q -t rsa -b 2048 -m PEM -N YOUR_KEY_PASSPHRASE -f "$RUN/id_rsa"
-    mkdir -p "$RUN/keys"
-    cp "$RUN/id_rsa.pub" "$RUN/keys/$USER_NAME"
+    mkdir -p "$KEYS"
+    cp "$RUN/id_rsa.pub" "$KEYS/$USER_NAME"
     cat > "$RUN/sshd_config" <<EOF
 ListenAddress $ADDR:$PORT
 HostKey $RUN/ssh_host_ed25519_key
 PidFile $RUN/sshd.pid
-AuthorizedKeysFile $RUN/keys/%u
+AuthorizedKeysFile $KEYS/%u
 StrictModes no
 UsePAM no
 PasswordAuthentication yes
