@@ -628,19 +628,34 @@ namespace SupervisionTool.Commons
         /// <summary>Error message not written to the log</summary>
         public static DialogResult MessageErrorNotLog(string strMsg)
         {
-            return MessageBox.Show(strMsg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return ShowMessage(strMsg, MessageBoxIcon.Error);
         }
 
         /// <summary>Warning message</summary>
         public static DialogResult MessageWarning(string strMsg)
         {
-            return MessageBox.Show(strMsg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return ShowMessage(strMsg, MessageBoxIcon.Warning);
         }
 
         /// <summary>Completion message</summary>
         public static DialogResult MessageCompleate(string strMsg)
         {
-            return MessageBox.Show(strMsg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return ShowMessage(strMsg, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Shows a message box on the window thread: called from another thread (a watch or mail
+        /// thread) it goes through Invoke on the first open form, since a modal dialog that the
+        /// window thread opens would leave a box of that other thread disabled.
+        /// </summary>
+        private static DialogResult ShowMessage(string strMsg, MessageBoxIcon icon)
+        {
+            Form form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (form != null && form.InvokeRequired)
+            {
+                return (DialogResult)form.Invoke(new Func<string, MessageBoxIcon, DialogResult>(ShowMessage), strMsg, icon);
+            }
+            return MessageBox.Show(strMsg, Application.ProductName, MessageBoxButtons.OK, icon);
         }
 
         #endregion

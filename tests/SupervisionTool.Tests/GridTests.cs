@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using SupervisionTool.Commons;
@@ -141,24 +140,10 @@ namespace SupervisionTool.Tests
             Assert.Equal(110, MainDataList.HeaderStyles["TRMONI_STATUS"].Width);
         }
 
-        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
-        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
-        [DllImport("libX11.so.6")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
-        [DllImport("libX11.so.6")] private static extern int XWarpPointer(IntPtr display, IntPtr src, IntPtr dest, int srcX, int srcY, uint srcWidth, uint srcHeight, int x, int y);
-        [DllImport("libX11.so.6")] private static extern byte XKeysymToKeycode(IntPtr display, int keysym);
-        [DllImport("libX11.so.6")] private static extern int XFlush(IntPtr display);
-        [DllImport("libXtst.so.6")] private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool isPress, ulong delay);
-
         /// <summary>Presses keys on the X server (keysyms, held in order, then let go), as a user does.</summary>
         private static void XKeys(Control over, params int[] keysyms)
         {
-            IntPtr display = XOpenDisplay(IntPtr.Zero);
-            Point at = over.PointToScreen(new Point(over.Width / 2, over.Height / 2));
-            XWarpPointer(display, IntPtr.Zero, XDefaultRootWindow(display), 0, 0, 0, 0, at.X, at.Y);
-            foreach (int keysym in keysyms) XTestFakeKeyEvent(display, XKeysymToKeycode(display, keysym), true, 0);
-            for (int i = keysyms.Length - 1; i >= 0; i--) XTestFakeKeyEvent(display, XKeysymToKeycode(display, keysyms[i]), false, 0);
-            XFlush(display);
-            XCloseDisplay(display);
+            TestData.XInput(over, keysyms);
             for (int i = 0; i < 25; i++)
             {
                 Thread.Sleep(20);

@@ -206,33 +206,51 @@ namespace SupervisionTool.Tests
         }
 
         /// <summary>
-        /// Opens Environment settings on the saved settings and presses "send test mail"; returns
-        /// the texts of the message boxes shown meanwhile (each is closed as it appears).
+        /// Opens Environment settings in the main window on the saved settings and presses "send test mail"; returns
+        /// the texts of the message boxes shown meanwhile. Each box is taken as a user takes it, by
+        /// its OK button; the test fails when a box is disabled or OK does not close it.
         /// </summary>
         private static string[] PressSendTestMail(ConfigurationData settings)
         {
             SSCommon.IsInputStyleFileLoad();
             SSCommon.IsComboBoxItemsFileLoad();
             MainDataList.ConfigData = settings;
-            List<string> shown = new List<string>();
-            HashSet<Form> closed = new HashSet<Form>();
-            using (Engineering screen = new Engineering(false, false))
+            List<string> shown = new List<string>(), faults = new List<string>();
+            Dictionary<Form, int> pressed = new Dictionary<Form, int>();
+            using (Parent parent = new Parent())
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                Assert.NotEqual(IntPtr.Zero, screen.Handle);    // the mail thread ends through screen.Invoke
+                parent.Show();
+                parent.CheckChildDisplay((int)Parent.DisplayName.ENGINEERING);
+                Engineering screen = parent.MdiChildren.OfType<Engineering>().Single();
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox") && closed.Add(f)).ToArray())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
                     {
-                        shown.Add(string.Join("|", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                            .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box) as string)));
-                        box.BeginInvoke(new Action(box.Close));
+                        if (!pressed.ContainsKey(box))
+                        {
+                            shown.Add(string.Join("|", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box) as string)));
+                            if (!box.Enabled) faults.Add("disabled: " + shown.Last());
+                            pressed[box] = 0;
+                            box.BeginInvoke(new Action(box.Activate));     // brought to the top
+                        }
+                        else if (++pressed[box] == 2)
+                        {
+                            TestData.XInput(box.Controls.OfType<Button>().Single());
+                        }
+                        else if (pressed[box] == 12)
+                        {
+                            faults.Add("OK did not close the box");
+                            box.BeginInvoke(new Action(box.Close));
+                        }
                     }
                 };
                 timer.Start();
                 typeof(Engineering).GetMethod("btnMailSend_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(screen, new object[] { null, EventArgs.Empty });
             }
+            Assert.Empty(faults);
             return shown.ToArray();
         }
 

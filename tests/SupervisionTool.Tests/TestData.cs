@@ -1,4 +1,8 @@
+using System;
+using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace SupervisionTool.Tests
 {
@@ -24,6 +28,35 @@ namespace SupervisionTool.Tests
             {
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             }
+        }
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern int XWarpPointer(IntPtr display, IntPtr src, IntPtr dest, int srcX, int srcY, uint srcWidth, uint srcHeight, int x, int y);
+        [DllImport("libX11.so.6")] private static extern byte XKeysymToKeycode(IntPtr display, int keysym);
+        [DllImport("libX11.so.6")] private static extern int XFlush(IntPtr display);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool isPress, ulong delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool isPress, ulong delay);
+
+        /// <summary>
+        /// Puts the pointer over the middle of the control and presses the keys (keysyms, held in
+        /// order, then let go) or, without keys, clicks the left button: X server input, as a user makes it.
+        /// </summary>
+        internal static void XInput(Control over, params int[] keysyms)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            Point at = over.PointToScreen(new Point(over.Width / 2, over.Height / 2));
+            XWarpPointer(display, IntPtr.Zero, XDefaultRootWindow(display), 0, 0, 0, 0, at.X, at.Y);
+            if (keysyms.Length == 0)
+            {
+                XTestFakeButtonEvent(display, 1, true, 0);
+                XTestFakeButtonEvent(display, 1, false, 0);
+            }
+            foreach (int keysym in keysyms) XTestFakeKeyEvent(display, XKeysymToKeycode(display, keysym), true, 0);
+            for (int i = keysyms.Length - 1; i >= 0; i--) XTestFakeKeyEvent(display, XKeysymToKeycode(display, keysyms[i]), false, 0);
+            XFlush(display);
+            XCloseDisplay(display);
         }
     }
 }
