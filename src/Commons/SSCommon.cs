@@ -645,8 +645,8 @@ namespace SupervisionTool.Commons
 
         /// <summary>
         /// Shows a message box on the window thread: called from another thread (a watch or mail
-        /// thread) it goes through Invoke on the first open form, since a modal dialog that the
-        /// window thread opens would leave a box of that other thread disabled.
+        /// thread) it goes through Invoke on the first open form, since a box of that other thread
+        /// can be left disabled, or without input, by a modal dialog that the window thread opens.
         /// </summary>
         private static DialogResult ShowMessage(string strMsg, MessageBoxIcon icon)
         {

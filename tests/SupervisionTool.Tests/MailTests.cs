@@ -206,9 +206,10 @@ namespace SupervisionTool.Tests
         }
 
         /// <summary>
-        /// Opens Environment settings in the main window on the saved settings and presses "send test mail"; returns
-        /// the texts of the message boxes shown meanwhile. Each box is taken as a user takes it, by
-        /// its OK button; the test fails when a box is disabled or OK does not close it.
+        /// Opens Environment settings in the main window on the saved settings and presses "send
+        /// test mail"; returns the texts of the message boxes shown meanwhile. Each box is taken as
+        /// a user takes it, by its OK button; the test fails when a box is disabled or OK does not
+        /// close it.
         /// </summary>
         private static string[] PressSendTestMail(ConfigurationData settings)
         {
