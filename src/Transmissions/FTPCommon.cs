@@ -3,8 +3,9 @@
  * terminal's folder under the loaded system directory. DownloadLogFileFTP builds both paths and
  * decodes the Base64 user and password. It calls the key-file overload when the password is empty
  * and the password overload otherwise; both allow only aes256-ctr and hmac-sha2-512 and run under
- * one lock. The .gz is then expanded with GZipStream beside it and deleted. Download errors become
- * a false result, while path, lookup and decompression errors are logged and rethrown.
+ * one lock. The .gz of a successful download is then expanded with GZipStream beside it, and it is
+ * deleted either way. Download errors become a false result, while path, lookup and decompression
+ * errors are logged and rethrown.
  */
 using System;
 using System.Collections.Generic;
@@ -174,10 +175,15 @@ namespace SupervisionTool.Transmissions
                 }
 
                 // Unpacking overwrites any earlier expanded copy, as File.Create truncates, and
-                // the archive is deleted afterwards so only the plain log stays.
+                // the archive is deleted afterwards so only the plain log stays. After a failed
+                // download the archive may be partial or empty, so it is deleted without
+                // unpacking and the earlier copy is kept.
                 if (File.Exists(strCompFileName) == true)
                 {
-                    DeCompressFile(strCompFileName, strPath);
+                    if (bRet == true)
+                    {
+                        DeCompressFile(strCompFileName, strPath);
+                    }
 
                     File.Delete(strCompFileName);
                 }
@@ -238,7 +244,7 @@ namespace SupervisionTool.Transmissions
                     {
                         sftp.Connect();
 
-                        using (FileStream fs = File.OpenWrite(localUploadFilePathName))
+                        using (FileStream fs = File.Create(localUploadFilePathName))
                         {
                             SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" +":" + "GetBef" + "[" + remotePathName + "\u2192" + localUploadFilePathName + "]");
                             // Streams the remote file into the local .gz file, whose folder
@@ -303,7 +309,7 @@ namespace SupervisionTool.Transmissions
                     {
                         sftp.Connect();
 
-                        using (FileStream fs = File.OpenWrite(localUploadFilePathName))
+                        using (FileStream fs = File.Create(localUploadFilePathName))
                         {
                             SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" + ":" + "GetBef" + "[" + remotePathName + "\u2192" + localUploadFilePathName + "]");
                             sftp.DownloadFile(remotePathName, fs);

@@ -90,5 +90,20 @@ namespace SupervisionTool.Tests
 
             Assert.Empty(Directory.GetFiles(folder, "*.gz"));
         }
+
+        [Fact]
+        public void FailedDownloadKeepsTheEarlierLog()
+        {
+            string folder = Serve("home/root/valbeto", "SFTP2", "valbeto log");
+            var ftp = new FTPCommon();
+            Assert.True(ftp.DownloadLogFileFTP(m_Name + ".gz", "901", B64("sftplog"), B64("sftp-pass"), Host));
+            // the terminal no longer has the log: the download fails after the local archive was opened
+            File.Delete(Path.Combine(m_Run, "root", "home/root/valbeto", m_Name + ".gz"));
+
+            Assert.False(ftp.DownloadLogFileFTP(m_Name + ".gz", "901", B64("sftplog"), B64("sftp-pass"), Host));
+
+            Assert.Equal("valbeto log", File.ReadAllText(Path.Combine(folder, m_Name)));
+            Assert.Empty(Directory.GetFiles(folder, "*.gz"));
+        }
     }
 }
