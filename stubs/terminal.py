@@ -28,6 +28,7 @@ JSON file:
       "mount": 16383, "fault": 6,             # SV: mounted part bits and faulty part bits
       "texts": ["name", "", ""],              # SV: the three text fields
       "sv_error": false,                      # SV: answer with an SV error notice
+      "split": 8,                             # SS/SV: send the reply in two TCP segments, this many bytes first
       "recordings": "/path/to/folder"         # CGI: folder whose files are the recordings
     }
   }
@@ -50,6 +51,7 @@ import subprocess
 import sys
 import tempfile
 import threading
+import time
 import urllib.parse
 
 CONFIG = sys.argv[1]
@@ -118,7 +120,11 @@ class TcpHandler(socketserver.BaseRequestHandler):
         answer = reply(address, port, data) if len(data) >= 94 else None
         print("tcp %s:%d type=%s -> %s" % (address, port, data[:2].hex(), answer[:4].hex() if answer else "none"), flush=True)
         if answer:
-            self.request.sendall(answer)
+            split = terminal(address).get("split", 0)
+            if split:
+                self.request.sendall(answer[:split])
+                time.sleep(0.2)
+            self.request.sendall(answer[split:])
 
 
 def recording_list(address, query):

@@ -147,10 +147,16 @@ namespace SupervisionTool.Transmissions
 
                 //受信
                 byte[] bytRecv = new byte[20000];
-                // One Read is done into a 20000-byte buffer and the byte count it returns is
-                // ignored. The parser therefore sees whatever arrived in that read, followed by
-                // zeros.
-                objStream.Read(bytRecv, 0, bytRecv.Length);
+                // The reply may come in several TCP segments, so reads go on into the 20000-byte
+                // buffer until the length that ReplyLength reads from its header has arrived or
+                // the terminal closes. The parser sees the reply followed by zeros.
+                int iRecvLen = 0;
+                int iReadLen;
+                while (iRecvLen < ReplyLength(bytRecv, iRecvLen)
+                    && (iReadLen = objStream.Read(bytRecv, iRecvLen, bytRecv.Length - iRecvLen)) > 0)
+                {
+                    iRecvLen += iReadLen;
+                }
                 // The length of a freshly allocated 20000-byte array is never zero, so this branch
                 // always runs.
                 if (bytRecv.Length != 0)
@@ -404,6 +410,41 @@ namespace SupervisionTool.Transmissions
         #endregion
 
         #region データの変換
+        /// <summary>
+        /// Length of the whole reply, read from the part received so far
+        /// </summary>
+        /// <param name="bytRecv">receive buffer</param>
+        /// <param name="iRecvLen">bytes received so far</param>
+        /// <returns>reply length</returns>
+        private static int ReplyLength(byte[] bytRecv, int iRecvLen)
+        {
+            // Header: type(2) result code(2) item count(4). Only a 010E or 0118 reply with result
+            // 0000 has a body, in the layout ConversionReceiveMsg reads: 010E a flag byte and, for
+            // flag 01, a 2-byte count of 16-byte addresses; 0118 texts of 64, 44 and 44 bytes and
+            // two 2-byte counts.
+            if (iRecvLen < 8 || bytRecv[0] != 0x01 || bytRecv[2] != 0 || bytRecv[3] != 0)
+            {
+                return 8;
+            }
+            if (bytRecv[1] == 0x18)
+            {
+                return 164;
+            }
+            if (bytRecv[1] != 0x0E)
+            {
+                return 8;
+            }
+            if (iRecvLen < 9 || bytRecv[8] != 0x01)
+            {
+                return 9;
+            }
+            if (iRecvLen < 11)
+            {
+                return 11;
+            }
+            return 11 + 16 * (bytRecv[9] << 8 | bytRecv[10]);
+        }
+
         /// <summary>
         /// コネクションサーバからの受信データを変換する
         /// </summary>

@@ -12,8 +12,8 @@ using Xunit;
 namespace SupervisionTool.Tests
 {
     /// <summary>
-    /// Starts stubs/terminal.py once for the TerminalTests: terminals at 127.0.0.41-45, SS/SV ports
-    /// 10110/10111, GetRecordingList.cgi on 443 (the program's URL has no port).
+    /// Starts stubs/terminal.py once for the TerminalTests: terminals at 127.0.0.41-45 and 47, SS/SV
+    /// ports 10110/10111, GetRecordingList.cgi on 443 (the program's URL has no port).
     /// </summary>
     public class TerminalFixture : IDisposable
     {
@@ -35,7 +35,8 @@ namespace SupervisionTool.Tests
                 "\"127.0.0.42\": {\"waiting\": [\"127.0.0.21\", \"127.0.0.22\"], \"texts\": [\"room 42\", \"\", \"\"], \"mount\": 4095, \"fault\": 8198}," +
                 "\"127.0.0.43\": {\"result\": \"0001\"}," +
                 "\"127.0.0.44\": {\"result\": \"0003\"}," +
-                "\"127.0.0.45\": {\"sv_error\": true}}}");
+                "\"127.0.0.45\": {\"sv_error\": true}," +
+                "\"127.0.0.47\": {\"split\": 8, \"waiting\": [\"127.0.0.21\"], \"texts\": [\"room 47\", \"\", \"\"], \"mount\": 4095, \"fault\": 6}}}");
             var start = new ProcessStartInfo("python3", "\"" + TestData.Stub("terminal.py") + "\" \"" + config + "\" " + SsPort + " " + SvPort)
             {
                 UseShellExecute = false,
@@ -121,6 +122,13 @@ namespace SupervisionTool.Tests
         {
             Assert.Equal(new[] { "0000", "OUT" }, Ask("127.0.0.45", TransConst.MessageType.BreakdownConfirmResult, -1));
             Assert.Empty(Ask("127.0.0.46", TransConst.MessageType.WarningConfirm, -1));
+        }
+
+        [Fact]
+        public void ReplyInTwoSegmentsIsReadWhole()
+        {
+            Assert.Equal(new[] { "010E", "1", "127.0.0.21" }, Ask("127.0.0.47", TransConst.MessageType.WarningConfirm, 0));
+            Assert.Equal(new[] { "0118", "room 47", "", "", "4095", "6" }, Ask("127.0.0.47", TransConst.MessageType.BreakdownConfirmResult, 0));
         }
 
         [Fact]
