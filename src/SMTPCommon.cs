@@ -656,11 +656,11 @@ namespace SupervisionTool
 
                     string      strMailData = string.Empty;
 
-                    string      strFromDisplayName  = new MailAddress(strFromAddress).DisplayName;
+                    string      strFromDisplayName  = new MailAddress(sMailSendData.strFromEmailAddress).DisplayName;
                     strMailData += "From: " + SMTPCommon.HeaderEnc_Base64(strFromDisplayName) + "<" + strFromAddress + ">" + System.Environment.NewLine;
-                    strMailData += "Date: " + DateTimeOffset.Now + System.Environment.NewLine;
+                    strMailData += "Date: " + DateTimeOffset.UtcNow.ToString("ddd, dd MMM yyyy HH:mm:ss '+0000'", System.Globalization.CultureInfo.InvariantCulture) + System.Environment.NewLine;
 
-                    string      strToDisplayName    = new MailAddress(strToAddress).DisplayName;
+                    string      strToDisplayName    = new MailAddress(sMailSendData.strToEmailAddress).DisplayName;
                     strMailData += "To: " + SMTPCommon.HeaderEnc_Base64(strToDisplayName) + "<" + strToAddress + ">" + System.Environment.NewLine;
                     strMailData += "Subject: " + SMTPCommon.HeaderEnc_Base64(sMailSendData.strEmailTitle) + System.Environment.NewLine;
                     strMailData += "MIME-Version: 1.0" + System.Environment.NewLine;
@@ -675,8 +675,8 @@ namespace SupervisionTool
                         strMailData += "Content-Transfer-Encoding: 7bit" + System.Environment.NewLine + System.Environment.NewLine;
                         strMailData += sMailSendData.strEmailMessage + System.Environment.NewLine;
                     }
-                    strMailData = strMailData.Replace(System.Environment.NewLine + "." + System.Environment.NewLine,
-                                                        System.Environment.NewLine + ".." + System.Environment.NewLine);
+                    strMailData = strMailData.Replace(System.Environment.NewLine + ".",
+                                                        System.Environment.NewLine + "..");
                     strMailData += System.Environment.NewLine + ".";
 
                     blnResult = SMTPCommon.SmtpMailData(
@@ -1377,6 +1377,7 @@ namespace SupervisionTool
 
                     // pingを送信してホストの存在の確認
                     PingReply           prgPRes     = prgPing.Send(strIPadress);
+                    prgPing.Dispose();
                     if (IPStatus.Success != prgPRes.Status)
                     {
                         SSCommon.WriteLog("Info::SMTPCommon::" +
@@ -1396,8 +1397,8 @@ namespace SupervisionTool
 
                     string              strCgiList  = "https://" +
                                                         strServerName +
-                                                        "/GetRecordingList.cgi?ID=" + treList.TerminalData["BI_ADMIN_ID"] +
-                                                        "&PW=" + treList.TerminalData["BI_ADMIN_PASS"];
+                                                        "/GetRecordingList.cgi?ID=" + Uri.EscapeDataString(treList.TerminalData["BI_ADMIN_ID"]) +
+                                                        "&PW=" + Uri.EscapeDataString(treList.TerminalData["BI_ADMIN_PASS"]);
                     string[]            strLines    = null;
                     if (!CgiResponse(strServerName, strCgiList, out strLines))
                     {
