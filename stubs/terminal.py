@@ -29,6 +29,7 @@ JSON file:
       "texts": ["name", "", ""],              # SV: the three text fields
       "sv_error": false,                      # SV: answer with an SV error notice
       "split": 8,                             # SS/SV: send the reply in two TCP segments, this many bytes first
+      "no_reply": false,                      # SS/SV: close the connection without a reply
       "recordings": "/path/to/folder"         # CGI: folder whose files are the recordings
     }
   }
@@ -81,6 +82,8 @@ def reply(address, port, request):
     user = base64.b64decode(field(request, 2, 44) or b"").decode("utf-8")
     password = base64.b64decode(field(request, 46, 44) or b"").decode("utf-8")
     term = terminal(address)
+    if term.get("no_reply"):
+        return None
     if port == SS_PORT and msg_type == b"\x00\x0e":
         keys, reply_type = ("id", "pw"), b"\x01\x0e"
     elif port == SV_PORT and msg_type == b"\x00\x18":

@@ -157,9 +157,9 @@ namespace SupervisionTool.Transmissions
                 {
                     iRecvLen += iReadLen;
                 }
-                // The length of a freshly allocated 20000-byte array is never zero, so this branch
-                // always runs.
-                if (bytRecv.Length != 0)
+                // A terminal that closes without a reply leaves the message untouched, which the
+                // caller treats as no answer.
+                if (iRecvLen != 0)
                 {
                     strMessage = ConversionReceiveMsg(bytRecv, messageType, "TCP", ref ExecResult);
                     if (strMessage.Length == 0)

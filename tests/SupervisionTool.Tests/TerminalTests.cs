@@ -12,7 +12,7 @@ using Xunit;
 namespace SupervisionTool.Tests
 {
     /// <summary>
-    /// Starts stubs/terminal.py once for the TerminalTests: terminals at 127.0.0.41-45 and 47, SS/SV
+    /// Starts stubs/terminal.py once for the TerminalTests: terminals at 127.0.0.41-45, 47, 48, SS/SV
     /// ports 10110/10111, GetRecordingList.cgi on 443 (the program's URL has no port).
     /// </summary>
     public class TerminalFixture : IDisposable
@@ -36,7 +36,8 @@ namespace SupervisionTool.Tests
                 "\"127.0.0.43\": {\"result\": \"0001\"}," +
                 "\"127.0.0.44\": {\"result\": \"0003\"}," +
                 "\"127.0.0.45\": {\"sv_error\": true}," +
-                "\"127.0.0.47\": {\"split\": 8, \"waiting\": [\"127.0.0.21\"], \"texts\": [\"room 47\", \"\", \"\"], \"mount\": 4095, \"fault\": 6}}}");
+                "\"127.0.0.47\": {\"split\": 8, \"waiting\": [\"127.0.0.21\"], \"texts\": [\"room 47\", \"\", \"\"], \"mount\": 4095, \"fault\": 6}," +
+                "\"127.0.0.48\": {\"no_reply\": true}}}");
             var start = new ProcessStartInfo("python3", "\"" + TestData.Stub("terminal.py") + "\" \"" + config + "\" " + SsPort + " " + SvPort)
             {
                 UseShellExecute = false,
@@ -122,6 +123,12 @@ namespace SupervisionTool.Tests
         {
             Assert.Equal(new[] { "0000", "OUT" }, Ask("127.0.0.45", TransConst.MessageType.BreakdownConfirmResult, -1));
             Assert.Empty(Ask("127.0.0.46", TransConst.MessageType.WarningConfirm, -1));
+        }
+
+        [Fact]
+        public void ClosedWithoutReplyGivesNoFields()
+        {
+            Assert.Empty(Ask("127.0.0.48", TransConst.MessageType.WarningConfirm, 0));
         }
 
         [Fact]
