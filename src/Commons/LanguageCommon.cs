@@ -276,7 +276,7 @@ namespace SupervisionTool.Commons
                 returnValue = ChangeLanguageConfigMember();
 
                 // XMLファイルで指定されている文字列より、変更対象の文言を検索する
-                returnValue = ChangeTermInfoMessage();
+                returnValue &= ChangeTermInfoMessage();
 
                 // Without a main form there is nothing to refresh on screen, so the display step
                 // is skipped and m_Parent keeps whatever form it held before.
@@ -286,7 +286,7 @@ namespace SupervisionTool.Commons
                     // form only through m_Parent.
                     m_Parent = mainForm;
 
-                    returnValue = ChangeLanguageDisplayMember();
+                    returnValue &= ChangeLanguageDisplayMember();
                 }
 
             }
@@ -346,10 +346,10 @@ namespace SupervisionTool.Commons
                 returnValue = GetDetailXML();
 
                 // ダイアログxmlから取得
-                returnValue = GetDialogXML();
+                returnValue &= GetDialogXML();
 
                 // configファイルから文言を取得
-                returnValue = GetConfigMemberXML();
+                returnValue &= GetConfigMemberXML();
 
                 // Grid column styles of the language (widths, shown, required).
                 SSCommon.IsListHeaderStyleFileLoad();

@@ -29,6 +29,7 @@ namespace SupervisionTool.Displays
             // Runs once per station on its own thread; the station number comes in as the thread
             // state. Results are merged into shared lists and counters under
             // m_lockAddTroubleDataObject.
+            bool bFinishCounted = false;
             try
             {
                 // Leave at once when a stop is pending or the watch has ended. Neither finish
@@ -143,9 +144,10 @@ namespace SupervisionTool.Displays
                     for (iCuntRetry = 0; iCuntRetry < iCount; iCuntRetry++)
                     {
                         // A stop request is checked before every attempt, so a closing watch does
-                        // not wait out the remaining retries.
+                        // not wait out the remaining retries; the station then counts as not reached.
                         if (SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST == SupervisionFlg.TroubleThreadStatus)
                         {
+                            bDeviceCheckFlg = false;
                             break;
                         }
                         if ("0" == MainDataList.DeviceTypes[strDeviceType].ProductCode)//親機
@@ -551,6 +553,7 @@ namespace SupervisionTool.Displays
                     // Every station that reaches this point counts once toward the finish count,
                     // normal or not. The end check below compares it with the total.
                     SupervisionFlg.TroubleWatchFinishCount++;
+                    bFinishCounted = true;
                     if (!sAbnormalData.Success)
                     {
                         // When minimized, every abnormal station signals the pop-up event. In the
@@ -665,9 +668,17 @@ namespace SupervisionTool.Displays
             }
             catch (Exception ex)
             {
-                // The finish count is raised here too, so a station that threw still counts toward
-                // the total and the end event can still be reached.
-                SupervisionFlg.TroubleWatchFinishCount++;
+                // The finish count is raised here too, once and under the stations' lock, so a
+                // station that threw still counts toward the total and, as the last one, still
+                // ends the watch.
+                lock (m_lockAddTroubleDataObject)
+                {
+                    if (!bFinishCounted && ++SupervisionFlg.TroubleWatchFinishCount >= SupervisionFlg.TroubleWatchAllCount)
+                    {
+                        SendWatchEndMail(false);
+                        SSCommon.SetEvent(SSCommon.g_hTroubleMsgEndEvent);
+                    }
+                }
                 SSCommon.WriteLog("Exception::Parent::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
                 SSCommon.MessageError(ex.Message);
             }
@@ -675,7 +686,10 @@ namespace SupervisionTool.Displays
             {
                 // Lowered on every exit, including the early return and exceptions, so the count
                 // of running station threads stays accurate.
-                SupervisionFlg.TroubleWatchThreadCount--;
+                lock (m_lockAddTroubleDataObject)
+                {
+                    SupervisionFlg.TroubleWatchThreadCount--;
+                }
             }
         }
 

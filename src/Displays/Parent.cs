@@ -151,7 +151,10 @@ namespace SupervisionTool.Displays
 					}
 					// The count is raised before queueing so the throttle sees the new worker at
 					// once. The worker lowers it again in its finally block.
-					SupervisionFlg.LineWatchThreadCount++;
+					lock (m_lockAddLineDataObject)
+					{
+						SupervisionFlg.LineWatchThreadCount++;
+					}
 
 					// 監視スレッド実行
 					System.Threading.ThreadPool.QueueUserWorkItem(CheckLineOneTermThread,strTermList[intCnt]);
@@ -172,6 +175,7 @@ namespace SupervisionTool.Displays
 		{
 			// Pings one terminal, records the result, batches alert mail, raises the popup and
 			// logs a line. The state argument is the terminal number.
+			bool bFinishCounted = false;
 			try
 			{
 				// ユーザー操作
@@ -253,6 +257,7 @@ namespace SupervisionTool.Displays
 							// 制限
 							if (SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST == SupervisionFlg.LineThreadStatus)
 							{
+								aDataList.Success = false;
 								break;
 							}
 							PingReply clsReply = clsPing.Send(aDataList.IPAddress, iTimeout);
@@ -272,6 +277,7 @@ namespace SupervisionTool.Displays
 								aDataList.Success = false;
 							}
 						}
+						clsPing.Dispose();
 					}
 					catch (PingException)
 					{
@@ -361,6 +367,7 @@ namespace SupervisionTool.Displays
 							}
 						}
 						SupervisionFlg.LineWatchFinishCount++;
+						bFinishCounted = true;
 
 						// 異常端末検出時のポップアップ表示判定
 						if (!aDataList.Success)
@@ -443,7 +450,16 @@ namespace SupervisionTool.Displays
 			catch (Exception ex)
 			{
 				// 障害を発生させないため処理のオワリを知らせておく
-				SupervisionFlg.LineWatchFinishCount++;
+				// Counted once, under the workers' lock; a worker that threw as the last one still
+				// ends the watch.
+				lock (m_lockAddLineDataObject)
+				{
+					if (!bFinishCounted && ++SupervisionFlg.LineWatchFinishCount >= SupervisionFlg.LineWatchAllCount)
+					{
+						SendWatchEndMail(true);
+						SSCommon.SetEvent(SSCommon.g_hLineMsgEndEvent);
+					}
+				}
 				SSCommon.WriteLog("Exception::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
 				SSCommon.MessageError(ex.Message);
 				return;
@@ -451,7 +467,10 @@ namespace SupervisionTool.Displays
 			finally {
 				// This runs on every exit, including the early return on a close request, so the
 				// throttle in CheckLineThread always gets its slot back.
-				SupervisionFlg.LineWatchThreadCount--;
+				lock (m_lockAddLineDataObject)
+				{
+					SupervisionFlg.LineWatchThreadCount--;
+				}
 			}
 		}
 
@@ -571,7 +590,10 @@ namespace SupervisionTool.Displays
 						break;
 					}
 					// Raised before queueing so the throttle sees the worker at once.
-					SupervisionFlg.TroubleWatchThreadCount++;
+					lock (m_lockAddTroubleDataObject)
+					{
+						SupervisionFlg.TroubleWatchThreadCount++;
+					}
 
 					// 監視スレッド実行
 					System.Threading.ThreadPool.QueueUserWorkItem(CheckTroubleOneTermThread,strTermList[intCnt]);

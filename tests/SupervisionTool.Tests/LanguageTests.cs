@@ -125,5 +125,23 @@ namespace SupervisionTool.Tests
                 SSCommon.IsComboBoxItemsFileLoad();
             }
         }
+
+        [Fact]
+        public void ChangeLanguage_MissingDialogCaptions_ReturnsFalse()
+        {
+            string dialog = ConfigFile("DialogMemberCaption_ENG.XML");
+            File.Move(dialog, dialog + ".away");
+            try
+            {
+                LanguageCommon.m_DisplayLanguage = "2";
+
+                Assert.False(LanguageCommon.ChangeLanguage(null));
+            }
+            finally
+            {
+                File.Move(dialog + ".away", dialog);
+                LanguageCommon.ChangeLanguage(null);
+            }
+        }
     }
 }

@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32.SafeHandles;
 using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
 using SupervisionTool.Displays;
@@ -12,7 +14,8 @@ namespace SupervisionTool.Tests
 {
     /// <summary>
     /// The main window's watch rules: settings for a watch, workers run at once, automatic timing,
-    /// and a line watch by hand through Parent.CheckLineThread against 127.0.0.x.
+    /// a line watch by hand through Parent.CheckLineThread against 127.0.0.x, and the end of a
+    /// trouble watch whose station threw.
     /// </summary>
     [Collection("Program state")]
     public class ParentTests
@@ -114,6 +117,50 @@ namespace SupervisionTool.Tests
             finally
             {
                 SupervisionFlg.LineThreadType = true;
+                Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
+        public void CheckTroubleThread_AStationThatThrowsLastStillEndsTheWatch()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "parent_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            try
+            {
+                SSCommon.g_ProgramDataPath = SSCommon.g_LoadSystemDirectry = work;
+                MainDataList.ConfigData = new ConfigurationData();
+                MainDataList.SystemData.Transmission = "IPv4";
+                MainDataList.SupervisionReadOnly.iTroubleWatchThreadCount = 1;
+                TerminalDataList t = new TerminalDataList();
+                t.TerminalData["BI_NODE_NO"] = t.TerminalData["BI_DEVICE_NAME"] = t.TerminalData["BI_LOCATION"] = "0009";
+                t.TerminalData["BI_DEVICE_TYPE"] = "no such type";
+                t.TerminalData["NE_IP_VERSION"] = "1";
+                t.TerminalData["NE_IPV4_SRC_ADDR"] = "127.0.0.51";
+                MainDataList.TerminalList["0009"] = t;
+                MainDataList.ManualTroubleTerminalList.Clear();
+                MainDataList.ManualTroubleTerminalList["0009"] = t;
+                SupervisionFlg.TroubleThreadType = false;
+                EventWaitHandle end = new EventWaitHandle(false, EventResetMode.AutoReset) { SafeWaitHandle = new SafeWaitHandle(SSCommon.g_hTroubleMsgEndEvent, false) };
+                end.Reset();
+
+                using (Parent parent = new Parent())
+                {
+                    parent.CheckTroubleThread();
+
+                    Assert.True(end.WaitOne(10000));
+                    Assert.Equal(1, SupervisionFlg.TroubleWatchFinishCount);
+                    // the worker's error box (unknown device type) is closed
+                    Form box = null;
+                    for (int i = 0; i < 100 && box == null; i++, Thread.Sleep(100))
+                        box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    box.Invoke(new Action(box.Close));
+                }
+            }
+            finally
+            {
+                SupervisionFlg.TroubleThreadType = true;
+                MainDataList.TerminalList.Remove("0009");
                 Directory.Delete(work, true);
             }
         }
