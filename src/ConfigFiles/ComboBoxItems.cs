@@ -954,8 +954,8 @@ namespace SupervisionTool.ConfigFiles
             // StringTextFile and StringTextAll are empty patterns, which match any input. Dir is
             // unanchored and matches any text containing a colon, slash or double quote. HEXA
             // allows only uppercase A-F plus x, so "0x1F" matches but "0x1f" does not. IPv4 checks
-            // four dot-separated groups of one to three digits from the start, without a value
-            // range or an end anchor.
+            // four dot-separated groups of one to three digits and nothing else, without a value
+            // range.
             DataTypeList = new System.Collections.Generic.Dictionary<string, string>()
             {
                 { "LettersAndKana", "^[0-9A-Za-zｦ-ﾟ \"+!$%&()./:;?@_-]+$" },
@@ -971,7 +971,7 @@ namespace SupervisionTool.ConfigFiles
                 { "BinaryNumber", "^[0-1]+$" },
                 { "UInt", "^[0-9]+$" },
                 { "Int", @"^[0-9\-]+$" },
-                { "IPv4", @"^([0-9]{1,3})[.]([0-9]{1,3})[.]([0-9]{1,3})[.]([0-9]{1,3})" },
+                { "IPv4", @"^([0-9]{1,3})[.]([0-9]{1,3})[.]([0-9]{1,3})[.]([0-9]{1,3})$" },
                 { "IPv6", "^[0-9A-Fa-f:]+$" },
                 { "IPv6Server", "^[0-9A-Fa-f:]+$" },
                 { "IPv6Multi", "^[0-9A-Fa-f:]+$" },

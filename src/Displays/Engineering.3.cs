@@ -621,21 +621,22 @@ namespace SupervisionTool.Displays
                 }
 
                 // メール送信試験
+                bool blnSent = true;
                 if (!String.IsNullOrEmpty(this.txtSMTPDstEmailAddr1.Text))
                 {
                     // Test mails go out one recipient at a time, in the order 1, 2, 3. A blank
                     // address is skipped. If all three are blank, nothing is sent, but the
                     // completion message below is still shown.
-                    MailSendTest(this.txtSMTPDstEmailAddr1.Text);
+                    blnSent &= MailSendTest(this.txtSMTPDstEmailAddr1.Text);
                 }
                 // This send starts only after the dialog for address 1 has closed.
                 if (!String.IsNullOrEmpty(this.txtSMTPDstEmailAddr2.Text))
                 {
-                    MailSendTest(this.txtSMTPDstEmailAddr2.Text);
+                    blnSent &= MailSendTest(this.txtSMTPDstEmailAddr2.Text);
                 }
                 if (!String.IsNullOrEmpty(this.txtSMTPDstEmailAddr3.Text))
                 {
-                    MailSendTest(this.txtSMTPDstEmailAddr3.Text);
+                    blnSent &= MailSendTest(this.txtSMTPDstEmailAddr3.Text);
                 }
 
                 // The END log line is written only when every send above has returned. The
@@ -643,7 +644,11 @@ namespace SupervisionTool.Displays
                 SSCommon.WriteLog("Response::Engineering::" + MethodInfo.GetCurrentMethod().Name + "::END");
 
                 // ｴﾝｼﾞﾆｱﾘﾝｸﾞ画面のﾒｰﾙ送信試験が正常終了した旨のﾒｯｾｰｼﾞ[I0049]を表示する
-                SSCommon.MessageCompleate(MessageCommon.MsgCompEnginnerMailSendTest);
+                // (only when no send failed; a failed one has shown its own message)
+                if (blnSent)
+                {
+                    SSCommon.MessageCompleate(MessageCommon.MsgCompEnginnerMailSendTest);
+                }
             }
             catch (Exception ex)
             {
@@ -808,7 +813,7 @@ namespace SupervisionTool.Displays
         /// <summary>
         /// Sends one test mail to the given address while a modal progress dialog is shown.
         /// Exceptions raised here are written to the log and turn the result into false. They are
-        /// not shown to the user.
+        /// not shown to the user. A send that failed on the worker thread gives false too.
         /// </summary>
         private bool MailSendTest(string strMailAddress)
         {
@@ -819,20 +824,24 @@ namespace SupervisionTool.Displays
                 // m_Form is a single field shared by every call. That works only because the calls
                 // run one after another, and each one waits for its own dialog to close.
                 m_Form = SSCommon.CreateShowDialog(strMsg);
+                m_blnTestMailSent = false;
 
                 // The worker thread is started before ShowDialog. ShowDialog blocks this method
                 // until the dialog is closed, so TestMailSendThread has to close m_Form when it is
                 // done. If it never does, this screen stays blocked.
                 Thread trdKick = new Thread(new ParameterizedThreadStart(TestMailSendThread));
                 trdKick.Start(strMailAddress);
-                m_Form.ShowDialog();
+                using (m_Form)
+                {
+                    m_Form.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
                 SSCommon.WriteLog("Exception::Engineering::" + MethodInfo.GetCurrentMethod().Name + "::" + ex);
                 ret = false;
             }
-            return ret;
+            return ret && m_blnTestMailSent;
         }
 
         #endregion

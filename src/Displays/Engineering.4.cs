@@ -504,6 +504,7 @@ namespace SupervisionTool.Displays
                 // A false result is a handled failure and gets only a warning. Thrown exceptions
                 // go to the catch blocks below.
                 bool blnRet = SMTPCommon.SendMail(mailSendData);
+                m_blnTestMailSent = blnRet;
 
                 if (!blnRet)
                 {

@@ -16,6 +16,7 @@ namespace SupervisionTool.Displays
     {
         #region FIELD
         private System.Windows.Forms.Form m_Form;
+        private bool m_blnTestMailSent;
         private static bool m_bPreShowReturnBtn;
         private IContainer components;
         private RectangleShape rctTitle;

@@ -250,6 +250,7 @@ namespace SupervisionTool.Tests
                 timer.Start();
                 typeof(Engineering).GetMethod("btnMailSend_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(screen, new object[] { null, EventArgs.Empty });
+                parent.Close();     // its event thread ends
             }
             Assert.Empty(faults);
             return shown.ToArray();
@@ -294,9 +295,7 @@ namespace SupervisionTool.Tests
 
             string error = crypt == "0" ? MessageCommon.MsgErrEngineeringMailServer
                 : MessageCommon.MsgErrEngineeringMailAuth.Replace("[strReplace1]", SmtpFixture.User).Replace("[strReplace2]", password);
-            Assert.Equal(2, shown.Length);
-            Assert.Contains(error, shown[0]);
-            Assert.Contains(MessageCommon.MsgCompEnginnerMailSendTest, shown[1]);
+            Assert.Contains(error, Assert.Single(shown));     // and no completion message
             Assert.Empty(Received("1", 0));
         }
     }

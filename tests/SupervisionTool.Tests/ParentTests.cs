@@ -147,15 +147,15 @@ namespace SupervisionTool.Tests
                 using (Parent parent = new Parent())
                 {
                     parent.CheckTroubleThread();
-
-                    Assert.True(end.WaitOne(10000));
-                    Assert.Equal(1, SupervisionFlg.TroubleWatchFinishCount);
-                    // the worker's error box (unknown device type) is closed
+                    // the worker's error box (unknown device type) comes after its end handling
                     Form box = null;
                     for (int i = 0; i < 100 && box == null; i++, Thread.Sleep(100))
                         box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
                     box.Invoke(new Action(box.Close));
                 }
+
+                Assert.True(end.WaitOne(0));
+                Assert.Equal(1, SupervisionFlg.TroubleWatchFinishCount);
             }
             finally
             {
