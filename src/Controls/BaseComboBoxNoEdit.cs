@@ -33,6 +33,11 @@ namespace SupervisionTool.Controls
                 // handler.
                 this.m_Tables.Columns.Add(m_ID);
                 this.m_Tables.Columns.Add(m_Value);
+
+                // The items are drawn by the draw handler below, which also sets the colour of the
+                // Enabled state.
+                this.DrawMode = DrawMode.OwnerDrawFixed;
+                this.DrawItem += new DrawItemEventHandler(this.BaseComboBox_DrawItem);
             }
             catch (Exception)
             {

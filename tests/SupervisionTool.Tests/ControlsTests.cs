@@ -122,6 +122,26 @@ namespace SupervisionTool.Tests
         }
 
         [Fact]
+        public void ComboNoEdit_DrawsItsItemsItself_InTheColourOfItsState()
+        {
+            using (Form form = new Form())
+            {
+                BaseComboBoxNoEdit combo = new BaseComboBoxNoEdit { DropDownStyle = ComboBoxStyle.DropDownList };
+                combo.Items.Add("IPv4");
+                combo.SelectedIndex = 0;
+                form.Controls.Add(combo);
+                form.Show();
+
+                combo.Enabled = false;
+                combo.Refresh();
+                Assert.Equal(SSConst.m_ColorUnEditable, combo.BackColor);
+                combo.Enabled = true;
+                combo.Refresh();
+                Assert.Equal(SSConst.m_ColorEditable, combo.BackColor);
+            }
+        }
+
+        [Fact]
         public void ComboAndRadio_UserChoiceMarksTheEdit_LoadingDoesNot()
         {
             using (Form form = new Form())
