@@ -152,13 +152,13 @@ namespace SupervisionTool.Controls
                     }
                     else if (colDataType == typeof(string))
                     {
-                        this.Cols[col].TextAlign = TextAlignEnum.RightCenter;
+                        this.Cols[col].TextAlign = TextAlignEnum.LeftCenter;
                         continue;
                     }
                     else if (colDataType == typeof(int))
                     {
                         // Numericの場合
-                        this.Cols[col].TextAlign = TextAlignEnum.LeftCenter;
+                        this.Cols[col].TextAlign = TextAlignEnum.RightCenter;
                         continue;
                     }
 
@@ -323,9 +323,8 @@ namespace SupervisionTool.Controls
                     // Header情報保持
                     hdData = new ListHeaderData();
                     hdData.KeyName = colName;
-                    // For an unknown column raryHeaderName is empty here, so indexing element 0
-                    // throws and the whole header build is rethrown.
-                    hdData.Code1 = SSCommon.TryParseString(raryHeaderName[0]);
+                    // For an unknown column raryHeaderName is empty here, so Code1 stays empty.
+                    hdData.Code1 = raryHeaderName.Count > 0 ? SSCommon.TryParseString(raryHeaderName[0]) : string.Empty;
                     MainDataList.HeaderCaptions.Add(colName, hdData);
 
                     // Code2 is never assigned in this method, so every column is grouped under
@@ -460,6 +459,13 @@ namespace SupervisionTool.Controls
                 // This uses the current column rather than e.Col; both refer to the cell being
                 // edited when editing starts from the cursor.
                 string colName = this.Cols[this.Col].Name;
+
+                // The editor is shared between cells, so the limit of the previous column is
+                // taken off first (TextBox's default maximum).
+                if (this.Editor is TextBox)
+                {
+                    (this.Editor as TextBox).MaxLength = 32767;
+                }
 
                 if (MainDataList.InputStyle.ContainsKey(colName))
                 {

@@ -115,6 +115,19 @@ namespace SupervisionTool.Tests
         }
 
         [Fact]
+        public void BaseGrid_CreateHeader_GivesAnUnknownTerminalColumnAnEmptyCaption()
+        {
+            MainDataList.HeaderStyles.Add("TRMONI_CHECK", HeaderStyle("TRMONI_CHECK", 40, true));
+            MainDataList.HeaderStyles.Add("TRMONI_NODE_NO", HeaderStyle("TRMONI_NODE_NO", 80, true));
+            List<string> names = new List<string>();
+            BaseGrid grid = new BaseGrid();
+
+            Assert.Equal(2, grid.CreateHeader(ref names));
+            Assert.Equal(string.Empty, MainDataList.HeaderCaptions["TRMONI_CHECK"].Code1);
+            Assert.Equal(SSConstLanguage.LanguageData.GridCaptionTermNo, grid[1, 1]);
+        }
+
+        [Fact]
         public void BaseGrid_SetColsTextAlign_FollowsInputStyle()
         {
             BaseGrid grid = TerminalGrid();
