@@ -876,7 +876,7 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>Closes the editor: the edit is validated (ValidateEdit may cancel it) and stored, or dropped.</summary>
-        private bool FinishEditing(bool cancel)
+        public bool FinishEditing(bool cancel)
         {
             if (m_Editor == null || m_Finishing) return true;
             m_Finishing = true;

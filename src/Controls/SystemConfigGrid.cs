@@ -19,9 +19,9 @@ namespace SupervisionTool.Controls
     public class SystemConfigGrid : C1.Win.C1FlexGrid.C1FlexGrid
     {
         /// <summary>
-        /// Set by KeyDownEdit for Backspace or Delete so that the next KeyPressEdit skips the
-        /// per-column character check once and the deletion is not rejected as an invalid
-        /// character.
+        /// Set by KeyDownEdit for Backspace so that its KeyPressEdit skips the per-column character
+        /// check once and the deletion is not rejected as an invalid character. Delete sends no
+        /// key press, so it sets nothing.
         /// </summary>
         private bool m_InputKey = false;
         /// <summary>
@@ -264,11 +264,16 @@ namespace SupervisionTool.Controls
                 // The max length is looked up from the current Col, while the password mask below
                 // uses e.Col. Both are meant to refer to the cell being edited.
                 string strKey = Cols[Col].Name;
+                // The editor is shared between cells, so the limit of the previous column is
+                // taken off first (TextBox's default maximum).
+                if (Editor is TextBox)
+                {
+                    (Editor as TextBox).MaxLength = 32767;
+                }
                 if (SupervisionTool.ConfigFiles.MainDataList.InputStyle.ContainsKey(strKey))
                 {
                     InputStyleList inputStyle = SupervisionTool.ConfigFiles.MainDataList.InputStyle[strKey];
-                    // A MaxLength of -1 or lower means no limit. The editor then keeps whatever
-                    // MaxLength it had from the previous edit.
+                    // A MaxLength of -1 or lower means no limit, so the default set above stays.
                     if (inputStyle.MaxLength > -1)
                     {
                         // 入力可能文字最大サイズ
@@ -341,12 +346,16 @@ namespace SupervisionTool.Controls
                 string strName = Cols[Col].Name;
 
                 // バックスペースキー
-                if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
+                if (e.KeyCode == Keys.Back)
                 {
                     m_InputKey = true;
                 }
                 else if (e.KeyData == (Keys.Control | Keys.V) || (Keys.Space | Keys.Shift | Keys.Back | Keys.MButton | Keys.LButton) == e.KeyData)
                 {
+                    // The edit ends before the range paste, so the editor's text does not overwrite
+                    // the pasted cell; Handled keeps the editor from pasting the whole text as well.
+                    e.Handled = true;
+                    FinishEditing(false);
                     CellRangePaste();
                 }
             }
@@ -368,7 +377,7 @@ namespace SupervisionTool.Controls
             try
             {
                 // This is a one-shot skip. It is cleared on the next key press, so only the
-                // character right after Backspace or Delete bypasses the check.
+                // key press of Backspace itself bypasses the check.
                 if (m_InputKey)
                 {
                     m_InputKey = false;
@@ -440,6 +449,14 @@ namespace SupervisionTool.Controls
                 // DELキー
                 if (e.KeyCode == Keys.Delete || e.KeyData == (Keys.Control | Keys.X))
                 {
+                    // Handled stops the grid's AutoClipboard from clearing the uneditable cells too;
+                    // a cut copies the selection first, and the loop below clears the editable cells.
+                    e.Handled = true;
+                    if (e.KeyData == (Keys.Control | Keys.X) || e.KeyData == (Keys.Shift | Keys.Delete))
+                    {
+                        CellRangeCopy();
+                    }
+
                     int intStartRow = Row;
                     int intStartCol = Col;
                     int intEndRow = RowSel;
@@ -470,6 +487,7 @@ namespace SupervisionTool.Controls
                             if (GetCellRange(intRow, intCol).StyleDisplay.BackColor != SSConst.m_ColorUnEditable)
                             {
                                 CellEditable(intRow, intCol, "");
+                                SetData(intRow, intCol, null);
                             }
                         }
                     }
@@ -739,8 +757,9 @@ namespace SupervisionTool.Controls
                                 // データを追加
                                 strResult += SSCommon.TryParseString(GetCellRange(i, j).DataDisplay);
 
-                                // タブ区切り
-                                if (j != cr.c2)
+                                // タブ区切り (only before a later shown column, so a hidden last
+                                // column leaves no tab at the end of the line)
+                                if (Enumerable.Range(j + 1, cr.c2 - j).Any(k => Cols[k].Visible))
                                 {
                                     strResult += "\t";
                                 }
@@ -803,9 +822,8 @@ namespace SupervisionTool.Controls
                 int intCol;
                 int intEC = intEndCol;
 
-                CellRange cr = Selection;
                 int i = intStartRow;
-                for (intRow = 0; intRow <= (intEndRow - intStartRow); intRow++)
+                for (intRow = 0; intRow < arrRows.Length; intRow++)
                 {
                     // 行が最大数を超えた場合は、処理を中断する
                     if (this.Rows.Count - 1 < i)
@@ -831,6 +849,9 @@ namespace SupervisionTool.Controls
 
                                 for (int j = intStartCol; j <= intEndCol; j++)
                                 {
+                                    // A line with fewer values than the first ends here.
+                                    if (intCol >= arrCols.Length) break;
+
                                     // 改行コードを削除
                                     arrCols[intCol] = arrCols[intCol].Replace("\r", string.Empty);
 
@@ -898,9 +919,9 @@ namespace SupervisionTool.Controls
                                             #endregion
                                             //今現在の値の場合
                                             #region
-                                            else if (cr.StyleDisplay.Editor != null && cr.StyleDisplay.Editor.GetType().Equals(typeof(System.Windows.Forms.ComboBox)))
+                                            else if (cellStyle.Editor != null && cellStyle.Editor.GetType().Equals(typeof(System.Windows.Forms.ComboBox)))
                                             {
-                                                System.Windows.Forms.ComboBox combo = (System.Windows.Forms.ComboBox)cr.StyleDisplay.Editor;
+                                                System.Windows.Forms.ComboBox combo = (System.Windows.Forms.ComboBox)cellStyle.Editor;
                                                 for (int k = 0; k < combo.Items.Count; k++)
                                                 {
                                                     if (SSCommon.TryParseString(combo.Items[k]).Equals(arrCols[intCol]))
@@ -909,17 +930,17 @@ namespace SupervisionTool.Controls
                                                     }
                                                 }
                                             }
-                                            else if (cr.StyleDisplay.DataMap != null && cr.StyleDisplay.DataMap.Count > 0)
+                                            else if (cellStyle.DataMap != null && cellStyle.DataMap.Count > 0)
                                             {
-                                                System.Windows.Forms.ComboBox combo = (System.Windows.Forms.ComboBox)cr.StyleDisplay.Editor;
+                                                System.Windows.Forms.ComboBox combo = (System.Windows.Forms.ComboBox)cellStyle.Editor;
                                                 if (combo == null)
                                                 {
-                                                    if (cr.StyleDisplay.DataType == typeof(string))
+                                                    if (cellStyle.DataType == typeof(string))
                                                     {
-                                                        IEnumerator Enumerator = cr.StyleDisplay.DataMap.Keys.GetEnumerator();
+                                                        IEnumerator Enumerator = cellStyle.DataMap.Keys.GetEnumerator();
                                                         for (; Enumerator.MoveNext(); )
                                                         {
-                                                            if (SSCommon.TryParseString(cr.StyleDisplay.DataMap[Enumerator.Current]) == arrCols[intCol])
+                                                            if (SSCommon.TryParseString(cellStyle.DataMap[Enumerator.Current]) == arrCols[intCol])
                                                             {
                                                                 this.SetData(i, j, Enumerator.Current);
                                                             }
@@ -927,10 +948,10 @@ namespace SupervisionTool.Controls
                                                     }
                                                     else
                                                     {
-                                                        IEnumerator Enumerator = cr.StyleDisplay.DataMap.Keys.GetEnumerator();
+                                                        IEnumerator Enumerator = cellStyle.DataMap.Keys.GetEnumerator();
                                                         for (; Enumerator.MoveNext(); )
                                                         {
-                                                            if (SSCommon.TryParseString(cr.StyleDisplay.DataMap[Enumerator.Current]) == arrCols[intCol])
+                                                            if (SSCommon.TryParseString(cellStyle.DataMap[Enumerator.Current]) == arrCols[intCol])
                                                             {
                                                                 this.SetData(i, j, Enumerator.Current);
                                                             }
@@ -974,6 +995,13 @@ namespace SupervisionTool.Controls
                                 //編集済みフラグ
                                 this.SetData(i, "EDIT_ROW", true);
                                 SSCommon.g_EditFlag = true;
+                            }
+                            else
+                            {
+                                // A hidden row takes no line: the same line goes to the next row,
+                                // and the end of the pasted area moves down by one.
+                                intRow--;
+                                intEndRow++;
                             }
                         }
                         catch (Exception ex)

@@ -224,6 +224,7 @@ namespace SupervisionTool.Tests
             Assert.Null(grid.Editor);
             Type(grid, Keys.D1, '1');
             Assert.Equal(3, ((TextBox)grid.Editor).MaxLength);
+            Type(grid.Editor, Keys.Delete);
             Type(grid.Editor, Keys.X, 'x');
             Type(grid.Editor, Keys.D2, '2');
             Assert.Equal("12", grid.Editor.Text);
@@ -268,6 +269,77 @@ namespace SupervisionTool.Tests
             Assert.Equal("7", grid[6, 1]);
             Assert.Null(grid[6, 2]);
             Assert.Equal(true, grid[6, 3]);
+        }
+
+        [Fact]
+        public void Paste_FillsTheShownRowsOnly_AndTakesLinesWithFewerValues()
+        {
+            SystemConfigGrid grid = ConfigGrid("CONS_NUMBER", "BI_NODE_NO", "BI_ADMIN_ID", "EDIT_ROW");
+            grid.Rows[6].Visible = false;
+            Clipboard.SetDataObject("1\tab\r\n2\r\n", true);
+            grid.Select(5, 1, true);
+
+            grid.ContextMenuStrip.Items[1].PerformClick();
+
+            Assert.Equal("ab", grid[5, 2]);
+            Assert.Null(grid[6, 1]);
+            Assert.Equal("2", grid[7, 1]);
+            Assert.Null(grid[7, 2]);
+        }
+
+        [Fact]
+        public void Paste_FromACellWithItsOwnMap_LeavesTheOtherColumnsToTheirOwnStyle()
+        {
+            SystemConfigGrid grid = ConfigGrid("CONS_NUMBER", "NE_IP_VERSION", "BI_NODE_NO", "EDIT_ROW");
+            grid.GetCellRange(5, 1).StyleNew.DataMap = new Dictionary<string, string> { { "0", "IPv4" }, { "1", "IPv6" } };
+            Clipboard.SetDataObject("IPv6\t12\r\n", true);
+            grid.Select(5, 1, true);
+
+            Type(grid, Keys.Control | Keys.V);
+
+            Assert.Equal("1", grid[5, 1]);
+            Assert.Equal("12", grid[5, 2]);
+        }
+
+        [Fact]
+        public void Editor_CtrlV_PastesTheRangeFromTheEditedCell()
+        {
+            const int XK_Control_L = 0xffe3, XK_v = 0x76;
+            SystemConfigGrid grid = ConfigGrid("CONS_NUMBER", "BI_NODE_NO", "BI_ADMIN_ID", "EDIT_ROW");
+            grid.Dock = DockStyle.Fill;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(grid);
+                form.Show();
+                Clipboard.SetDataObject("5\tab\r\n", true);
+                grid.Select(5, 1, true);
+                Type(grid, Keys.D1, '1');
+
+                XKeys(grid.Editor, XK_Control_L, XK_v);
+
+                Assert.Null(grid.Editor);
+                Assert.Equal("5", grid[5, 1]);
+                Assert.Equal("ab", grid[5, 2]);
+            }
+        }
+
+        [Theory]
+        [InlineData(Keys.Delete, "x")]
+        [InlineData(Keys.Control | Keys.X, "1\t12")]
+        public void DeleteAndCut_ClearTheEditableCellsOnly(Keys keys, string clipboard)
+        {
+            SystemConfigGrid grid = ConfigGrid("CONS_NUMBER", "BI_NODE_NO", "EDIT_ROW");
+            grid[5, 0] = "1";
+            grid[5, 1] = "12";
+            Clipboard.SetDataObject("x", true);
+            grid.Select(5, 0, 5, 1, true);
+
+            Type(grid, keys);
+
+            Assert.Equal("1", grid[5, 0]);
+            Assert.Null(grid[5, 1]);
+            Assert.Equal(true, grid[5, 2]);
+            Assert.Equal(clipboard, Clipboard.GetText().TrimEnd());
         }
 
         [Fact]
