@@ -1,609 +1,1062 @@
 using System;
-using System.Reflection;
 using System.Collections.Generic;
-using System.Text;
-using System.Windows.Forms;
+using System.ComponentModel;
+using System.Drawing;
 using System.IO;
-using System.Linq;
-using System.Runtime.InteropServices;
-using System.Management;
-using System.Net.NetworkInformation;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
+using System.Windows.Forms;
 
-using SupervisionTool.Forms;
-using SupervisionTool.ConfigFiles;
 using SupervisionTool.Commons;
+using SupervisionTool.ConfigFiles;
+using SupervisionTool.Dialogs;
+using SupervisionTool.Forms;
 using SupervisionTool.Transmissions;
-using SupervisionTool.Displays;
 
-/// <summary>
-/// 親画面
-/// </summary>
 namespace SupervisionTool.Displays
 {
-	public partial class Parent : ParentDisplay
-	{
-		/// <summary>
-		///  ライン監視を開始する
-		/// </summary>
-		public void CheckLineThread()
-		{
-			// Builds the line target list, resets the counters and queues one pool worker per
-			// terminal, limited to the configured number running at once. Configuration or lookup
-			// errors are logged and shown, and no workers are queued.
-			try
-			{
-				// ﾕｰｻﾞｰ処理制限用
-				SupervisionFlg.LineThreadStatus = SupervisionFlg.THREAD_STATUS.INIT;
+    /// <summary>
+    /// Main window: constructor, layout, menu, fields of the watch code, the automatic watch threads,
+    /// the child displays and the pop-ups raised by the watch events.
+    /// </summary>
+    public partial class Parent : ParentDisplay
+    {
+        #region enum
+        /// <summary>
+        /// Child displays of the main window, handed to CheckChildDisplay as int.
+        /// </summary>
+        public enum DisplayName
+        {
+            MAIN,               // no child display
+            OPERATIONSTATUS,    // watch status display
+            ENGINEERING,        // Environment settings
+        }
+        #endregion
 
-				// 設定ファイルより監視処理に必要な情報を取得
-				g_sLineOverwatchThreadData = GetConfigDataForOverwatch(true);
-				if (g_sLineOverwatchThreadData == null)
-				{
-					// 監視処理に必要な設定項目が存在していない場合エラー
-					throw new ApplicationException(MessageCommon.MsgWarOverWatchDataNotFound.Replace("[ReplaceString]", MessageCommon.MsgLineWatch));
-				}
-				SupervisionFlg.LineWatchStartDateTime = DateTime.Now;
+        #region FIELD
+        /// <summary>
+        /// Alert settings of the running line watch and trouble watch (from GetConfigDataForOverwatch).
+        /// </summary>
+        public OverwatchThreadData g_sLineOverwatchThreadData = null;
+        public OverwatchThreadData g_sTroubleOverwatchThreadData = null;
 
-				// メールの一時ファイルが残っていたら削除する
-				string strWorkMailFilePath = SSCommon.CreateMailWorkFileName(true);
-				// The leftover mail work file is removed so failures from an earlier run do not
-				// join this run's first batch mail.
-				if (File.Exists(strWorkMailFilePath))
-				{
-					File.Delete(strWorkMailFilePath);
-				}
+        private Thread m_ThreadLineAutomatic = null;
+        private Thread m_ThreadTroubleAutomatic = null;
+        private Thread m_ThreadMailLine = null;
+        private Thread m_ThreadMailTrouble = null;
+        private Thread m_ThreadEventWait = null;
 
-				string[] strTermList = null;
-				// Auto or Manual
-				//--------------------------
+        /// <summary>
+        /// Number of abnormal bodies waiting in each mail work file.
+        /// </summary>
+        private int m_SendLineMailCount = 0;
+        private int m_SendTroubleMailCount = 0;
 
-				// Manual
-				if (!SupervisionFlg.LineThreadType)
-				{
-					// Every manual terminal number must exist in TerminalList. A missing one
-					// throws, which is caught below and aborts the whole run.
-					strTermList = MainDataList.ManualLineTerminalList.Keys.ToArray();
+        /// <summary>
+        /// Locks held by the watch workers while they add results.
+        /// </summary>
+        private readonly Object m_lockAddLineDataObject = new Object();
+        private readonly Object m_lockAddTroubleDataObject = new Object();
 
-					MainDataList.LineAllTerminalList.Clear();
-					for (int intCnt = 0; intCnt < strTermList.Length; intCnt++)
-					{
-						TerminalDataList terminalData = MainDataList.TerminalList[strTermList[intCnt]];
-						MainDataList.LineAllTerminalList.Add(strTermList[intCnt], terminalData);
-					}
-				}
-				// Auto
-				else if(SupervisionFlg.LineThreadType)
-				{
-					List<string> tmpList = new List<string>();
-					MainDataList.LineAllTerminalList.Clear();
-					string transmissionValue = MainDataList.SystemData.Transmission;
-					//伝送機器の設定値のKEYを取得する
-					string key = SSCommon.GetDicsStringKey(ComboBoxItems.IPAddressVersion, transmissionValue);
-					TerminalDataList terminalData;
-					foreach (string keyString in MainDataList.TerminalList.Keys)
-					{
-						terminalData = MainDataList.TerminalList[keyString];
-						// The automatic list holds only terminals whose IP version key matches the
-						// transmission setting.
-						if (terminalData.TerminalData["NE_IP_VERSION"] == key)
-						{
-						    // 伝送機器の設定に一致する端末だけを複製する
-							MainDataList.LineAllTerminalList.Add(keyString, terminalData);
-                            tmpList.Add(keyString);
-						}
-					}
-					//配列化する
-					strTermList = tmpList.ToArray();
-				}
+        /// <summary>
+        /// Name of the last abnormal terminal, shown by the abnormal pop-ups.
+        /// </summary>
+        private string strLineAbnormalNode = string.Empty;
+        private string strTroubleAbnormalNode = string.Empty;
 
-				// 監視開始コントロール変更
-				SupervisionFlg.LineThreadStatus = SupervisionFlg.THREAD_STATUS.START;
+        /// <summary>
+        /// Serialises the running check and the start of a watch (menu and automatic threads).
+        /// </summary>
+        private readonly Object m_lockWatchStartObject = new Object();
+        /// <summary>
+        /// Raised whenever the automatic watch settings may have changed; older automatic threads end.
+        /// </summary>
+        private volatile int m_iAutomaticWatchGeneration = 0;
+        private volatile bool m_bClosing = false;
+        private bool m_bLineWatched = false;
+        private bool m_bTroubleWatched = false;
 
-				// The counters are set before any worker is queued, because workers compare the
-				// finish count against the all count.
-				SupervisionFlg.LineWatchAllCount       = strTermList.Length;
-				SupervisionFlg.LineWatchFinishCount    = 0;
-				SupervisionFlg.LineAbnormalTermCount   = 0;
-				SupervisionFlg.LineWatchThreadCount    = 0;
+        private OperationStatus m_OperationStatus = null;
+        private Engineering m_Engineering = null;
+        private Dictionary<MessageType, WatchPopup> m_dicPopup = new Dictionary<MessageType, WatchPopup>();
 
-				if(!SupervisionFlg.Background && IntPtr.Zero != SSCommon.g_hLineMsgDispIniEvent) {
-					if (!SSCommon.SetEvent(SSCommon.g_hLineMsgDispIniEvent)) {
-						SSCommon.WriteLog("Error::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::SetEvent g_hLineMsgDispIniEvent GetLastWin32Error=[" + Marshal.GetLastWin32Error() + "]");
-					}
-				}
+        private IContainer components = null;
+        private MenuStrip msMainMenu;
+        private ToolStripMenuItem tsmiWatch;
+        private ToolStripMenuItem tsmiLineWatchStart;
+        private ToolStripMenuItem tsmiLineWatchStop;
+        private ToolStripSeparator tssWatch1;
+        private ToolStripMenuItem tsmiTroubleWatchStart;
+        private ToolStripMenuItem tsmiTroubleWatchStop;
+        private ToolStripSeparator tssWatch2;
+        private ToolStripMenuItem tsmiStatus;
+        private ToolStripMenuItem tsmiSetting;
+        private ToolStripMenuItem tsmiEnvironment;
+        private ToolStripMenuItem tsmiToolSetting;
+        private ToolStripMenuItem tsmiExit;
+        #endregion
 
-				// ラインSW状態異常警告用ブロック
-				lock (m_lockAddLineDataObject)
-				{
-					// Cleared under the same lock the workers use to add results.
-					MainDataList.LineAbnormalList.Clear();
-				}
+        #region コンストラクタ
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public Parent()
+        {
+            try
+            {
+                InitializeComponent();
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
 
-				Int32 iThreadIntervalTime = MainDataList.SupervisionReadOnly.iThreadIntervalTime;
-				SupervisionFlg.AddedThreadCountForLineWatch = AddedWatchThreadCount(strTermList.Length, MainDataList.SupervisionReadOnly.iLineWatchThreadCount);
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
-				SSCommon.GCCollect();
-				// This is reset together with the work file deletion, so the count matches the
-				// bodies in the file.
-				m_SendLineMailCount = 0;
+        /// <summary>
+        /// Layout of the main window: an MDI container with the menu bar. Each menu item's Tag is
+        /// its KEYNAME in the menu-bar caption file.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.msMainMenu = new MenuStrip();
+            this.tsmiWatch = new ToolStripMenuItem();
+            this.tsmiLineWatchStart = new ToolStripMenuItem();
+            this.tsmiLineWatchStop = new ToolStripMenuItem();
+            this.tssWatch1 = new ToolStripSeparator();
+            this.tsmiTroubleWatchStart = new ToolStripMenuItem();
+            this.tsmiTroubleWatchStop = new ToolStripMenuItem();
+            this.tssWatch2 = new ToolStripSeparator();
+            this.tsmiStatus = new ToolStripMenuItem();
+            this.tsmiSetting = new ToolStripMenuItem();
+            this.tsmiEnvironment = new ToolStripMenuItem();
+            this.tsmiToolSetting = new ToolStripMenuItem();
+            this.tsmiExit = new ToolStripMenuItem();
+            this.msMainMenu.SuspendLayout();
+            this.SuspendLayout();
+            //
+            // msMainMenu
+            //
+            this.msMainMenu.Items.AddRange(new ToolStripItem[] {
+                this.tsmiWatch,
+                this.tsmiSetting,
+                this.tsmiExit});
+            this.msMainMenu.Location = new Point(0, 0);
+            this.msMainMenu.Name = "msMainMenu";
+            this.msMainMenu.Size = new Size(1024, 24);
+            this.msMainMenu.TabIndex = 0;
+            //
+            // tsmiWatch
+            //
+            this.tsmiWatch.DropDownItems.AddRange(new ToolStripItem[] {
+                this.tsmiLineWatchStart,
+                this.tsmiLineWatchStop,
+                this.tssWatch1,
+                this.tsmiTroubleWatchStart,
+                this.tsmiTroubleWatchStop,
+                this.tssWatch2,
+                this.tsmiStatus});
+            this.tsmiWatch.Name = "tsmiWatch";
+            this.tsmiWatch.Tag = "MENU_WATCH";
+            this.tsmiWatch.Text = "MENU_WATCH";
+            this.tsmiWatch.DropDownOpening += new EventHandler(this.tsmiWatch_DropDownOpening);
+            //
+            // tsmiLineWatchStart
+            //
+            this.tsmiLineWatchStart.Name = "tsmiLineWatchStart";
+            this.tsmiLineWatchStart.Tag = "MENU_LINE_WATCH_START";
+            this.tsmiLineWatchStart.Text = "MENU_LINE_WATCH_START";
+            this.tsmiLineWatchStart.Click += new EventHandler(this.tsmiLineWatchStart_Click);
+            //
+            // tsmiLineWatchStop
+            //
+            this.tsmiLineWatchStop.Name = "tsmiLineWatchStop";
+            this.tsmiLineWatchStop.Tag = "MENU_LINE_WATCH_STOP";
+            this.tsmiLineWatchStop.Text = "MENU_LINE_WATCH_STOP";
+            this.tsmiLineWatchStop.Click += new EventHandler(this.tsmiLineWatchStop_Click);
+            //
+            // tsmiTroubleWatchStart
+            //
+            this.tsmiTroubleWatchStart.Name = "tsmiTroubleWatchStart";
+            this.tsmiTroubleWatchStart.Tag = "MENU_TROUBLE_WATCH_START";
+            this.tsmiTroubleWatchStart.Text = "MENU_TROUBLE_WATCH_START";
+            this.tsmiTroubleWatchStart.Click += new EventHandler(this.tsmiTroubleWatchStart_Click);
+            //
+            // tsmiTroubleWatchStop
+            //
+            this.tsmiTroubleWatchStop.Name = "tsmiTroubleWatchStop";
+            this.tsmiTroubleWatchStop.Tag = "MENU_TROUBLE_WATCH_STOP";
+            this.tsmiTroubleWatchStop.Text = "MENU_TROUBLE_WATCH_STOP";
+            this.tsmiTroubleWatchStop.Click += new EventHandler(this.tsmiTroubleWatchStop_Click);
+            //
+            // tsmiStatus
+            //
+            this.tsmiStatus.Name = "tsmiStatus";
+            this.tsmiStatus.Tag = "MENU_STATUS";
+            this.tsmiStatus.Text = "MENU_STATUS";
+            this.tsmiStatus.Click += new EventHandler(this.tsmiStatus_Click);
+            //
+            // tsmiSetting
+            //
+            this.tsmiSetting.DropDownItems.AddRange(new ToolStripItem[] {
+                this.tsmiEnvironment,
+                this.tsmiToolSetting});
+            this.tsmiSetting.Name = "tsmiSetting";
+            this.tsmiSetting.Tag = "MENU_SETTING";
+            this.tsmiSetting.Text = "MENU_SETTING";
+            //
+            // tsmiEnvironment
+            //
+            this.tsmiEnvironment.Name = "tsmiEnvironment";
+            this.tsmiEnvironment.Tag = "MENU_ENVIRONMENT";
+            this.tsmiEnvironment.Text = "MENU_ENVIRONMENT";
+            this.tsmiEnvironment.Click += new EventHandler(this.tsmiEnvironment_Click);
+            //
+            // tsmiToolSetting
+            //
+            this.tsmiToolSetting.Name = "tsmiToolSetting";
+            this.tsmiToolSetting.Tag = "MENU_TOOL_SETTING";
+            this.tsmiToolSetting.Text = "MENU_TOOL_SETTING";
+            this.tsmiToolSetting.Click += new EventHandler(this.tsmiToolSetting_Click);
+            //
+            // tsmiExit
+            //
+            this.tsmiExit.Name = "tsmiExit";
+            this.tsmiExit.Tag = "MENU_EXIT";
+            this.tsmiExit.Text = "MENU_EXIT";
+            this.tsmiExit.Click += new EventHandler(this.tsmiExit_Click);
+            //
+            // Parent
+            //
+            this.AutoScaleMode = AutoScaleMode.None;
+            this.ClientSize = new Size(1024, 700);
+            this.Controls.Add(this.msMainMenu);
+            this.IsMdiContainer = true;
+            this.MainMenuStrip = this.msMainMenu;
+            this.Name = "Parent";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Load += new EventHandler(this.Parent_Load);
+            this.FormClosing += new FormClosingEventHandler(this.Parent_FormClosing);
+            this.Resize += new EventHandler(this.Parent_Resize);
+            this.msMainMenu.ResumeLayout(false);
+            this.msMainMenu.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+        #endregion
 
-				// 端末監視
-				for (int intCnt = 0; intCnt < strTermList.Length; intCnt++)
-				{
-					// 監視スレッド数よりスレッド数が多い場合は待機
-					while (SupervisionFlg.AddedThreadCountForLineWatch != 0)
-					{
-						// Throttle: wait while the number of running line workers has reached the
-						// limit from AddedWatchThreadCount, polling every 100 ms. With a limit of
-						// 0 this loop is skipped and the check below stops queueing entirely.
-						if (SupervisionFlg.LineWatchThreadCount < SupervisionFlg.AddedThreadCountForLineWatch) break;
-						System.Threading.Thread.Sleep(100);
-					}
+        #region 画面イベント
+        /// <summary>
+        /// Loads the captions (menu bar too), shows the watch status display, starts waiting for
+        /// the watch events and starts the automatic watches.
+        /// </summary>
+        private void Parent_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                SSCommon.WriteLog("Debug::Parent::" + MethodBase.GetCurrentMethod().Name + "::START");
 
-					// ユーザー操作
-					// 制限 or スレッド処理終了
-					if (SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST == SupervisionFlg.LineThreadStatus
-					 || SupervisionFlg.THREAD_STATUS.END		   == SupervisionFlg.LineThreadStatus
-					 || SupervisionFlg.AddedThreadCountForLineWatch == 0)
-					{
-						break;
-					}
-					// The count is raised before queueing so the throttle sees the new worker at
-					// once. The worker lowers it again in its finally block.
-					lock (m_lockAddLineDataObject)
-					{
-						SupervisionFlg.LineWatchThreadCount++;
-					}
+                // 言語切替（メニューバーを含む）
+                LanguageCommon.ChangeLanguage(this);
+                this.Text = SSConstLanguage.LanguageData.CmnMainCaption;
+                this.msMainMenu.Font = new Font(SSCommon.g_DefaultFont, 9f);
 
-					// 監視スレッド実行
-					System.Threading.ThreadPool.QueueUserWorkItem(CheckLineOneTermThread,strTermList[intCnt]);
-				}
-			}
-			catch (Exception ex)
-			{
-				SSCommon.WriteLog("Exception::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
-				SSCommon.MessageError(ex.Message);
-			}
-		}
+                // 前回の画面サイズ・位置
+                if (0 < MainDataList.SupervisionData.iMainDispWidth && 0 < MainDataList.SupervisionData.iMainDispHeight)
+                {
+                    this.Size = new Size(MainDataList.SupervisionData.iMainDispWidth, MainDataList.SupervisionData.iMainDispHeight);
+                }
 
-		/// <summary>
-		/// ライン監視スレッド実行
-		/// </summary>
-		/// <param name="state">要求：監視対象の端末番号</param>
-		public void CheckLineOneTermThread(Object state)
-		{
-			// Pings one terminal, records the result, batches alert mail, raises the popup and
-			// logs a line. The state argument is the terminal number.
-			bool bFinishCounted = false;
-			try
-			{
-				// ユーザー操作
-				// 制限 or スレッド処理終了
-				if (SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST == SupervisionFlg.LineThreadStatus
-				 || SupervisionFlg.THREAD_STATUS.END		   == SupervisionFlg.LineThreadStatus)
-				{
-					// A closing or ended run skips the terminal entirely, so its finish count is
-					// never raised.
-					return;
-				}
+                // 監視イベント待ち
+                StartEventWait();
 
-				// ベースセンター取得
-				StringBuilder sb = new StringBuilder(); 
-				sb.Append(SSCommon.GetMsgDateTimeStringJpn(DateTime.Now));
-				string strBase;
-				// "B" marks an automatic run and "A" a manual one in the log.
-				if (SupervisionFlg.LineThreadType)
-				{
-					strBase = "B";
-				}
-				else
-				{
-					strBase = "A";
-				}
+                // 監視状態画面
+                CheckChildDisplay((int)DisplayName.OPERATIONSTATUS);
 
-				AbnormalDataList aDataList = new AbnormalDataList();
-				aDataList.TerminalNumber = SSCommon.TryParseString(state);
-				TerminalDataList terminalData = MainDataList.TerminalList[aDataList.TerminalNumber];
+                // 自動監視
+                AutomaticWatch();
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+            finally
+            {
+                SSCommon.WriteLog("Debug::Parent::" + MethodBase.GetCurrentMethod().Name + "::END");
+            }
+        }
 
-				string strNodeNo	  = terminalData.TerminalData["BI_NODE_NO"];
-				string strTerminalName= terminalData.TerminalData["BI_DEVICE_NAME"];
-				string strLocation	  = terminalData.TerminalData["BI_LOCATION"];
-				string strStationType = terminalData.TerminalData["BI_DEVICE_TYPE"];
-				// The log shows "2" unless a ping reply succeeds, which sets "1".
-				string result	   = "2";
-				string resultType	  = String.Empty;
-				string strLinkStatus  = String.Empty;
-				string strLinkType	  = String.Empty;
-				string strSMCStatus	  = String.Empty;
+        /// <summary>
+        /// A running watch is stopped after the user agrees; then every thread of the window ends.
+        /// </summary>
+        private void Parent_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                if (IsWatchRunning(SupervisionFlg.LineThreadStatus) || IsWatchRunning(SupervisionFlg.TroubleThreadStatus))
+                {
+                    if (e.CloseReason == CloseReason.UserClosing &&
+                        DialogResult.Yes != MessageBox.Show(this, MessageCommon.MsgConfOverWatchAllStop, SSConstLanguage.LanguageData.CmnMessageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+                    SupervisionFlg.LineThreadStatus = SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST;
+                    SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST;
+                }
+                m_bClosing = true;
+                m_iAutomaticWatchGeneration++;
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
 
-				// 送信先IPアドレスを確定する。
-				aDataList.Success = true;
-				// The address is chosen by the system transmission setting. A terminal whose
-				// NE_IP_VERSION is "2" under IPv4, or "1" otherwise, is not pinged and counts as
-				// failed.
-				if ("IPv4" == MainDataList.SystemData.Transmission)
-				{
-					aDataList.IPAddress = terminalData.TerminalData["NE_IPV4_SRC_ADDR"];
+        /// <summary>
+        /// While the window is minimized the status display is not seen, so the watches run as background.
+        /// </summary>
+        private void Parent_Resize(object sender, EventArgs e)
+        {
+            SupervisionFlg.Background = (FormWindowState.Minimized == this.WindowState) ||
+                                        (m_OperationStatus == null) || m_OperationStatus.IsDisposed || !m_OperationStatus.Visible;
+        }
 
-					if ("2" == terminalData.TerminalData["NE_IP_VERSION"])
-					{
-						aDataList.Success = false;
-					}
-				}
-				else
-				{
-					aDataList.IPAddress = terminalData.TerminalData["NE_IPV6_SRC_ADDR"];
+        private void tsmiWatch_DropDownOpening(object sender, EventArgs e)
+        {
+            bool bLine = IsWatchRunning(SupervisionFlg.LineThreadStatus);
+            bool bTrouble = IsWatchRunning(SupervisionFlg.TroubleThreadStatus);
+            this.tsmiLineWatchStart.Enabled = !bLine;
+            this.tsmiLineWatchStop.Enabled = bLine;
+            this.tsmiTroubleWatchStart.Enabled = !bTrouble;
+            this.tsmiTroubleWatchStop.Enabled = bTrouble;
+        }
 
-					if ("1" == terminalData.TerminalData["NE_IP_VERSION"])
-					{
-						aDataList.Success = false;
-					}
-				}
-				if (aDataList.Success)
-				{
-					try
-					{
-						// データ送信処理
-						Ping clsPing = new Ping();
-						int iTimeout = MainDataList.SupervisionReadOnly.iLineWatchPingTimeout;
+        private void tsmiLineWatchStart_Click(object sender, EventArgs e)
+        {
+            ManualWatch(true);
+        }
 
-						// With a retry count of 0 no ping is sent and Success keeps the true value
-						// set above. Otherwise the loop stops at the first reply, and Success
-						// reflects the last attempt.
-						for (int intCnt = 0; intCnt < MainDataList.SupervisionReadOnly.iLineWatchPingRetryCount; intCnt++)
-						{
-							// ユーザー操作
-							// 制限
-							if (SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST == SupervisionFlg.LineThreadStatus)
-							{
-								aDataList.Success = false;
-								break;
-							}
-							PingReply clsReply = clsPing.Send(aDataList.IPAddress, iTimeout);
-							if (IPStatus.Success == clsReply.Status)
-							{
-								// The log timestamp is restarted so the entry carries the time of
-								// the successful reply, not the time the worker started.
-								sb.Clear();
-								sb.Append(SSCommon.GetMsgDateTimeStringJpn(DateTime.Now));
+        private void tsmiLineWatchStop_Click(object sender, EventArgs e)
+        {
+            StopWatch(true);
+        }
 
-								result		   = "1";
-								aDataList.Success = true;
-								break;
-							}
-							else
-							{
-								aDataList.Success = false;
-							}
-						}
-						clsPing.Dispose();
-					}
-					catch (PingException)
-					{
-						aDataList.Success = false;
-					}
-					catch (Exception ex)
-					{
-						SSCommon.WriteLog("Exception::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "IPAddress=[" + aDataList.IPAddress + "]:"  + ex);
-						aDataList.Success = false;
-					}
-				}
-				else
-				{
-					aDataList.Success = false;
-					aDataList.ResultType = "a";
-				}
+        private void tsmiTroubleWatchStart_Click(object sender, EventArgs e)
+        {
+            ManualWatch(false);
+        }
 
-				lock (m_lockAddLineDataObject)
-				{
-					// 監視異常結果
-					if (!aDataList.Success)
-					{
-						// Every failure ends up as "c" here, including the "a" set when the
-						// address family did not match.
-						aDataList.ResultType = "c";
-						if (g_sLineOverwatchThreadData.bMailSend)
-						{
-							string strMailFilePath = SSCommon.CreateMailWorkFileName(true);
-							// メールボディ部作成
-							SSCommon.CreateMailAbnormalMsg(strMailFilePath
-														 , strNodeNo
-														 , strTerminalName
-														 , strLocation
-														  , string.Empty
-														 );
-							// メール送信処理 
+        private void tsmiTroubleWatchStop_Click(object sender, EventArgs e)
+        {
+            StopWatch(false);
+        }
 
-							m_SendLineMailCount++;
-							// Failures are batched into one mail. With iMailJoinCountLine = 5,
-							// bodies pile up in the work file and the 5th failure sends all five,
-							// then the counter and file are reset.
-							if (m_SendLineMailCount >= MainDataList.SupervisionReadOnly.iMailJoinCountLine)
-							{
-								SMTPCommon clsSMTPCommon = new SMTPCommon(g_sLineOverwatchThreadData);
-								string mailContents = SSCommon.CreateMailHeaderMsg(true, SSCommon.GetMailDateTimeString(DateTime.Now), false);
-								mailContents += SSCommon.StreamFileRead(strMailFilePath);
-								// 送信処理に必要な情報を受け渡し
-								object[] pram = new object[3];
-								pram[0] = false;		// TEST送信かの判断
-								pram[1] = mailContents;
-								pram[2] = SSConstLanguage.LanguageData.MailSendTitleLineAbnormal;
+        private void tsmiStatus_Click(object sender, EventArgs e)
+        {
+            CheckChildDisplay((int)DisplayName.OPERATIONSTATUS);
+        }
 
-								// 送信用スレッドの立ち上げ
-								m_ThreadMailLine = new Thread(clsSMTPCommon.ResultMailSendThread);
-								// The mail goes out on its own thread so the worker does not block
-								// on SMTP while holding the lock. The file can be deleted right
-								// after, because its text is already copied into mailContents.
-								m_ThreadMailLine.Start(pram);
+        private void tsmiEnvironment_Click(object sender, EventArgs e)
+        {
+            CheckChildDisplay((int)DisplayName.ENGINEERING);
+        }
 
-								m_SendLineMailCount = 0;
+        private void tsmiToolSetting_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (SupervisionToolSetting dlgToolSetting = new SupervisionToolSetting())
+                {
+                    dlgToolSetting.ShowDialog(this);
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
 
-								// 処理が終わっていたらファイルを削除する
-								if (File.Exists(strMailFilePath))
-								{
-									File.Delete(strMailFilePath);
-								}
+        private void tsmiExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+        #endregion
 
-								// 送信エラーメッセージが残っていたらユーザーに知らせる
-								if (!String.IsNullOrEmpty(SSCommon.g_strMailSendErrMessageBox)
-									&& IntPtr.Zero != SSCommon.g_hExceptionMsgEvent
-									&& !SSCommon.SetEvent(SSCommon.g_hExceptionMsgEvent))
-								{
-									SSCommon.WriteLog("Error::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::SetEvent g_hExceptionMsgEvent GetLastWin32Error=[" + Marshal.GetLastWin32Error() + "]");
-								}
-							}
-						}
-					}
+        #region メニューバー
+        /// <summary>
+        /// メニューバーの文言を切り替える
+        /// Reads the MENU elements (KEYNAME, TEXT) of the menu-bar caption file into
+        /// MainDataList.MainMenuItems and sets each menu item whose Tag is a key.
+        /// </summary>
+        public void ChangeLanguage_MenuBar()
+        {
+            try
+            {
+                Dictionary<string, string> dicMenu = new Dictionary<string, string>();
+                if (!SSCommon.ReadConfigElements(SSCommon.g_FileMenuBar, "MENU", reader =>
+                {
+                    string strKey = reader.GetAttribute("KEYNAME");
+                    if (!string.IsNullOrEmpty(strKey))
+                    {
+                        dicMenu[strKey] = reader.GetAttribute("TEXT") ?? string.Empty;
+                    }
+                }))
+                {
+                    return;
+                }
+                MainDataList.MainMenuItems = dicMenu;
 
-						Boolean bMessageBoxOpen = false;
-						// This is the same lock object already held, and Monitor locks are
-						// reentrant. Only the first result per terminal is kept.
-						lock (m_lockAddLineDataObject)
-						{
-							if (!MainDataList.LineAbnormalList.ContainsKey(aDataList.TerminalNumber))
-							{
-								MainDataList.LineAbnormalList.Add(aDataList.TerminalNumber, aDataList);
-							}
-						}
-						SupervisionFlg.LineWatchFinishCount++;
-						bFinishCounted = true;
+                foreach (ToolStripItem item in this.msMainMenu.Items)
+                {
+                    SetMenuText(item, dicMenu);
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
 
-						// 異常端末検出時のポップアップ表示判定
-						if (!aDataList.Success)
-						{
-							// In background mode every failure signals the popup event. In the
-							// foreground it is signalled only when popups are enabled and none is
-							// already open.
-							if (SupervisionFlg.Background)
-							{
-								strLineAbnormalNode = strTerminalName;
-								bMessageBoxOpen = true;
-							}
-							else if (g_sLineOverwatchThreadData.bPopupShow &&
-								!SupervisionFlg.PopupMsgLine) {
-							    strLineAbnormalNode = strTerminalName;
-							    SupervisionFlg.PopupMsgLine = true;
-							    bMessageBoxOpen = true;
-							}
+        private static void SetMenuText(ToolStripItem item, Dictionary<string, string> dicMenu)
+        {
+            string strKey = item.Tag as string;
+            if (strKey != null && dicMenu.ContainsKey(strKey))
+            {
+                item.Text = dicMenu[strKey];
+            }
+            ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+            if (menuItem != null)
+            {
+                foreach (ToolStripItem child in menuItem.DropDownItems)
+                {
+                    SetMenuText(child, dicMenu);
+                }
+            }
+        }
+        #endregion
 
-							SupervisionFlg.LineAbnormalTermCount++;
-						}
-						if (bMessageBoxOpen &&
-							!SSCommon.SetEvent(SSCommon.g_hLineMsgStartEvent))
-						{
-							// If the event cannot be set, the popup flag is released so a later
-							// failure can try again.
-							SupervisionFlg.PopupMsgLine = false;
-							SSCommon.WriteLog("Error::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::SetEvent g_hLineMsgStartEvent GetLastWin32Error=[" + Marshal.GetLastWin32Error() + "]");
-						}
-						// 監視結果ログ出力
-						sb.Append("&&&");
-						sb.Append(strBase);
-						sb.Append("&&&");
-						sb.Append(strNodeNo);
-						sb.Append("&&&");
-						sb.Append(strTerminalName);
-						sb.Append("&&&");
-						sb.Append(strLocation);
-						sb.Append("&&&");
-						sb.Append(strStationType);
-						sb.Append("&&&");
-						sb.Append(aDataList.IPAddress);
-						sb.Append("&&&");
-						sb.Append(result);
-						sb.Append("&&&");
-						sb.Append(strLinkStatus);
-						sb.Append("&&&");
-						sb.Append(strLinkType);
-						sb.Append("&&&");
-						sb.Append(strSMCStatus);
+        #region 子画面
+        /// <summary>
+        /// 子画面を切り替える
+        /// MAIN closes the child displays, OPERATIONSTATUS shows the watch status display,
+        /// ENGINEERING shows Environment settings. Leaving Environment settings re-arms the
+        /// automatic watches with the stored settings.
+        /// </summary>
+        /// <param name="displayName">(int)DisplayName</param>
+        public void CheckChildDisplay(int displayName)
+        {
+            try
+            {
+                if ((int)DisplayName.ENGINEERING == displayName)
+                {
+                    if (m_Engineering == null || m_Engineering.IsDisposed)
+                    {
+                        m_Engineering = new Engineering(true, true);
+                        m_Engineering.MdiParent = this;
+                    }
+                    if (m_OperationStatus != null && !m_OperationStatus.IsDisposed)
+                    {
+                        m_OperationStatus.Hide();
+                    }
+                    SupervisionFlg.Background = true;
+                    m_Engineering.Show();
+                    m_Engineering.BringToFront();
+                    return;
+                }
 
-						String TIMING_RECORD_FILE = SSCommon.CreateLineOverWatchRecordFileName(DateTime.Now);
-						Logger.Instance.log(TIMING_RECORD_FILE,sb.ToString());
+                // 環境設定画面を閉じる
+                if (m_Engineering != null && !m_Engineering.IsDisposed)
+                {
+                    m_Engineering.Close();
+                    m_Engineering = null;
 
-						// 全端末の監視が完了していない場合
-						if(SupervisionFlg.LineWatchFinishCount < SupervisionFlg.LineWatchAllCount) {
-								// 終了要求中は監視終了を通知する
-							if(SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST == SupervisionFlg.LineThreadStatus) {
-							    if (IntPtr.Zero != SSCommon.g_hLineMsgEndEvent &&
-							        !SSCommon.SetEvent(SSCommon.g_hLineMsgEndEvent)) {
-							        SSCommon.WriteLog("Error::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::SetEvent g_hLineMsgEndEvent GetLastWin32Error=[" + Marshal.GetLastWin32Error() + "]");
-							    }
-							}else if(SupervisionFlg.THREAD_STATUS.END			 != SupervisionFlg.LineThreadStatus) {
-								if(!SupervisionFlg.Background && IntPtr.Zero != SSCommon.g_hLineMsgDispStaEvent &&
-									!SSCommon.SetEvent(SSCommon.g_hLineMsgDispStaEvent))
-								{
-									SSCommon.WriteLog("Error::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::SetEvent g_hLineMsgDispStaEvent GetLastWin32Error=[" + Marshal.GetLastWin32Error() + "]");
-								}
-							}
-						}else{
-						    SendWatchEndMail(true);
-						    if(IntPtr.Zero != SSCommon.g_hLineMsgEndEvent &&
-								!SSCommon.SetEvent(SSCommon.g_hLineMsgEndEvent))
-							{
-									SSCommon.WriteLog("Error::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::SetEvent g_hLineMsgEndEvent GetLastWin32Error=[" + Marshal.GetLastWin32Error() + "]");
-							}
-						}
-				} // lock (m_lockAddLineDataObject)
-			}
-			catch (Exception ex)
-			{
-				// 障害を発生させないため処理のオワリを知らせておく
-				// Counted once, under the workers' lock; a worker that threw as the last one still
-				// ends the watch.
-				lock (m_lockAddLineDataObject)
-				{
-					if (!bFinishCounted && ++SupervisionFlg.LineWatchFinishCount >= SupervisionFlg.LineWatchAllCount)
-					{
-						SendWatchEndMail(true);
-						SSCommon.SetEvent(SSCommon.g_hLineMsgEndEvent);
-					}
-				}
-				SSCommon.WriteLog("Exception::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
-				SSCommon.MessageError(ex.Message);
-				return;
-			}
-			finally {
-				// This runs on every exit, including the early return on a close request, so the
-				// throttle in CheckLineThread always gets its slot back.
-				lock (m_lockAddLineDataObject)
-				{
-					SupervisionFlg.LineWatchThreadCount--;
-				}
-			}
-		}
+                    // 環境設定が変わっていれば自動監視を組み直す
+                    m_iAutomaticWatchGeneration++;
+                    AutomaticWatch();
+                }
 
-		/// <summary>
-		///  不具合監視を開始する
-		/// </summary>
-        public void CheckTroubleThread()
-		{
-			// Same flow as CheckLineThread but for the trouble watch, using its own lists,
-			// counters, events and lock.
-			try
-			{
-				// ﾕｰｻﾞｰ処理制限用
-				SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.INIT;
+                if ((int)DisplayName.OPERATIONSTATUS == displayName)
+                {
+                    if (m_OperationStatus == null || m_OperationStatus.IsDisposed)
+                    {
+                        m_OperationStatus = new OperationStatus();
+                        m_OperationStatus.MdiParent = this;
+                    }
+                    m_OperationStatus.Show();
+                    m_OperationStatus.BringToFront();
+                    SupervisionFlg.Background = (FormWindowState.Minimized == this.WindowState);
+                    RefreshOperationStatus();
+                }
+                else
+                {
+                    if (m_OperationStatus != null && !m_OperationStatus.IsDisposed)
+                    {
+                        m_OperationStatus.Hide();
+                    }
+                    SupervisionFlg.Background = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
 
-				// 設定ファイルより監視処理に必要な情報を取得
-				g_sTroubleOverwatchThreadData = GetConfigDataForOverwatch(false);
-				if (g_sTroubleOverwatchThreadData == null)
-				{
-					// 監視処理に必要な設定項目が存在していない場合エラー
-					throw new ApplicationException(MessageCommon.MsgWarOverWatchDataNotFound.Replace("[ReplaceString]",MessageCommon.MsgTroubleWatch));
-				}
-				SupervisionFlg.TroubleWatchStartDateTime = DateTime.Now;
-				SupervisionFlg.blnTroubleOverWatchResult = true;
+        /// <summary>
+        /// Redraws the watch status display from the counters and the result lists.
+        /// </summary>
+        private void RefreshOperationStatus()
+        {
+            if (m_OperationStatus == null || m_OperationStatus.IsDisposed || !m_OperationStatus.Visible)
+            {
+                return;
+            }
+            List<AbnormalDataList> lstLine;
+            List<AbnormalDataList> lstTrouble;
+            lock (m_lockAddLineDataObject)
+            {
+                lstLine = new List<AbnormalDataList>(MainDataList.LineAbnormalList.Values);
+            }
+            lock (m_lockAddTroubleDataObject)
+            {
+                lstTrouble = new List<AbnormalDataList>(MainDataList.TroubleAbnormalList.Values);
+            }
+            m_OperationStatus.RefreshDisplay(m_bLineWatched, lstLine, m_bTroubleWatched, lstTrouble);
+        }
+        #endregion
 
-				// メールの一時ファイルが残っていたら削除する
-				string strWorkMailFilePath = SSCommon.CreateMailWorkFileName(false);
-				if (File.Exists(strWorkMailFilePath))
-				{
-					File.Delete(strWorkMailFilePath);
-				}
+        #region 監視の開始・停止
+        internal static bool IsWatchRunning(SupervisionFlg.THREAD_STATUS status)
+        {
+            return SupervisionFlg.THREAD_STATUS.INIT == status || SupervisionFlg.THREAD_STATUS.START == status;
+        }
 
-				string[] strTermList = null;
-				// Auto or Manual
-				//--------------------------
+        /// <summary>
+        /// Watch by hand: the user chooses the terminals, then the watch starts over them.
+        /// </summary>
+        /// <param name="bLine">true:line watch, false:trouble watch</param>
+        public void ManualWatch(bool bLine)
+        {
+            try
+            {
+                if (IsWatchRunning(bLine ? SupervisionFlg.LineThreadStatus : SupervisionFlg.TroubleThreadStatus))
+                {
+                    SSCommon.MessageWarning(bLine ? MessageCommon.MsgWarOverWatchLineManualNotStart : MessageCommon.MsgWarOverWatchTroubleManualNotStart);
+                    return;
+                }
+                if (0 == MainDataList.TerminalList.Count)
+                {
+                    SSCommon.MessageError(MessageCommon.MsgErrTermNothing);
+                    return;
+                }
+                using (SelectTerminal dlgSelect = new SelectTerminal(bLine))
+                {
+                    if (DialogResult.OK != dlgSelect.ShowDialog(this))
+                    {
+                        return;
+                    }
+                }
+                if (!StartWatch(bLine, false))
+                {
+                    SSCommon.MessageWarning(bLine ? MessageCommon.MsgWarOverWatchLineManualNotStart : MessageCommon.MsgWarOverWatchTroubleManualNotStart);
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
 
-				// Manual
-				if (!SupervisionFlg.TroubleThreadType)
-				{
-					strTermList = MainDataList.ManualTroubleTerminalList.Keys.ToArray();
+        /// <summary>
+        /// Starts a watch on its own thread unless one of the same kind runs.
+        /// The watch code reads ...ThreadType true as automatic (all terminals) and false as by hand
+        /// (the chosen terminals).
+        /// </summary>
+        /// <returns>false when a watch of the same kind runs</returns>
+        public bool StartWatch(bool bLine, bool bAutomatic)
+        {
+            lock (m_lockWatchStartObject)
+            {
+                if (bLine)
+                {
+                    if (IsWatchRunning(SupervisionFlg.LineThreadStatus)) return false;
+                    SupervisionFlg.LineThreadType = bAutomatic;
+                    SupervisionFlg.LineThreadStatus = SupervisionFlg.THREAD_STATUS.INIT;
+                    m_bLineWatched = true;
+                }
+                else
+                {
+                    if (IsWatchRunning(SupervisionFlg.TroubleThreadStatus)) return false;
+                    SupervisionFlg.TroubleThreadType = bAutomatic;
+                    SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.INIT;
+                    m_bTroubleWatched = true;
+                }
+            }
+            SSCommon.WriteLog("Debug::Parent::" + MethodBase.GetCurrentMethod().Name + "::Line=[" + bLine + "] Automatic=[" + bAutomatic + "]");
+            Thread thWatch = new Thread(bLine ? new ThreadStart(LineWatchThread) : new ThreadStart(TroubleWatchThread));
+            thWatch.IsBackground = true;
+            thWatch.Start();
+            return true;
+        }
 
-					MainDataList.TroubleAllTerminalList.Clear();
-					for (int intCnt = 0; intCnt < strTermList.Length; intCnt++)
-					{
-						TerminalDataList terminalData = MainDataList.TerminalList[strTermList[intCnt]];
-						MainDataList.TroubleAllTerminalList.Add(strTermList[intCnt], terminalData);
-					}
-				}
-				// Auto
-				else if(SupervisionFlg.TroubleThreadType)
-				{
-					List<string> tmpList = new List<string>();
-					MainDataList.TroubleAllTerminalList.Clear();
-					string transmissionValue = MainDataList.SystemData.Transmission;
-					//伝送機器の設定値のKEYを取得する
-					string key = SSCommon.GetDicsStringKey(ComboBoxItems.IPAddressVersion, transmissionValue);
-					foreach (string keyString in MainDataList.TerminalList.Keys)
-					{
-						TerminalDataList terminalData = MainDataList.TerminalList[keyString];
-						if (terminalData.TerminalData["NE_IP_VERSION"] == key)
-						{
-						    // 伝送機器の設定に一致する端末だけを複製する
-							MainDataList.TroubleAllTerminalList.Add(keyString, terminalData);
-                            tmpList.Add(keyString);
-						}
-					}
-					//配列化する
-					strTermList = tmpList.ToArray();
-				}
+        private void LineWatchThread()
+        {
+            CheckLineThread();
+            // A watch that failed before it started, or queued no terminal, gets no end event from a worker.
+            if (SupervisionFlg.THREAD_STATUS.INIT == SupervisionFlg.LineThreadStatus)
+            {
+                SupervisionFlg.LineThreadStatus = SupervisionFlg.THREAD_STATUS.END;
+                InvokeOnDisplay(RefreshOperationStatus);
+            }
+            else if (0 == SupervisionFlg.AddedThreadCountForLineWatch)
+            {
+                InvokeOnDisplay(OnLineMsgEnd);
+            }
+        }
 
+        private void TroubleWatchThread()
+        {
+            CheckTroubleThread();
+            if (SupervisionFlg.THREAD_STATUS.INIT == SupervisionFlg.TroubleThreadStatus)
+            {
+                SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.END;
+                InvokeOnDisplay(RefreshOperationStatus);
+            }
+            else if (0 == SupervisionFlg.AddedThreadCountForTroubleWatch)
+            {
+                InvokeOnDisplay(OnTroubleMsgEnd);
+            }
+        }
 
-				// 監視開始コントロール変更
-				SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.START;
+        /// <summary>
+        /// Asks a running watch to stop; the workers still running leave at once.
+        /// </summary>
+        public void StopWatch(bool bLine)
+        {
+            try
+            {
+                if (bLine && IsWatchRunning(SupervisionFlg.LineThreadStatus))
+                {
+                    SupervisionFlg.LineThreadStatus = SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST;
+                    OnLineMsgEnd();
+                }
+                else if (!bLine && IsWatchRunning(SupervisionFlg.TroubleThreadStatus))
+                {
+                    SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST;
+                    OnTroubleMsgEnd();
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
 
-				// The counters are set before queueing, for the same reason as in the line watch.
-				SupervisionFlg.TroubleWatchAllCount    = strTermList.Length;
-				SupervisionFlg.TroubleWatchFinishCount = 0;
-				SupervisionFlg.TroubleAbnormalTermCount= 0;
-				SupervisionFlg.TroubleWatchThreadCount = 0;
+        /// <summary>
+        /// 監視結果メール（監視終了時）
+        /// At the end of a watch: the abnormal bodies the batching left in the work file go out,
+        /// and a watch that found no abnormal terminal sends the normal-result mail.
+        /// </summary>
+        /// <param name="bLine">true:line watch, false:trouble watch</param>
+        private void SendWatchEndMail(bool bLine)
+        {
+            try
+            {
+                OverwatchThreadData sThreadData = bLine ? g_sLineOverwatchThreadData : g_sTroubleOverwatchThreadData;
+                if (sThreadData == null || !sThreadData.bMailSend)
+                {
+                    return;
+                }
+                // The same mail time as the batched mails of each watch.
+                string strDateTime = SSCommon.GetMailDateTimeString(bLine ? DateTime.Now : SupervisionFlg.TroubleWatchStartDateTime);
+                SMTPCommon clsSMTPCommon = new SMTPCommon(sThreadData);
 
-				if(!SupervisionFlg.Background && IntPtr.Zero != SSCommon.g_hTroubleMsgDispIniEvent) {
-					if (!SSCommon.SetEvent(SSCommon.g_hTroubleMsgDispIniEvent))
-					{
-						SSCommon.WriteLog("Error::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::SetEvent g_hTroubleMsgDispIniEvent GetLastWin32Error=[" + Marshal.GetLastWin32Error() + "]");
-					}
-				}
+                string strMailFilePath = SSCommon.CreateMailWorkFileName(bLine);
+                if (File.Exists(strMailFilePath))
+                {
+                    string strMsg = SSCommon.CreateMailHeaderMsg(bLine, strDateTime, false) + SSCommon.StreamFileRead(strMailFilePath);
+                    object[] pram = { false, strMsg, bLine ? SSConstLanguage.LanguageData.MailSendTitleLineAbnormal : SSConstLanguage.LanguageData.MailSendTitleTroubleAbnormal };
+                    StartMailThread(bLine, clsSMTPCommon, pram);
+                    File.Delete(strMailFilePath);
+                }
+                if (bLine) m_SendLineMailCount = 0; else m_SendTroubleMailCount = 0;
 
-				// 不具合状態異常警告用ブロック
-                lock (m_lockAddTroubleDataObject)
-				{
-					MainDataList.TroubleAbnormalList.Clear();
-				}
+                if (0 == (bLine ? SupervisionFlg.LineAbnormalTermCount : SupervisionFlg.TroubleAbnormalTermCount))
+                {
+                    string strMsg = SSCommon.CreateMailHeaderMsg(bLine, strDateTime, true);
+                    object[] pram = { true, strMsg, bLine ? SSConstLanguage.LanguageData.MailSendTitleLineNormal : SSConstLanguage.LanguageData.MailSendTitleTroubleNormal };
+                    StartMailThread(bLine, clsSMTPCommon, pram);
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.WriteLog("Exception::Parent::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
+            }
+        }
 
-				Int32 iThreadIntervalTime = MainDataList.SupervisionReadOnly.iThreadIntervalTime;
-				SupervisionFlg.AddedThreadCountForTroubleWatch = AddedWatchThreadCount(strTermList.Length, MainDataList.SupervisionReadOnly.iTroubleWatchThreadCount);
+        private void StartMailThread(bool bLine, SMTPCommon clsSMTPCommon, object[] pram)
+        {
+            Thread thMail = new Thread(clsSMTPCommon.ResultMailSendThread);
+            if (bLine) m_ThreadMailLine = thMail; else m_ThreadMailTrouble = thMail;
+            thMail.Start(pram);
+        }
+        #endregion
 
-				SSCommon.GCCollect();
-				m_SendTroubleMailCount = 0;
+        #region 監視設定
+        /// <summary>
+        /// 監視処理に必要な設定を取得する
+        /// </summary>
+        /// <param name="bLine">true:line watch, false:trouble watch</param>
+        /// <returns>the alert settings; null when mail is on and the server, port or sender is missing</returns>
+        public static OverwatchThreadData GetConfigDataForOverwatch(bool bLine)
+        {
+            ConfigurationData configData = MainDataList.ConfigData;
+            if (configData == null)
+            {
+                return null;
+            }
+            if (configData.MailSend &&
+                (string.IsNullOrEmpty(configData.SMTPServerName) ||
+                 string.IsNullOrEmpty(configData.SMTPServerPortNo) ||
+                 string.IsNullOrEmpty(configData.SMTPManagerEmailAddr)))
+            {
+                return null;
+            }
 
-				// 端末監視
-				for (int intCnt = 0; intCnt < strTermList.Length; intCnt++)
-				{
-					// 監視スレッド数よりスレッド数が多い場合は待機
-					while (SupervisionFlg.AddedThreadCountForTroubleWatch != 0)
-					{
-						// Same throttle as the line watch. A limit of 0 stops queueing.
-						if (SupervisionFlg.TroubleWatchThreadCount < SupervisionFlg.AddedThreadCountForTroubleWatch) break;
-						System.Threading.Thread.Sleep(100);
-					}
+            OverwatchThreadData sThreadData = new OverwatchThreadData();
+            sThreadData.bPopupShow = configData.WatchOverResultPopupType;
+            sThreadData.bMailSend = configData.MailSend;
+            sThreadData.strSMTPServerName = configData.SMTPServerName ?? string.Empty;
+            sThreadData.strSMTPServerPortNo = configData.SMTPServerPortNo ?? string.Empty;
+            sThreadData.strSMTPCryptMethod = configData.SMTPCryptMethod ?? string.Empty;
+            sThreadData.strSMTPAuthentication = configData.SMTPAuthentication ?? string.Empty;
+            sThreadData.strSMTPAuthMode = configData.SMTPAuthMode ?? string.Empty;
+            sThreadData.strSMTPAuthID = configData.SMTPAuthID ?? string.Empty;
+            sThreadData.strSMTPAuthPassword = configData.SMTPAuthPassword ?? string.Empty;
+            sThreadData.strSMTPDstEmailAddr1 = configData.SMTPDstEmailAddr1 ?? string.Empty;
+            sThreadData.strSMTPDstEmailAddr2 = configData.SMTPDstEmailAddr2 ?? string.Empty;
+            sThreadData.strSMTPDstEmailAddr3 = configData.SMTPDstEmailAddr3 ?? string.Empty;
+            sThreadData.strSMTPManagerEmailAddr = configData.SMTPManagerEmailAddr ?? string.Empty;
+            if (bLine)
+            {
+                sThreadData.blnSMTPNormal1 = configData.blnSMTPLineNormal1;
+                sThreadData.blnSMTPAbnormal1 = configData.blnSMTPLineAbnormal1;
+                sThreadData.blnSMTPNormal2 = configData.blnSMTPLineNormal2;
+                sThreadData.blnSMTPAbnormal2 = configData.blnSMTPLineAbnormal2;
+                sThreadData.blnSMTPNormal3 = configData.blnSMTPLineNormal3;
+                sThreadData.blnSMTPAbnormal3 = configData.blnSMTPLineAbnormal3;
+                sThreadData.strSMTPTitleNormal = configData.SMTPLineTitleNormal ?? string.Empty;
+                sThreadData.strSMTPTitleAbnormal = configData.SMTPLineTitleAbnormal ?? string.Empty;
+            }
+            else
+            {
+                sThreadData.blnSMTPNormal1 = configData.blnSMTPTroubleNormal1;
+                sThreadData.blnSMTPAbnormal1 = configData.blnSMTPTroubleAbnormal1;
+                sThreadData.blnSMTPNormal2 = configData.blnSMTPTroubleNormal2;
+                sThreadData.blnSMTPAbnormal2 = configData.blnSMTPTroubleAbnormal2;
+                sThreadData.blnSMTPNormal3 = configData.blnSMTPTroubleNormal3;
+                sThreadData.blnSMTPAbnormal3 = configData.blnSMTPTroubleAbnormal3;
+                sThreadData.strSMTPTitleNormal = configData.SMTPTroubleTitleNormal ?? string.Empty;
+                sThreadData.strSMTPTitleAbnormal = configData.SMTPTroubleTitleAbnormal ?? string.Empty;
+            }
+            return sThreadData;
+        }
 
-					// ユーザー操作
-					// 制限 or スレッド処理終了
-					if (SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST == SupervisionFlg.TroubleThreadStatus
-					 || SupervisionFlg.THREAD_STATUS.END		   == SupervisionFlg.TroubleThreadStatus
-					 || SupervisionFlg.AddedThreadCountForTroubleWatch == 0)
-					{
-						break;
-					}
-					// Raised before queueing so the throttle sees the worker at once.
-					lock (m_lockAddTroubleDataObject)
-					{
-						SupervisionFlg.TroubleWatchThreadCount++;
-					}
+        /// <summary>
+        /// 同時に動かす監視スレッド数
+        /// The number of workers run at once: the configured count, but no more than the terminals.
+        /// 0 (no terminal, or a count of 0 or less) queues no worker.
+        /// </summary>
+        public static int AddedWatchThreadCount(int iTermCount, int iWatchThreadCount)
+        {
+            return Math.Max(0, Math.Min(iTermCount, iWatchThreadCount));
+        }
+        #endregion
 
-					// 監視スレッド実行
-					System.Threading.ThreadPool.QueueUserWorkItem(CheckTroubleOneTermThread,strTermList[intCnt]);
-				}
-			}
-			catch (Exception ex)
-			{
-				SSCommon.WriteLog("Exception::" + typeof(Parent).Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
-				SSCommon.MessageError(ex.Message);
-			}
-		}
-	}
+        #region 自動監視
+        /// <summary>
+        /// ライン自動監視スレッド
+        /// </summary>
+        public void LineAutomaticTread()
+        {
+            AutomaticWatchLoop(true);
+        }
+
+        /// <summary>
+        /// 故障自動監視スレッド
+        /// </summary>
+        public void TroubleAutomaticThread()
+        {
+            AutomaticWatchLoop(false);
+        }
+
+        /// <summary>
+        /// Starts the watch as automatic each time the stored time comes, until the window closes
+        /// or the settings are re-armed. A time that comes while the watch runs is skipped.
+        /// </summary>
+        private void AutomaticWatchLoop(bool bLine)
+        {
+            int iGeneration = m_iAutomaticWatchGeneration;
+            DateTime dtLast = DateTime.Now;
+            try
+            {
+                while (!m_bClosing && iGeneration == m_iAutomaticWatchGeneration)
+                {
+                    ConfigurationData c = MainDataList.ConfigData;
+                    DateTime dtNext = bLine
+                        ? GetAutomaticWatchTime(c.LineWatchType, c.LineFixedTimeDay, c.LineFixedTimeHh, c.LineFixedTimeMm, GetCycleMinute(ComboBoxItems.WatchCycleTime, c.LineCycleTimeMm), dtLast)
+                        : GetAutomaticWatchTime(c.TroubleWatchType, c.TroubleFixedTimeDay, c.TroubleFixedTimeHh, c.TroubleFixedTimeMm, GetCycleMinute(ComboBoxItems.WatchCycleTime2, c.TroubleCycleTimeMm), dtLast);
+                    DateTime dtNow = DateTime.Now;
+                    if (dtNext <= dtNow)
+                    {
+                        dtLast = dtNow;
+                        bool bStarted = StartWatch(bLine, true);
+                        SSCommon.WriteLog("Debug::Parent::" + MethodBase.GetCurrentMethod().Name + "::Line=[" + bLine + "] Started=[" + bStarted + "]");
+                    }
+                    Thread.Sleep(1000);
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.WriteLog("Exception::Parent::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
+            }
+        }
+
+        /// <summary>
+        /// 次の自動監視時刻
+        /// Fixed time (1): the first day/hour/minute after dtLast, the day being 0 for every day or
+        /// the day of the month. Cycle (2): dtLast plus the cycle. Otherwise, or with no valid
+        /// cycle, DateTime.MaxValue (never).
+        /// </summary>
+        public static DateTime GetAutomaticWatchTime(int iWatchType, int iDay, int iHour, int iMinute, int iCycleMinute, DateTime dtLast)
+        {
+            if ((int)SSCommon.WatchType.FixedTimeWach == iWatchType)
+            {
+                for (DateTime dtDate = dtLast.Date; dtDate <= dtLast.Date.AddDays(62); dtDate = dtDate.AddDays(1))
+                {
+                    DateTime dtTime = dtDate.AddHours(iHour).AddMinutes(iMinute);
+                    if (dtLast < dtTime && (0 == iDay || dtDate.Day == iDay))
+                    {
+                        return dtTime;
+                    }
+                }
+            }
+            else if ((int)SSCommon.WatchType.CycleWatch == iWatchType && 0 < iCycleMinute)
+            {
+                return dtLast.AddMinutes(iCycleMinute);
+            }
+            return DateTime.MaxValue;
+        }
+
+        /// <summary>
+        /// The stored cycle is an index into the cycle list; the item's number is in minutes.
+        /// </summary>
+        private static int GetCycleMinute(List<string> lstCycle, int iIndex)
+        {
+            if (lstCycle == null || iIndex < 0 || lstCycle.Count <= iIndex)
+            {
+                return 0;
+            }
+            Match m = Regex.Match(lstCycle[iIndex] ?? string.Empty, "[0-9]+");
+            return m.Success ? SSCommon.TryParseInt32(m.Value) : 0;
+        }
+        #endregion
+
+        #region 監視イベント
+        /// <summary>
+        /// Waits on the watch events on a background thread and hands each one to the window.
+        /// </summary>
+        private void StartEventWait()
+        {
+            IntPtr[] aryHandle = {
+                SSCommon.g_hLineMsgDispIniEvent, SSCommon.g_hLineMsgDispStaEvent, SSCommon.g_hLineMsgStartEvent, SSCommon.g_hLineMsgEndEvent,
+                SSCommon.g_hTroubleMsgDispIniEvent, SSCommon.g_hTroubleMsgDispStaEvent, SSCommon.g_hTroubleMsgStartEvent, SSCommon.g_hTroubleMsgEndEvent,
+                SSCommon.g_hExceptionMsgEvent };
+            MethodInvoker[] aryAction = {
+                RefreshOperationStatus, RefreshOperationStatus, OnLineMsgStart, OnLineMsgEnd,
+                RefreshOperationStatus, RefreshOperationStatus, OnTroubleMsgStart, OnTroubleMsgEnd,
+                OnExceptionMsg };
+
+            List<WaitHandle> lstWait = new List<WaitHandle>();
+            List<MethodInvoker> lstAction = new List<MethodInvoker>();
+            for (int i = 0; i < aryHandle.Length; i++)
+            {
+                if (IntPtr.Zero == aryHandle[i])
+                {
+                    SSCommon.WriteLog("Error::Parent::" + MethodBase.GetCurrentMethod().Name + "::EventHandle Zero Index=[" + i + "]");
+                    continue;
+                }
+                lstWait.Add(SSCommon.OpenEventHandle(aryHandle[i]));
+                lstAction.Add(aryAction[i]);
+            }
+            if (0 == lstWait.Count)
+            {
+                return;
+            }
+            WaitHandle[] aryWait = lstWait.ToArray();
+            MethodInvoker[] aryInvoke = lstAction.ToArray();
+            m_ThreadEventWait = new Thread(delegate ()
+            {
+                while (!m_bClosing)
+                {
+                    int iIndex = WaitHandle.WaitAny(aryWait, 500);
+                    if (WaitHandle.WaitTimeout != iIndex)
+                    {
+                        InvokeOnDisplay(aryInvoke[iIndex]);
+                    }
+                }
+            });
+            m_ThreadEventWait.IsBackground = true;
+            m_ThreadEventWait.Start();
+        }
+
+        /// <summary>
+        /// Runs an action on the window's thread without waiting for it.
+        /// </summary>
+        private void InvokeOnDisplay(MethodInvoker action)
+        {
+            try
+            {
+                if (!m_bClosing && this.IsHandleCreated && !this.IsDisposed)
+                {
+                    this.BeginInvoke(action);
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.WriteLog("Exception::Parent::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
+            }
+        }
+
+        private void OnLineMsgStart()
+        {
+            RefreshOperationStatus();
+            ShowPopup(MessageType.LineWatchAbnormal, MessageCommon.MsgErrOverWatchDetectLine, strLineAbnormalNode);
+        }
+
+        private void OnTroubleMsgStart()
+        {
+            RefreshOperationStatus();
+            ShowPopup(MessageType.TroubleWatchAbnormal, MessageCommon.MsgErrOverWatchDetectTrouble, strTroubleAbnormalNode);
+        }
+
+        /// <summary>
+        /// The line watch has ended (all terminals done, or a stop): status END, display, end pop-up.
+        /// </summary>
+        private void OnLineMsgEnd()
+        {
+            if (SupervisionFlg.THREAD_STATUS.END != SupervisionFlg.LineThreadStatus)
+            {
+                SupervisionFlg.LineThreadStatus = SupervisionFlg.THREAD_STATUS.END;
+                SupervisionFlg.LineWatchEndDateTime = DateTime.Now;
+                if (g_sLineOverwatchThreadData != null && g_sLineOverwatchThreadData.bPopupShow)
+                {
+                    ShowPopup(MessageType.LineWatchEnd,
+                        (SupervisionFlg.LineThreadType ? MessageCommon.MsgOverWatchLineAutomaticFinish : MessageCommon.MsgOverWatchLineManualFinish),
+                        (0 == SupervisionFlg.LineAbnormalTermCount ? MessageCommon.MsgOverWatchNormal : MessageCommon.MsgOverWatchAbnormal));
+                }
+            }
+            RefreshOperationStatus();
+        }
+
+        private void OnTroubleMsgEnd()
+        {
+            if (SupervisionFlg.THREAD_STATUS.END != SupervisionFlg.TroubleThreadStatus)
+            {
+                SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.END;
+                SupervisionFlg.TroubleWatchEndDateTime = DateTime.Now;
+                if (g_sTroubleOverwatchThreadData != null && g_sTroubleOverwatchThreadData.bPopupShow)
+                {
+                    ShowPopup(MessageType.TroubleWatchEnd,
+                        (SupervisionFlg.TroubleThreadType ? MessageCommon.MsgOverWatchTroubleAutomaticFinish : MessageCommon.MsgOverWatchTroubleManualFinish),
+                        (0 == SupervisionFlg.TroubleAbnormalTermCount ? MessageCommon.MsgOverWatchNormal : MessageCommon.MsgOverWatchAbnormal));
+                }
+            }
+            RefreshOperationStatus();
+        }
+
+        /// <summary>
+        /// A mail could not be sent: its message is shown once.
+        /// </summary>
+        private void OnExceptionMsg()
+        {
+            string strMsg = SSCommon.g_strMailSendErrMessageBox;
+            if (string.IsNullOrEmpty(strMsg))
+            {
+                return;
+            }
+            SSCommon.g_strMailSendErrMessageBox = string.Empty;
+            SupervisionFlg.PopupMsgException = true;
+            ShowPopup(MessageType.ExceptionOccurrence, strMsg, null);
+        }
+
+        /// <summary>
+        /// Shows the pop-up of a message type, one window per type: a new abnormal terminal is
+        /// added to the open abnormal pop-up; other types replace their text.
+        /// </summary>
+        private void ShowPopup(MessageType type, string strMessage, string strDetail)
+        {
+            try
+            {
+                WatchPopup popup;
+                if (m_dicPopup.TryGetValue(type, out popup) && !popup.IsDisposed)
+                {
+                    if (MessageType.LineWatchAbnormal == type || MessageType.TroubleWatchAbnormal == type)
+                    {
+                        popup.AddDetail(strDetail);
+                    }
+                    else
+                    {
+                        popup.SetMessage(strMessage, strDetail);
+                    }
+                }
+                else
+                {
+                    popup = new WatchPopup(type);
+                    popup.SetMessage(strMessage, strDetail);
+                    popup.FormClosed += new FormClosedEventHandler(this.WatchPopup_FormClosed);
+                    m_dicPopup[type] = popup;
+                }
+                popup.Show();
+                popup.BringToFront();
+            }
+            catch (Exception ex)
+            {
+                SSCommon.WriteLog("Exception::Parent::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
+            }
+        }
+
+        /// <summary>
+        /// A closed pop-up lets the next one of its kind open.
+        /// </summary>
+        private void WatchPopup_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            WatchPopup popup = (WatchPopup)sender;
+            m_dicPopup.Remove(popup.PopupType);
+            switch (popup.PopupType)
+            {
+                case MessageType.LineWatchAbnormal:
+                    SupervisionFlg.PopupMsgLine = false;
+                    break;
+                case MessageType.TroubleWatchAbnormal:
+                    SupervisionFlg.PopupMsgTrouble = false;
+                    break;
+                case MessageType.ExceptionOccurrence:
+                    SupervisionFlg.PopupMsgException = false;
+                    break;
+            }
+        }
+        #endregion
+    }
 }

@@ -17,8 +17,6 @@ namespace SupervisionTool.Displays
 {
     public partial class Engineering : ChildDisplay
     {
-        // Methods
-
         private void InitializeRadioButton()
         {
             // Each radio button gets the Value that stands for it in the stored settings. The
