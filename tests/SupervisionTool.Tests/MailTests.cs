@@ -251,6 +251,8 @@ namespace SupervisionTool.Tests
                 typeof(Engineering).GetMethod("btnMailSend_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(screen, new object[] { null, EventArgs.Empty });
                 parent.Close();     // its event thread ends
+                // and is waited for, so that it takes none of the watch events of the next tests
+                ((Thread)typeof(Parent).GetField("m_ThreadEventWait", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(parent)).Join();
             }
             Assert.Empty(faults);
             return shown.ToArray();
