@@ -200,7 +200,7 @@ namespace SupervisionTool.Displays
                                     if (2 <= sRecvDataList.Length)
                                     {
                                         Int32 chkConvErrResult = SSCommon.TryParseInt32(sRecvDataList[1]);
-                                        strMasterErr = SSCommon.TryParseString((ushort)2);
+                                        strMasterErr = SSCommon.TryParseString(TransConst.TERM_INFO_PROGRAM);
                                         if (chkConvErrResult == 0)
                                         {
                                             strSubState = "1";
@@ -212,13 +212,13 @@ namespace SupervisionTool.Displays
                                             sbAbnormalLine.Append(SSCommon.GetMsgDateTimeStringJpn(DateTime.Now));
                                             strSubState = "2";
                                             strResultType = "a";
-                                            strMasterErr = SSCommon.TryParseString((ushort)2);
-                                            strMainErr = SSCommon.TryParseString((ushort)2);
+                                            strMasterErr = SSCommon.TryParseString(TransConst.TERM_INFO_PROGRAM);
+                                            strMainErr = SSCommon.TryParseString(TransConst.TERM_INFO_PROGRAM);
                                             strMailErr = SSConstLanguage.LanguageData.MailAbnormalPart;
                                             // Key 2 of g_dicTermInfoMessage is the program part,
                                             // the same bit the digital branch maps to
                                             // ProgramTrouble.
-                                            strMailErr = strMailErr + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[(UInt16)2] + SSConstLanguage.LanguageData.MailCloseParenthesed;
+                                            strMailErr = strMailErr + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[TransConst.TERM_INFO_PROGRAM] + SSConstLanguage.LanguageData.MailCloseParenthesed;
                                             sAbnormalData.Success = false;
                                             sAbnormalData.ResultType = "a";
                                             sAbnormalData.ProgramTrouble = "2";
@@ -243,9 +243,9 @@ namespace SupervisionTool.Displays
                                         sbAbnormalLine.Append(SSCommon.GetMsgDateTimeStringJpn(DateTime.Now));
                                         strSubState = "2";
                                         strResultType = "a";
-                                        strMainErr = SSCommon.TryParseString((ushort)2);
+                                        strMainErr = SSCommon.TryParseString(TransConst.TERM_INFO_PROGRAM);
                                         strMailErr = SSConstLanguage.LanguageData.MailAbnormalPart;
-                                        strMailErr = strMailErr + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[(UInt16)2] + SSConstLanguage.LanguageData.MailCloseParenthesed;
+                                        strMailErr = strMailErr + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[TransConst.TERM_INFO_PROGRAM] + SSConstLanguage.LanguageData.MailCloseParenthesed;
                                         sAbnormalData.Success = false;
                                         sAbnormalData.ResultType = "a";
                                         sAbnormalData.ProgramTrouble = "2";
@@ -320,46 +320,46 @@ namespace SupervisionTool.Displays
                                             // at but stored nowhere.
                                             switch (usBit)
                                             {
-                                                case 1:
+                                                case TransConst.TERM_INFO_SPEAKER_MIC:
                                                     sAbnormalData.SpeakerMicTrouble = strSubState;
                                                     break;
-                                                case 2:
+                                                case TransConst.TERM_INFO_PROGRAM:
                                                     sAbnormalData.ProgramTrouble = strSubState;
                                                     break;
-                                                case 4:
+                                                case TransConst.TERM_INFO_CALL_BUTTON1:
                                                     sAbnormalData.CallButton1Trouble = strSubState;
                                                     break;
-                                                case 8:
+                                                case TransConst.TERM_INFO_CALL_BUTTON2:
                                                     sAbnormalData.CallButton2Trouble = strSubState;
                                                     break;
-                                                case 16:
+                                                case TransConst.TERM_INFO_CALL_BUTTON3:
                                                     sAbnormalData.CallButton3Trouble = strSubState;
                                                     break;
-                                                case 32:
+                                                case TransConst.TERM_INFO_RESTORATION_BUTTON1:
                                                     sAbnormalData.RestorationButton1Trouble = strSubState;
                                                     break;
-                                                case 64:
+                                                case TransConst.TERM_INFO_RESTORATION_BUTTON2:
                                                     sAbnormalData.RestorationButton2Trouble = strSubState;
                                                     break;
-                                                case 128:
+                                                case TransConst.TERM_INFO_RESTORATION_BUTTON3:
                                                     sAbnormalData.RestorationButton3Trouble = strSubState;
                                                     break;
-                                                case 256:
+                                                case TransConst.TERM_INFO_OPTION_IN1:
                                                     sAbnormalData.OptionIn1Trouble = strSubState;
                                                     break;
-                                                case 512:
+                                                case TransConst.TERM_INFO_OPTION_IN2:
                                                     sAbnormalData.OptionIn2Trouble = strSubState;
                                                     break;
-                                                case 1024:
+                                                case TransConst.TERM_INFO_OPTION_IN3:
                                                     sAbnormalData.OptionIn3Trouble = strSubState;
                                                     break;
-                                                case 2048:
+                                                case TransConst.TERM_INFO_OPTION_IN4:
                                                     sAbnormalData.OptionIn4Trouble = strSubState;
                                                     break;
-                                                case 4096:
+                                                case TransConst.TERM_INFO_OPTION_IN5:
                                                     sAbnormalData.OptionIn5Trouble = strSubState;
                                                     break;
-                                                case 8192:
+                                                case TransConst.TERM_INFO_OPTION_IN6:
                                                     sAbnormalData.OptionIn6Trouble = strSubState;
                                                     break;
                                             }
@@ -368,7 +368,7 @@ namespace SupervisionTool.Displays
                                         //異常部位のメール文言作成
                                         if (sAbnormalData.ProgramTrouble.Equals("2"))
                                         {
-                                            strMailErr = SSConstLanguage.LanguageData.MailAbnormalPart + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[(UInt16)2] + SSConstLanguage.LanguageData.MailCloseParenthesed;
+                                            strMailErr = SSConstLanguage.LanguageData.MailAbnormalPart + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[TransConst.TERM_INFO_PROGRAM] + SSConstLanguage.LanguageData.MailCloseParenthesed;
                                         }
                                         // This array and usPartBits are parallel: index i of the
                                         // part states belongs to bit usPartBits[i]. Both must be
@@ -389,7 +389,22 @@ namespace SupervisionTool.Displays
                                             sAbnormalData.OptionIn5Trouble,
                                             sAbnormalData.OptionIn6Trouble
                                         };
-                                        ushort[] usPartBits = { 1, 4, 8, 16, 32, 64, 128, 256, 512, 1024, 2048, 4096, 8192 };
+                                        ushort[] usPartBits =
+                                        {
+                                            TransConst.TERM_INFO_SPEAKER_MIC,
+                                            TransConst.TERM_INFO_CALL_BUTTON1,
+                                            TransConst.TERM_INFO_CALL_BUTTON2,
+                                            TransConst.TERM_INFO_CALL_BUTTON3,
+                                            TransConst.TERM_INFO_RESTORATION_BUTTON1,
+                                            TransConst.TERM_INFO_RESTORATION_BUTTON2,
+                                            TransConst.TERM_INFO_RESTORATION_BUTTON3,
+                                            TransConst.TERM_INFO_OPTION_IN1,
+                                            TransConst.TERM_INFO_OPTION_IN2,
+                                            TransConst.TERM_INFO_OPTION_IN3,
+                                            TransConst.TERM_INFO_OPTION_IN4,
+                                            TransConst.TERM_INFO_OPTION_IN5,
+                                            TransConst.TERM_INFO_OPTION_IN6
+                                        };
                                         for (int iPart = 0; iPart < strPartTroubles.Length; iPart++)
                                         {
                                             if (strPartTroubles[iPart].Equals("2"))
