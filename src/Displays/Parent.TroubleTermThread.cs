@@ -721,7 +721,7 @@ namespace SupervisionTool.Displays
                 if (SupervisionFlg.bStopAbnormalOverWatchBtn)
                 {
                     //回線監視を行うかのパラメータチェック
-                    if ((1 == MainDataList.ConfigData.LineWatchType) || (2 == MainDataList.ConfigData.LineWatchType))
+                    if (((int)SSCommon.WatchType.FixedTimeWach == MainDataList.ConfigData.LineWatchType) || ((int)SSCommon.WatchType.CycleWatch == MainDataList.ConfigData.LineWatchType))
                     {
                         m_ThreadLineAutomatic = new Thread(new ThreadStart(LineAutomaticTread));
                         m_ThreadLineAutomatic.IsBackground = true;
@@ -732,7 +732,7 @@ namespace SupervisionTool.Displays
                         m_ThreadLineAutomatic = null;
                     }
                     //故障監視を行うかのパラメータチェック
-                    if ((1 == MainDataList.ConfigData.TroubleWatchType) || (2 == MainDataList.ConfigData.TroubleWatchType))
+                    if (((int)SSCommon.WatchType.FixedTimeWach == MainDataList.ConfigData.TroubleWatchType) || ((int)SSCommon.WatchType.CycleWatch == MainDataList.ConfigData.TroubleWatchType))
                     {
                         m_ThreadTroubleAutomatic = new Thread(new ThreadStart(TroubleAutomaticThread));
                         m_ThreadTroubleAutomatic.IsBackground = true;
