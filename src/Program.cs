@@ -129,9 +129,9 @@ namespace SupervisionTool
                     {
                         blnExitLog = true;
 
-                        SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name ?? "");
+                        SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name);
 
-                        SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name ?? "");
+                        SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name);
                         SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name + "★★★★★ START ★★★★★" + " Version=[" + Application.ProductVersion + "]");
 
                         //情報ファイル
@@ -236,8 +236,8 @@ namespace SupervisionTool
                     MainDataList.SupervisionReadOnly.bWriteLog = true;
                     SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name + "★★★★★ END ★★★★★");
 
-                    SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name ?? "");
-                    SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name ?? "");
+                    SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name);
+                    SSCommon.WriteLog(typeof(Program).Name + "::" + MethodBase.GetCurrentMethod().Name);
                 }
             }
         }
