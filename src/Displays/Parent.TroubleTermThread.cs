@@ -49,7 +49,7 @@ namespace SupervisionTool.Displays
                 //異常端末CSVログ書き込み用
                 FTPCommon Cfx = new FTPCommon();
                 //任意の端末番号から端末情報の全項目を取得
-                TerminalDataList tmplist = MainDataList.TerminalList[sAbnormalData.TerminalNumber];
+                TerminalDataList terminalData = MainDataList.TerminalList[sAbnormalData.TerminalNumber];
                 StringBuilder sbAbnormalLine = new StringBuilder();
                 // The line starts with the time at entry. Each branch that changes the verdict
                 // clears and restamps it, so the log shows when the verdict was reached.
@@ -57,10 +57,10 @@ namespace SupervisionTool.Displays
                 
                 //Log出力-日時,監視区分,ノードNo.,端末名称,設置場所,端末機種,IPアドレス,状態,搭載情報,エラー情報,結果区分
                 string strLogState = string.Empty;
-                string strNodeNo = tmplist.TerminalData["BI_NODE_NO"];
-                string strDeviceName = tmplist.TerminalData["BI_DEVICE_NAME"];
-                string strLocation = tmplist.TerminalData["BI_LOCATION"];
-                string strDeviceType = tmplist.TerminalData["BI_DEVICE_TYPE"];
+                string strNodeNo = terminalData.TerminalData["BI_NODE_NO"];
+                string strDeviceName = terminalData.TerminalData["BI_DEVICE_NAME"];
+                string strLocation = terminalData.TerminalData["BI_LOCATION"];
+                string strDeviceType = terminalData.TerminalData["BI_DEVICE_TYPE"];
                 string strSubState = string.Empty;
                 string strResultType = string.Empty;
                 string strMasterErr = string.Empty;
@@ -88,21 +88,21 @@ namespace SupervisionTool.Displays
                 //IPv4の場合
                 if ("IPv4" == MainDataList.SystemData.Transmission)
                 {
-                    sAbnormalData.IPAddress = tmplist.TerminalData["NE_IPV4_SRC_ADDR"];
+                    sAbnormalData.IPAddress = terminalData.TerminalData["NE_IPV4_SRC_ADDR"];
                     // A station set to NE_IP_VERSION "2" cannot be reached over the IPv4 system
                     // transport, so it is not contacted. ResultType is not set on this path.
-                    if ("2" == tmplist.TerminalData["NE_IP_VERSION"])
+                    if ("2" == terminalData.TerminalData["NE_IP_VERSION"])
                     {
                         sAbnormalData.Success = false;
                     }
                 }
                 else //IPv6の場合
                 {
-                    sAbnormalData.IPAddress = tmplist.TerminalData["NE_IPV6_SRC_ADDR"];
+                    sAbnormalData.IPAddress = terminalData.TerminalData["NE_IPV6_SRC_ADDR"];
                     // A station set to NE_IP_VERSION "1" cannot be reached over the IPv6
                     // transport, so it is marked as a communication result "c" without contacting
                     // it.
-                    if ("1" == tmplist.TerminalData["NE_IP_VERSION"])
+                    if ("1" == terminalData.TerminalData["NE_IP_VERSION"])
                     {
                         sAbnormalData.Success = false;
                         sAbnormalData.ResultType = "c";
