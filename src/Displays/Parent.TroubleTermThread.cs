@@ -49,7 +49,7 @@ namespace SupervisionTool.Displays
                 //異常端末CSVログ書き込み用
                 FTPCommon Cfx = new FTPCommon();
                 //任意の端末番号から端末情報の全項目を取得
-                TerminalDataList tmplist = MainDataList.TerminalList[sAbnormalData.TerminalNumber];
+                TerminalDataList terminalData = MainDataList.TerminalList[sAbnormalData.TerminalNumber];
                 StringBuilder sbAbnormalLine = new StringBuilder();
                 // The line starts with the time at entry. Each branch that changes the verdict
                 // clears and restamps it, so the log shows when the verdict was reached.
@@ -57,10 +57,10 @@ namespace SupervisionTool.Displays
                 
                 //Log出力-日時,監視区分,ノードNo.,端末名称,設置場所,端末機種,IPアドレス,状態,搭載情報,エラー情報,結果区分
                 string strLogState = string.Empty;
-                string strNodeNo = tmplist.TerminalData["BI_NODE_NO"];
-                string strDeviceName = tmplist.TerminalData["BI_DEVICE_NAME"];
-                string strLocation = tmplist.TerminalData["BI_LOCATION"];
-                string strDeviceType = tmplist.TerminalData["BI_DEVICE_TYPE"];
+                string strNodeNo = terminalData.TerminalData["BI_NODE_NO"];
+                string strDeviceName = terminalData.TerminalData["BI_DEVICE_NAME"];
+                string strLocation = terminalData.TerminalData["BI_LOCATION"];
+                string strDeviceType = terminalData.TerminalData["BI_DEVICE_TYPE"];
                 string strSubState = string.Empty;
                 string strResultType = string.Empty;
                 string strMasterErr = string.Empty;
@@ -88,21 +88,21 @@ namespace SupervisionTool.Displays
                 //IPv4の場合
                 if ("IPv4" == MainDataList.SystemData.Transmission)
                 {
-                    sAbnormalData.IPAddress = tmplist.TerminalData["NE_IPV4_SRC_ADDR"];
+                    sAbnormalData.IPAddress = terminalData.TerminalData["NE_IPV4_SRC_ADDR"];
                     // A station set to NE_IP_VERSION "2" cannot be reached over the IPv4 system
                     // transport, so it is not contacted. ResultType is not set on this path.
-                    if ("2" == tmplist.TerminalData["NE_IP_VERSION"])
+                    if ("2" == terminalData.TerminalData["NE_IP_VERSION"])
                     {
                         sAbnormalData.Success = false;
                     }
                 }
                 else //IPv6の場合
                 {
-                    sAbnormalData.IPAddress = tmplist.TerminalData["NE_IPV6_SRC_ADDR"];
+                    sAbnormalData.IPAddress = terminalData.TerminalData["NE_IPV6_SRC_ADDR"];
                     // A station set to NE_IP_VERSION "1" cannot be reached over the IPv6
                     // transport, so it is marked as a communication result "c" without contacting
                     // it.
-                    if ("1" == tmplist.TerminalData["NE_IP_VERSION"])
+                    if ("1" == terminalData.TerminalData["NE_IP_VERSION"])
                     {
                         sAbnormalData.Success = false;
                         sAbnormalData.ResultType = "c";
@@ -200,7 +200,7 @@ namespace SupervisionTool.Displays
                                     if (2 <= sRecvDataList.Length)
                                     {
                                         Int32 chkConvErrResult = SSCommon.TryParseInt32(sRecvDataList[1]);
-                                        strMasterErr = SSCommon.TryParseString((ushort)2);
+                                        strMasterErr = SSCommon.TryParseString(TransConst.TERM_INFO_PROGRAM);
                                         if (chkConvErrResult == 0)
                                         {
                                             strSubState = "1";
@@ -212,13 +212,13 @@ namespace SupervisionTool.Displays
                                             sbAbnormalLine.Append(SSCommon.GetMsgDateTimeStringJpn(DateTime.Now));
                                             strSubState = "2";
                                             strResultType = "a";
-                                            strMasterErr = SSCommon.TryParseString((ushort)2);
-                                            strMainErr = SSCommon.TryParseString((ushort)2);
+                                            strMasterErr = SSCommon.TryParseString(TransConst.TERM_INFO_PROGRAM);
+                                            strMainErr = SSCommon.TryParseString(TransConst.TERM_INFO_PROGRAM);
                                             strMailErr = SSConstLanguage.LanguageData.MailAbnormalPart;
                                             // Key 2 of g_dicTermInfoMessage is the program part,
                                             // the same bit the digital branch maps to
                                             // ProgramTrouble.
-                                            strMailErr = strMailErr + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[(UInt16)2] + SSConstLanguage.LanguageData.MailCloseParenthesed;
+                                            strMailErr = strMailErr + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[TransConst.TERM_INFO_PROGRAM] + SSConstLanguage.LanguageData.MailCloseParenthesed;
                                             sAbnormalData.Success = false;
                                             sAbnormalData.ResultType = "a";
                                             sAbnormalData.ProgramTrouble = "2";
@@ -243,9 +243,9 @@ namespace SupervisionTool.Displays
                                         sbAbnormalLine.Append(SSCommon.GetMsgDateTimeStringJpn(DateTime.Now));
                                         strSubState = "2";
                                         strResultType = "a";
-                                        strMainErr = SSCommon.TryParseString((ushort)2);
+                                        strMainErr = SSCommon.TryParseString(TransConst.TERM_INFO_PROGRAM);
                                         strMailErr = SSConstLanguage.LanguageData.MailAbnormalPart;
-                                        strMailErr = strMailErr + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[(UInt16)2] + SSConstLanguage.LanguageData.MailCloseParenthesed;
+                                        strMailErr = strMailErr + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[TransConst.TERM_INFO_PROGRAM] + SSConstLanguage.LanguageData.MailCloseParenthesed;
                                         sAbnormalData.Success = false;
                                         sAbnormalData.ResultType = "a";
                                         sAbnormalData.ProgramTrouble = "2";
@@ -320,46 +320,46 @@ namespace SupervisionTool.Displays
                                             // at but stored nowhere.
                                             switch (usBit)
                                             {
-                                                case 1:
+                                                case TransConst.TERM_INFO_SPEAKER_MIC:
                                                     sAbnormalData.SpeakerMicTrouble = strSubState;
                                                     break;
-                                                case 2:
+                                                case TransConst.TERM_INFO_PROGRAM:
                                                     sAbnormalData.ProgramTrouble = strSubState;
                                                     break;
-                                                case 4:
+                                                case TransConst.TERM_INFO_CALL_BUTTON1:
                                                     sAbnormalData.CallButton1Trouble = strSubState;
                                                     break;
-                                                case 8:
+                                                case TransConst.TERM_INFO_CALL_BUTTON2:
                                                     sAbnormalData.CallButton2Trouble = strSubState;
                                                     break;
-                                                case 16:
+                                                case TransConst.TERM_INFO_CALL_BUTTON3:
                                                     sAbnormalData.CallButton3Trouble = strSubState;
                                                     break;
-                                                case 32:
+                                                case TransConst.TERM_INFO_RESTORATION_BUTTON1:
                                                     sAbnormalData.RestorationButton1Trouble = strSubState;
                                                     break;
-                                                case 64:
+                                                case TransConst.TERM_INFO_RESTORATION_BUTTON2:
                                                     sAbnormalData.RestorationButton2Trouble = strSubState;
                                                     break;
-                                                case 128:
+                                                case TransConst.TERM_INFO_RESTORATION_BUTTON3:
                                                     sAbnormalData.RestorationButton3Trouble = strSubState;
                                                     break;
-                                                case 256:
+                                                case TransConst.TERM_INFO_OPTION_IN1:
                                                     sAbnormalData.OptionIn1Trouble = strSubState;
                                                     break;
-                                                case 512:
+                                                case TransConst.TERM_INFO_OPTION_IN2:
                                                     sAbnormalData.OptionIn2Trouble = strSubState;
                                                     break;
-                                                case 1024:
+                                                case TransConst.TERM_INFO_OPTION_IN3:
                                                     sAbnormalData.OptionIn3Trouble = strSubState;
                                                     break;
-                                                case 2048:
+                                                case TransConst.TERM_INFO_OPTION_IN4:
                                                     sAbnormalData.OptionIn4Trouble = strSubState;
                                                     break;
-                                                case 4096:
+                                                case TransConst.TERM_INFO_OPTION_IN5:
                                                     sAbnormalData.OptionIn5Trouble = strSubState;
                                                     break;
-                                                case 8192:
+                                                case TransConst.TERM_INFO_OPTION_IN6:
                                                     sAbnormalData.OptionIn6Trouble = strSubState;
                                                     break;
                                             }
@@ -368,7 +368,7 @@ namespace SupervisionTool.Displays
                                         //異常部位のメール文言作成
                                         if (sAbnormalData.ProgramTrouble.Equals("2"))
                                         {
-                                            strMailErr = SSConstLanguage.LanguageData.MailAbnormalPart + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[(UInt16)2] + SSConstLanguage.LanguageData.MailCloseParenthesed;
+                                            strMailErr = SSConstLanguage.LanguageData.MailAbnormalPart + SSConstLanguage.LanguageData.MailOpenParentheses + TransConst.g_dicTermInfoMessage[TransConst.TERM_INFO_PROGRAM] + SSConstLanguage.LanguageData.MailCloseParenthesed;
                                         }
                                         // This array and usPartBits are parallel: index i of the
                                         // part states belongs to bit usPartBits[i]. Both must be
@@ -389,7 +389,22 @@ namespace SupervisionTool.Displays
                                             sAbnormalData.OptionIn5Trouble,
                                             sAbnormalData.OptionIn6Trouble
                                         };
-                                        ushort[] usPartBits = { 1, 4, 8, 16, 32, 64, 128, 256, 512, 1024, 2048, 4096, 8192 };
+                                        ushort[] usPartBits =
+                                        {
+                                            TransConst.TERM_INFO_SPEAKER_MIC,
+                                            TransConst.TERM_INFO_CALL_BUTTON1,
+                                            TransConst.TERM_INFO_CALL_BUTTON2,
+                                            TransConst.TERM_INFO_CALL_BUTTON3,
+                                            TransConst.TERM_INFO_RESTORATION_BUTTON1,
+                                            TransConst.TERM_INFO_RESTORATION_BUTTON2,
+                                            TransConst.TERM_INFO_RESTORATION_BUTTON3,
+                                            TransConst.TERM_INFO_OPTION_IN1,
+                                            TransConst.TERM_INFO_OPTION_IN2,
+                                            TransConst.TERM_INFO_OPTION_IN3,
+                                            TransConst.TERM_INFO_OPTION_IN4,
+                                            TransConst.TERM_INFO_OPTION_IN5,
+                                            TransConst.TERM_INFO_OPTION_IN6
+                                        };
                                         for (int iPart = 0; iPart < strPartTroubles.Length; iPart++)
                                         {
                                             if (strPartTroubles[iPart].Equals("2"))
@@ -706,7 +721,7 @@ namespace SupervisionTool.Displays
                 if (SupervisionFlg.bStopAbnormalOverWatchBtn)
                 {
                     //回線監視を行うかのパラメータチェック
-                    if ((1 == MainDataList.ConfigData.LineWatchType) || (2 == MainDataList.ConfigData.LineWatchType))
+                    if (((int)SSCommon.WatchType.FixedTimeWach == MainDataList.ConfigData.LineWatchType) || ((int)SSCommon.WatchType.CycleWatch == MainDataList.ConfigData.LineWatchType))
                     {
                         m_ThreadLineAutomatic = new Thread(new ThreadStart(LineAutomaticTread));
                         m_ThreadLineAutomatic.IsBackground = true;
@@ -717,7 +732,7 @@ namespace SupervisionTool.Displays
                         m_ThreadLineAutomatic = null;
                     }
                     //故障監視を行うかのパラメータチェック
-                    if ((1 == MainDataList.ConfigData.TroubleWatchType) || (2 == MainDataList.ConfigData.TroubleWatchType))
+                    if (((int)SSCommon.WatchType.FixedTimeWach == MainDataList.ConfigData.TroubleWatchType) || ((int)SSCommon.WatchType.CycleWatch == MainDataList.ConfigData.TroubleWatchType))
                     {
                         m_ThreadTroubleAutomatic = new Thread(new ThreadStart(TroubleAutomaticThread));
                         m_ThreadTroubleAutomatic.IsBackground = true;
