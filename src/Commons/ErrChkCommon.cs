@@ -984,14 +984,14 @@ namespace SupervisionTool.Commons
                     int iOctet = SSCommon.TryParseInt32(SSCommon.GetArrayItem(list, 0));
                     list = null;
                     // アドレスのオクテット値が０より大きく、224未満なら正しいと判定
-                    if (iOctet > 0 && iOctet < 224 && !SSConst.aryErrorIPv4.Contains(tstrValue))
+                    if (iOctet > 0 && iOctet < ErrChkConst.MAX_RANGE_IPV4 && !SSConst.aryErrorIPv4.Contains(tstrValue))
                     {
                         bRet = true;
                     }
 
                     else
                     {
-                        SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] iOctet=[" + iOctet + "] MAX_RANGE_IPV4[" + 224 + "] Over");
+                        SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] iOctet=[" + iOctet + "] MAX_RANGE_IPV4[" + ErrChkConst.MAX_RANGE_IPV4 + "] Over");
                         return bRet;
                     }
                 }
