@@ -735,9 +735,9 @@ namespace SupervisionTool.Commons
                     return true;
                 }
 
-                int num = 0;
+                int iNumber = 0;
                 // A pure integer parses as an IPv4 address, so it is refused here.
-                if (int.TryParse(tstrValue, out num))
+                if (int.TryParse(tstrValue, out iNumber))
                 {
                     return bRet;
                 }
