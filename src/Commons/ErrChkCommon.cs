@@ -18,7 +18,7 @@ namespace SupervisionTool.Commons
     {
         private const string ERRORLOG_STRING = "Error::ErrChkCommon";
         private const string EXCEPTIONLOG_STRING = "Exception::ErrChkCommon";
-        private const string SHARP = "&";
+        private const string AMPERSAND = "&";
         private const string SEPARATOR_STRING = "&&&";
         private const string SEPARATOR_CONVERT_STRING = "#&#";
         private const int MINUS_ONE = -1;
@@ -121,14 +121,14 @@ namespace SupervisionTool.Commons
 
             try
             {
-                if (strValue.StartsWith(SHARP))
+                if (strValue.StartsWith(AMPERSAND))
                 {
                     // 「＆」を含む文字列の不正入力です。
                     strRet = MessageCommon.MsgComErrWithAmpersand;
                     return strRet;
                 }
 
-                if (strValue.EndsWith(SHARP))
+                if (strValue.EndsWith(AMPERSAND))
                 {
                     // 「＆」を含む文字列の不正入力です。
                     strRet = MessageCommon.MsgComErrWithAmpersand;
@@ -232,13 +232,13 @@ namespace SupervisionTool.Commons
                 }
 
                 //＆
-                if (tstrValue.StartsWith(SHARP))
+                if (tstrValue.StartsWith(AMPERSAND))
                 {
                     SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] StartsWith &");
                     return bRet;
                 }
 
-                if (tstrValue.EndsWith(SHARP))
+                if (tstrValue.EndsWith(AMPERSAND))
                 {
                     SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] EndsWith &");
                     return bRet;
@@ -527,15 +527,15 @@ namespace SupervisionTool.Commons
                 }
 
                 //＆
-                if (tstrValue.StartsWith(SHARP))
+                if (tstrValue.StartsWith(AMPERSAND))
                 {
-                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] tstrValue.StartsWith(" + SHARP + ")");
+                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] tstrValue.StartsWith(" + AMPERSAND + ")");
                     return bRet;
                 }
 
-                if (tstrValue.EndsWith(SHARP))
+                if (tstrValue.EndsWith(AMPERSAND))
                 {
-                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] tstrValue.EndsWith(" + SHARP + ")");
+                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] tstrValue.EndsWith(" + AMPERSAND + ")");
                     return bRet;
                 }
 
@@ -621,13 +621,13 @@ namespace SupervisionTool.Commons
                 InputStyleList style = MainDataList.InputStyle[tstrKeyName];
 
                 //＆
-                if (tstrValue.StartsWith(SHARP))
+                if (tstrValue.StartsWith(AMPERSAND))
                 {
                     SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] StartsWith &");
                     return bRet;
                 }
 
-                if (tstrValue.EndsWith(SHARP))
+                if (tstrValue.EndsWith(AMPERSAND))
                 {
                     SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] EndsWith &");
                     return bRet;
