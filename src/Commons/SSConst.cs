@@ -28,8 +28,8 @@ namespace SupervisionTool.Commons
         };
 
         /// <summary>
-        /// IPv4 addresses refused as a host address although their first octet is in 1-223:
-        /// the limited broadcast and "this host" addresses written in full.
+        /// IPv4 addresses never accepted as a host address: the "this host" and limited
+        /// broadcast addresses, written in full.
         /// </summary>
         public static readonly List<string> aryErrorIPv4 = new List<string>()
         {
