@@ -293,8 +293,8 @@ namespace SupervisionTool.Commons
             catch (Exception ex)
             {
 
-                // Exceptions from the file readers, which rethrow, reach the caller here instead
-                // of being turned into a false result.
+                // Each step catches and reports its own exceptions, those of the file readers
+                // too, and gives false; anything that still gets here goes on to the caller.
                 throw ;
 
             }
