@@ -18,7 +18,7 @@ namespace SupervisionTool.Commons
     {
         private const string ERRORLOG_STRING = "Error::ErrChkCommon";
         private const string EXCEPTIONLOG_STRING = "Exception::ErrChkCommon";
-        private const string SHARP = "&";
+        private const string AMPERSAND = "&";
         private const string SEPARATOR_STRING = "&&&";
         private const string SEPARATOR_CONVERT_STRING = "#&#";
         private const int MINUS_ONE = -1;
@@ -121,14 +121,14 @@ namespace SupervisionTool.Commons
 
             try
             {
-                if (strValue.StartsWith(SHARP))
+                if (strValue.StartsWith(AMPERSAND))
                 {
                     // 「＆」を含む文字列の不正入力です。
                     strRet = MessageCommon.MsgComErrWithAmpersand;
                     return strRet;
                 }
 
-                if (strValue.EndsWith(SHARP))
+                if (strValue.EndsWith(AMPERSAND))
                 {
                     // 「＆」を含む文字列の不正入力です。
                     strRet = MessageCommon.MsgComErrWithAmpersand;
@@ -232,13 +232,13 @@ namespace SupervisionTool.Commons
                 }
 
                 //＆
-                if (tstrValue.StartsWith(SHARP))
+                if (tstrValue.StartsWith(AMPERSAND))
                 {
                     SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] StartsWith &");
                     return bRet;
                 }
 
-                if (tstrValue.EndsWith(SHARP))
+                if (tstrValue.EndsWith(AMPERSAND))
                 {
                     SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] EndsWith &");
                     return bRet;
@@ -527,15 +527,15 @@ namespace SupervisionTool.Commons
                 }
 
                 //＆
-                if (tstrValue.StartsWith(SHARP))
+                if (tstrValue.StartsWith(AMPERSAND))
                 {
-                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] tstrValue.StartsWith(" + SHARP + ")");
+                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] tstrValue.StartsWith(" + AMPERSAND + ")");
                     return bRet;
                 }
 
-                if (tstrValue.EndsWith(SHARP))
+                if (tstrValue.EndsWith(AMPERSAND))
                 {
-                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] tstrValue.EndsWith(" + SHARP + ")");
+                    SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] tstrValue.EndsWith(" + AMPERSAND + ")");
                     return bRet;
                 }
 
@@ -621,13 +621,13 @@ namespace SupervisionTool.Commons
                 InputStyleList style = MainDataList.InputStyle[tstrKeyName];
 
                 //＆
-                if (tstrValue.StartsWith(SHARP))
+                if (tstrValue.StartsWith(AMPERSAND))
                 {
                     SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] StartsWith &");
                     return bRet;
                 }
 
-                if (tstrValue.EndsWith(SHARP))
+                if (tstrValue.EndsWith(AMPERSAND))
                 {
                     SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] EndsWith &");
                     return bRet;
@@ -735,9 +735,9 @@ namespace SupervisionTool.Commons
                     return true;
                 }
 
-                int num = 0;
+                int iNumber = 0;
                 // A pure integer parses as an IPv4 address, so it is refused here.
-                if (int.TryParse(tstrValue, out num))
+                if (int.TryParse(tstrValue, out iNumber))
                 {
                     return bRet;
                 }
@@ -984,14 +984,14 @@ namespace SupervisionTool.Commons
                     int iOctet = SSCommon.TryParseInt32(SSCommon.GetArrayItem(list, 0));
                     list = null;
                     // アドレスのオクテット値が０より大きく、224未満なら正しいと判定
-                    if (iOctet > 0 && iOctet < 224 && !SSConst.aryErrorIPv4.Contains(tstrValue))
+                    if (iOctet > 0 && iOctet < ErrChkConst.MAX_RANGE_IPV4 && !SSConst.aryErrorIPv4.Contains(tstrValue))
                     {
                         bRet = true;
                     }
 
                     else
                     {
-                        SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] iOctet=[" + iOctet + "] MAX_RANGE_IPV4[" + 224 + "] Over");
+                        SSCommon.WriteLog(ERRORLOG_STRING + "::" + MethodBase.GetCurrentMethod().Name + "::tstrKeyName:tstrValue=[" + tstrKeyName + COLON + tstrValue + "] iOctet=[" + iOctet + "] MAX_RANGE_IPV4[" + ErrChkConst.MAX_RANGE_IPV4 + "] Over");
                         return bRet;
                     }
                 }
