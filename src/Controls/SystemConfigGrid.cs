@@ -350,7 +350,7 @@ namespace SupervisionTool.Controls
                 {
                     m_InputKey = true;
                 }
-                else if (e.KeyData == (Keys.Control | Keys.V) || (Keys.Space | Keys.Shift | Keys.Back | Keys.MButton | Keys.LButton) == e.KeyData)
+                else if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Insert))
                 {
                     // The edit ends before the range paste, so the editor's text does not overwrite
                     // the pasted cell; Handled keeps the editor from pasting the whole text as well.
@@ -494,7 +494,7 @@ namespace SupervisionTool.Controls
 
                 }
                 // ペースト
-                else if (e.KeyData == (Keys.Control | Keys.V) || (Keys.Space | Keys.Shift | Keys.Back | Keys.MButton | Keys.LButton) == e.KeyData)
+                else if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Insert))
                 {
                     // Handled stops the grid's AutoClipboard from pasting a second time over this
                     // custom paste.
