@@ -796,7 +796,7 @@ namespace SupervisionTool.Controls
                 // 現在のクリップボードのデータを取得
                 IDataObject objClip = Clipboard.GetDataObject();
 
-                ErrChkCommon inputStyle = new ErrChkCommon();
+                ErrChkCommon errChk = new ErrChkCommon();
 
                 // データが存在するかチェック
                 if (!objClip.GetDataPresent(DataFormats.Text))
@@ -977,7 +977,7 @@ namespace SupervisionTool.Controls
                                                 if (SupervisionTool.ConfigFiles.MainDataList.InputStyle.ContainsKey(Cols[j].Name))
                                                 {
                                                     // フォーマットが不正な値は貼り付けない
-                                                    if (!inputStyle.IsStringFormat(Cols[j].Name, arrCols[intCol]))
+                                                    if (!errChk.IsStringFormat(Cols[j].Name, arrCols[intCol]))
                                                     {
                                                         intCol++;
                                                         continue;
