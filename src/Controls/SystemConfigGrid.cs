@@ -342,9 +342,6 @@ namespace SupervisionTool.Controls
         {
             try
             {
-                // カラムヘッダ名
-                string strName = Cols[Col].Name;
-
                 // バックスペースキー
                 if (e.KeyCode == Keys.Back)
                 {
