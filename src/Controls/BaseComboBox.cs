@@ -199,8 +199,8 @@ namespace SupervisionTool.Controls
 
                 // Centres text vertically; for a 20-pixel item with 14-pixel text the offset is
                 // (20 - 14) / 2 = 3.
-                float hase = (float)(e.Bounds.Height - e.Graphics.MeasureString(wkText, fontDraw).Height) / 2;
-                e.Graphics.DrawString(wkText, fontDraw, brushDraw, e.Bounds.X, (float)e.Bounds.Y + hase);
+                float hase = (e.Bounds.Height - e.Graphics.MeasureString(wkText, fontDraw).Height) / 2;
+                e.Graphics.DrawString(wkText, fontDraw, brushDraw, e.Bounds.X, e.Bounds.Y + hase);
 
                 e.DrawFocusRectangle();
             }

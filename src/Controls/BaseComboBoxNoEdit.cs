@@ -118,8 +118,8 @@ namespace SupervisionTool.Controls
                 }
 
                 // Vertical centring: a 20-pixel item with 14-pixel text starts 3 pixels down.
-                float hase = (float)(e.Bounds.Height - e.Graphics.MeasureString(wkText, fontDraw).Height) / 2;
-                e.Graphics.DrawString(wkText, fontDraw, brushDraw, e.Bounds.X, (float)e.Bounds.Y + hase);
+                float hase = (e.Bounds.Height - e.Graphics.MeasureString(wkText, fontDraw).Height) / 2;
+                e.Graphics.DrawString(wkText, fontDraw, brushDraw, e.Bounds.X, e.Bounds.Y + hase);
 
                 e.DrawFocusRectangle();
             }
