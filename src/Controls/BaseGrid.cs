@@ -482,18 +482,18 @@ namespace SupervisionTool.Controls
                 }
 
                 string name = this.Cols[e.Col].Name;
-                var c_ = this.Editor as TextBox;
-                if (c_ != null)
+                var txt = this.Editor as TextBox;
+                if (txt != null)
                 {
                     // PasswordChar is reset for every other column, because the same TextBox
                     // editor is reused across columns.
                     if (name == "BI_ADMIN_PASS")
                     {
-                        c_.PasswordChar = '*';
+                        txt.PasswordChar = '*';
                     }
                     else
                     {
-                        c_.PasswordChar = '\0';
+                        txt.PasswordChar = '\0';
                     }
                 }
             }
