@@ -146,8 +146,8 @@ namespace SupervisionTool.Controls
                 ContextMenuStrip cms = new ContextMenuStrip();
                 cms.Items.Add(SSConstLanguage.LanguageData.ContextCopy, SSCommon.g_ImgCopy);
                 cms.Items.Add(SSConstLanguage.LanguageData.ContextPaste, SSCommon.g_ImgPaste);
-                cms.Items[0].Click += new EventHandler((e, s) => { this.SelectedCopy(); });
-                cms.Items[1].Click += new EventHandler((e, s) => { this.SelectedPaste(); });
+                cms.Items[0].Click += new EventHandler((s, e) => { this.SelectedCopy(); });
+                cms.Items[1].Click += new EventHandler((s, e) => { this.SelectedPaste(); });
                 this.ContextMenuStrip = cms;
 
             }
