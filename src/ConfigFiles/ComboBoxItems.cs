@@ -3,7 +3,7 @@
  * containers with almost no behaviour of their own. ComboBoxItems keeps static lists and
  * dictionaries that are shared across the whole process, and AllClear swaps every one of them for
  * an empty instance. The other classes are instance holders whose properties only read and write a
- * private field. MainDataList in DataList.cs keeps one ConfigurationData as ConfigData and
+ * private field. MainDataList in MainDataList.cs keeps one ConfigurationData as ConfigData and
  * string-keyed dictionaries of DeviceTypeData, InputStyleList, ListHeaderStyle and ListHeaderData,
  * so these objects are reached through those shared statics. InputStyleList is the only class
  * whose constructor fills data: a table of regular-expression patterns keyed by input kind.
