@@ -342,15 +342,12 @@ namespace SupervisionTool.Controls
         {
             try
             {
-                // カラムヘッダ名
-                string strName = Cols[Col].Name;
-
                 // バックスペースキー
                 if (e.KeyCode == Keys.Back)
                 {
                     m_InputKey = true;
                 }
-                else if (e.KeyData == (Keys.Control | Keys.V) || (Keys.Space | Keys.Shift | Keys.Back | Keys.MButton | Keys.LButton) == e.KeyData)
+                else if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Insert))
                 {
                     // The edit ends before the range paste, so the editor's text does not overwrite
                     // the pasted cell; Handled keeps the editor from pasting the whole text as well.
@@ -494,7 +491,7 @@ namespace SupervisionTool.Controls
 
                 }
                 // ペースト
-                else if (e.KeyData == (Keys.Control | Keys.V) || (Keys.Space | Keys.Shift | Keys.Back | Keys.MButton | Keys.LButton) == e.KeyData)
+                else if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Shift | Keys.Insert))
                 {
                     // Handled stops the grid's AutoClipboard from pasting a second time over this
                     // custom paste.
@@ -796,7 +793,7 @@ namespace SupervisionTool.Controls
                 // 現在のクリップボードのデータを取得
                 IDataObject objClip = Clipboard.GetDataObject();
 
-                ErrChkCommon inputStyle = new ErrChkCommon();
+                ErrChkCommon errChk = new ErrChkCommon();
 
                 // データが存在するかチェック
                 if (!objClip.GetDataPresent(DataFormats.Text))
@@ -977,7 +974,7 @@ namespace SupervisionTool.Controls
                                                 if (SupervisionTool.ConfigFiles.MainDataList.InputStyle.ContainsKey(Cols[j].Name))
                                                 {
                                                     // フォーマットが不正な値は貼り付けない
-                                                    if (!inputStyle.IsStringFormat(Cols[j].Name, arrCols[intCol]))
+                                                    if (!errChk.IsStringFormat(Cols[j].Name, arrCols[intCol]))
                                                     {
                                                         intCol++;
                                                         continue;
