@@ -116,9 +116,6 @@ namespace SupervisionTool.Transmissions
 
             try
             {
-                byte[] bytSendMessage = new byte[0];
-                byte[] bytRecieveMessage = new byte[0];
-
                 string strPath = string.Empty;
 
                 // Per-terminal folder: terminal "12" gives ...\Log_OfUser\12\, and the trailing
@@ -220,14 +217,11 @@ namespace SupervisionTool.Transmissions
                 {
                     SSCommon.WriteLog("Debug::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName:strUser=[" + strHostName + ":" + strUser + "]");
 
-                    string url = strHostName;
-                    string user = strUser;
-
                     // The key file id_rsa is read from the exe folder that Program stores; because
                     // it is loaded inside the try, a missing or unreadable key ends as a logged
                     // false.
                     PrivateKeyFile pkf = new PrivateKeyFile(SSCommon.LocalPath(SSCommon.g_ApplicationPath + "\\id_rsa"), "YOUR_KEY_PASSPHRASE");
-                    var conn = new PrivateKeyConnectionInfo(url, 22, user, new[] { pkf });
+                    var conn = new PrivateKeyConnectionInfo(strHostName, 22, strUser, new[] { pkf });
 
 
                     // associate the encryption clear of conn to get the connection supporting aes256-ctr algorithm
@@ -290,11 +284,7 @@ namespace SupervisionTool.Transmissions
                     // The password is masked in the log, while host and user are written plainly.
                     SSCommon.WriteLog("Debug::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName:strUser:strPw=[" + strHostName + ":" + strUser + ":" + "********" + "]");
 
-                    string url = strHostName;
-                    string user = strUser;
-                    string pw = strPw;
-
-                    var conn = new PasswordConnectionInfo(url, 22, user, pw);
+                    var conn = new PasswordConnectionInfo(strHostName, 22, strUser, strPw);
 
                     // associate conn.Encryptions to get aes256-ctr encryption
                     conn.Encryptions.Clear();
