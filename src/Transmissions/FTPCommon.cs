@@ -200,11 +200,11 @@ namespace SupervisionTool.Transmissions
         /// 秘密鍵認証でログをダウンロード
         /// </summary>
         /// <param name="remotePathName"></param>
-        /// <param name="localUploadFilePathName"></param>
+        /// <param name="localDownloadFilePathName"></param>
         /// <param name="strUser"></param>
         /// <param name="strHostName"></param>
         /// <returns></returns>
-        private bool SFTPDownloadFile(string remotePathName, string localUploadFilePathName, string strUser, string strHostName)
+        private bool SFTPDownloadFile(string remotePathName, string localDownloadFilePathName, string strUser, string strHostName)
         {
             // The lock is per instance and shared by both overloads, so downloads through one
             // FTPCommon run one at a time.
@@ -238,9 +238,9 @@ namespace SupervisionTool.Transmissions
                     {
                         sftp.Connect();
 
-                        using (FileStream fs = File.Create(localUploadFilePathName))
+                        using (FileStream fs = File.Create(localDownloadFilePathName))
                         {
-                            SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" +":" + "GetBef" + "[" + remotePathName + "\u2192" + localUploadFilePathName + "]");
+                            SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" +":" + "GetBef" + "[" + remotePathName + "\u2192" + localDownloadFilePathName + "]");
                             // Streams the remote file into the local .gz file, whose folder
                             // DownloadLogFileFTP created.
                             sftp.DownloadFile(remotePathName, fs);
@@ -267,12 +267,12 @@ namespace SupervisionTool.Transmissions
         /// パスワード認証でログをダウンロード
         /// </summary>
         /// <param name="remotePathName"></param>
-        /// <param name="localUploadFilePathName"></param>
+        /// <param name="localDownloadFilePathName"></param>
         /// <param name="strUser"></param>
         /// <param name="strPw"></param>
         /// <param name="strHostName"></param>
         /// <returns></returns>
-        private bool SFTPDownloadFile(string remotePathName, string localUploadFilePathName, string strUser, string strPw, string strHostName)
+        private bool SFTPDownloadFile(string remotePathName, string localDownloadFilePathName, string strUser, string strPw, string strHostName)
         {
             lock (m_LockObject)
             {
@@ -299,9 +299,9 @@ namespace SupervisionTool.Transmissions
                     {
                         sftp.Connect();
 
-                        using (FileStream fs = File.Create(localUploadFilePathName))
+                        using (FileStream fs = File.Create(localDownloadFilePathName))
                         {
-                            SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" + ":" + "GetBef" + "[" + remotePathName + "\u2192" + localUploadFilePathName + "]");
+                            SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" + ":" + "GetBef" + "[" + remotePathName + "\u2192" + localDownloadFilePathName + "]");
                             sftp.DownloadFile(remotePathName, fs);
                             SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" + ":" + "GetAft");
                         }
@@ -358,14 +358,14 @@ namespace SupervisionTool.Transmissions
             }
         }
 
-        public void DeCompressFile(string UnCompFilePathName, string localFilePathName)
+        public void DeCompressFile(string CompFilePathName, string localFilePathName)
         {
             try
             {
-                // The first argument is the compressed file despite its name. File.Create makes or
+                // The first argument is the compressed file. File.Create makes or
                 // truncates the output, and CopyTo expands the whole stream into it. A corrupt
                 // archive throws InvalidDataException, which is rethrown.
-                FileInfo fileToDecompress = new FileInfo(UnCompFilePathName);
+                FileInfo fileToDecompress = new FileInfo(CompFilePathName);
 
                 using (FileStream originalFileStream = fileToDecompress.OpenRead())
                 {
