@@ -229,7 +229,7 @@ namespace SupervisionTool.Transmissions
             try
             {
                 //ヘッダ部作成
-                ByteDate = CreateRequestHeader(tstrTerMsg, "000e");
+                ByteDate = CreateRequestHeader(tstrTerMsg, TransConst.MESSAGETYPE_WARNING_CONFIRM);
             }
             catch (Exception e)
             {
@@ -251,7 +251,7 @@ namespace SupervisionTool.Transmissions
             try
             {
                 //ヘッダ部作成
-                ByteDate = CreateRequestHeader(tstrNum, "0018");
+                ByteDate = CreateRequestHeader(tstrNum, TransConst.MESSAGETYPE_BREAKDOWN_CONFIRM_RESULT);
             }
             catch (Exception e)
             {
@@ -360,7 +360,7 @@ namespace SupervisionTool.Transmissions
                 string PASS = string.Empty;
                 // Type "0018" uses the shared trouble credentials. Any other type looks up the
                 // admin ID and password of the terminal keyed by tstrNum.
-                if (tstrMsgType.Equals("0018"))
+                if (tstrMsgType.Equals(TransConst.MESSAGETYPE_BREAKDOWN_CONFIRM_RESULT))
                 {
                     ID = MainDataList.SupervisionReadOnly.strTroubleID;
                     PASS = MainDataList.SupervisionReadOnly.strTroublePass;
@@ -373,11 +373,11 @@ namespace SupervisionTool.Transmissions
                 }
 
                 //電文種別の追加
-                ByteChange(2, 2, tstrMsgType, ref byteResult);
+                ByteChange(TransConst.MESSAGETYPE_BYTESIZE, 2, tstrMsgType, ref byteResult);
                 //MDSID(ID)
-                ByteChangeString(44, SSCommon.Base64Encode(ID), ref byteResult);
+                ByteChangeString(TransConst.ID_BYTESIZE, SSCommon.Base64Encode(ID), ref byteResult);
                 //MDSPW(パスワード)
-                ByteChangeString(44, SSCommon.Base64Encode(PASS), ref byteResult);
+                ByteChangeString(TransConst.PASS_BYTESIZE, SSCommon.Base64Encode(PASS), ref byteResult);
 
                 //予約
                 string strRyaku = "";
@@ -385,10 +385,10 @@ namespace SupervisionTool.Transmissions
                 //機能種別
                 switch (tstrMsgType)
                 {
-                    case "000e":
+                    case TransConst.MESSAGETYPE_WARNING_CONFIRM:
                         strRyaku = "5E";
                         break;
-                    case "0018":
+                    case TransConst.MESSAGETYPE_BREAKDOWN_CONFIRM_RESULT:
                         strRyaku = "5E";
                         break;
                     default:
@@ -480,7 +480,7 @@ namespace SupervisionTool.Transmissions
                     //総項目数
                     ExecResult[2] = StrIntChangeByte(4, byteMsg);
                     //実行結果コードが正常（0000）で無い場合,戻り値配列作成してexit.
-                    if (!returnResult.Equals("0000"))
+                    if (!returnResult.Equals(TransConst.EXEC_RESULT_SUCCESS))
                     {
                         // On a nonzero result code the method returns a single element: "0001"
                         // stays as it is, while "0002" and "0003" both map to "0002". Any other
@@ -490,12 +490,12 @@ namespace SupervisionTool.Transmissions
                         //結果コードの差異を作成する
                         switch (returnResult)
                         {
-                            case "0001":
-                                returnCode[0] = "0001";
+                            case TransConst.EXEC_RESULT_FAILURE:
+                                returnCode[0] = TransConst.EXEC_RESULT_FAILURE;
                                 return returnCode;
-                            case "0002":
-                            case "0003":
-                                returnCode[0] = "0002";
+                            case TransConst.EXEC_INEQUALITY_IDPW:
+                            case TransConst.EXEC_FAULT_CONFIRM_CANNOTDO:
+                                returnCode[0] = TransConst.EXEC_INEQUALITY_IDPW;
                                 return returnCode;
 
                             default:
@@ -510,7 +510,7 @@ namespace SupervisionTool.Transmissions
                 switch (msgSendType)
                 {
                     case TransConst.MessageType.WarningConfirm:
-                        if (tcpMsgType.Equals("010E"))
+                        if (tcpMsgType.Equals(TransConst.MESSAGETYPE_RESPONSE_WARNING_CONFIRM))
                         {
                             // Byte 8 equal to "01" means the port fields are present. Bytes 9 and
                             // 10 then hold the big-endian count of waiting ports, for example 00
@@ -557,7 +557,7 @@ namespace SupervisionTool.Transmissions
 
                         break;
                     case TransConst.MessageType.BreakdownConfirmResult:
-                        if (tcpMsgType.Equals("0118"))
+                        if (tcpMsgType.Equals(TransConst.MESSAGETYPE_RESPONSE_BREAKDOWN_CONFIRM_RESULT))
                         {
                             // A "0118" reply carries three NUL-padded text fields at byte 8 (64
                             // bytes), byte 72 (44 bytes) and byte 116 (44 bytes). After them come
