@@ -442,7 +442,7 @@ namespace SupervisionTool.Transmissions
             {
                 return 11;
             }
-            return 11 + 16 * (bytRecv[9] << 8 | bytRecv[10]);
+            return 11 + TransConst.IPADRESS_BYTESIZE * (bytRecv[9] << 8 | bytRecv[10]);
         }
 
         /// <summary>
@@ -528,7 +528,7 @@ namespace SupervisionTool.Transmissions
                                         // Each waiting-port entry is 16 bytes wide, starting at
                                         // byte 11, so entry 0 is at 11 and entry 1 is at 27. IPv4
                                         // reads only the first 4 bytes of each entry.
-                                        iWaitAdd = 11 + i * 16;
+                                        iWaitAdd = 11 + i * TransConst.IPADRESS_BYTESIZE;
                                         if (MainDataList.SystemData.Transmission.Equals("IPv4"))
                                         {
                                             // IPv4
@@ -537,7 +537,7 @@ namespace SupervisionTool.Transmissions
                                         else
                                         {
                                             // IPv6
-                                            stringResult = stringResult + "&&&" + StringChangeIPv6(16, iWaitAdd, tmpString);
+                                            stringResult = stringResult + "&&&" + StringChangeIPv6(TransConst.IPADRESS_BYTESIZE, iWaitAdd, tmpString);
                                         }
                                     }
                                 }
@@ -728,13 +728,13 @@ namespace SupervisionTool.Transmissions
             {
                 //結果変数の初期化
                 //メッセージ種別
-                byte[] newbyte = new byte[2];
-                Array.Copy(byteChangeData, newbyte, 2);
-                stringResult = "[" + BitConverter.ToString(newbyte,0,2) + "]";
+                byte[] newbyte = new byte[TransConst.MESSAGETYPE_BYTESIZE];
+                Array.Copy(byteChangeData, newbyte, TransConst.MESSAGETYPE_BYTESIZE);
+                stringResult = "[" + BitConverter.ToString(newbyte,0,TransConst.MESSAGETYPE_BYTESIZE) + "]";
                 stringResult = stringResult.Replace("-", "");
                 
                 //MDSIDは、NULL等がふくまれるため単純にデコードすると不正文字列になる
-                stringResult = stringResult + "[" + Encoding.UTF8.GetString(byteChangeData, 2, 44).Replace("\0", "") + "]";
+                stringResult = stringResult + "[" + Encoding.UTF8.GetString(byteChangeData, TransConst.MESSAGETYPE_BYTESIZE, TransConst.ID_BYTESIZE).Replace("\0", "") + "]";
 
                 //MDSPWは伏せ字で出力する
                 stringResult = stringResult + "[********]";
