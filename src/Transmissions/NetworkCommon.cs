@@ -633,7 +633,7 @@ namespace SupervisionTool.Transmissions
             {
                 // Each element is a two-hex-character byte, so 16 elements give 32 hex characters,
                 // which are then split into eight groups of four.
-                returnIP += SSCommon.TryParseString(strChangeDate[iStep++]);
+                returnIP += strChangeDate[iStep++];
             }
             //IPv6表記に準じて":"で区切る
             returnIP = string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}", returnIP.Substring(0, 4), returnIP.Substring(4, 4),
@@ -646,19 +646,19 @@ namespace SupervisionTool.Transmissions
         /// </summary>
         /// <param name="iSize">参照する要素数</param>
         /// <param name="iStep">開始地点</param>
-        /// <param name="byteChangeDate">変換対象</param>
+        /// <param name="strChangeDate">変換対象</param>
         /// <returns></returns>
-        public static string StringChangePort(int iSize, int iStep, string[] byteChangeDate)
+        public static string StringChangePort(int iSize, int iStep, string[] strChangeDate)
         {
-            string returnIP = string.Empty;
+            string returnPort = string.Empty;
             for (int i = 0; i < iSize; i++)
             {
-                returnIP += System.Convert.ToString(byteChangeDate[iStep++]);
+                returnPort += strChangeDate[iStep++];
             }
             // The hex digits are joined and read as one big-endian number, for example "1F","90"
             // gives "1F90", which is 8080.
-            returnIP = SSCommon.TryParseString(System.Convert.ToInt32(returnIP, 16));
-            return returnIP;
+            returnPort = SSCommon.TryParseString(System.Convert.ToInt32(returnPort, 16));
+            return returnPort;
         }
         #endregion
 
