@@ -728,7 +728,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("220"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_SERVICE_READY))
                     {
                         return blnResult;
                     }
@@ -765,7 +765,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED))
                     {
                         return blnResult;
                     }
@@ -798,7 +798,7 @@ namespace SupervisionTool
                                                                 TransConst.SSLMODE.NO,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("220"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_SERVICE_READY))
                     {
                         return blnResult;
                     }
@@ -838,7 +838,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -850,7 +850,7 @@ namespace SupervisionTool
                                                     sslMode,
                                                     strCommand
                                                     );
-                    if (!strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -863,7 +863,7 @@ namespace SupervisionTool
                                                     strCommand,
                                                     true
                                                     );
-                    if (!strRet.StartsWith("235"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_AUTHENTICATION_SUCCESSFUL))
                     {
                         return blnResult;
                     }
@@ -904,7 +904,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -917,7 +917,7 @@ namespace SupervisionTool
                                                     strCommand,
                                                     true
                                                     );
-                    if (!strRet.StartsWith("235"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_AUTHENTICATION_SUCCESSFUL))
                     {
                         return blnResult;
                     }
@@ -956,7 +956,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED))
                     {
                         return blnResult;
                     }
@@ -994,7 +994,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("251"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_RESPONSE_USER_NOT_LOCAL))
                     {
                         return blnResult;
                     }
@@ -1030,7 +1030,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -1068,7 +1068,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -1101,7 +1101,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("221"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_RESPONSE_SERVICE_CLOSING))
                     {
                         return blnResult;
                     }
