@@ -1588,38 +1588,38 @@ namespace SupervisionTool
                             int     iResult = SSCommon.TryParseInt32(strLines[0].Remove(0, iPosition + "Return=".Length));
                             switch (iResult)
                             {
-                                case 1:
+                                case TransConst.CGI_RES_RETCD_NG:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr1);
                                     break;
-                                case 21:
+                                case TransConst.CGI_RES_RETCD_IDPW:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr2);
                                     break;
-                                case 22:
+                                case TransConst.CGI_RES_RETCD_PARAM:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr3);
                                     break;
-                                case 23:
+                                case TransConst.CGI_RES_RETCD_NON_APPL:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr4);
                                     break;
-                                case 24:
+                                case TransConst.CGI_RES_RETCD_DUPLICATE:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr5);
                                     break;
-                                case 25:
+                                case TransConst.CGI_RES_RETCD_INIT:
                                     SSCommon.MessageError(MessageCommon.MsgErrVdNouseCgi.Replace("[strReplace1]", MessageCommon.MsgErrVdCgiUseCgi).
                                                                                             Replace("[strReplace2]", MessageCommon.MsgErrVdCgiNotUse).
                                                                                             Replace("[strReplace3]", SSConstLanguage.LanguageData.VioDownloadLblDataList));
                                     break;
-                                case 0:
+                                case TransConst.CGI_RES_RETCD_OK:
                                     break;
                                 default:
                                     SSCommon.WriteLog("Error::SMTPCommon::" + MethodBase.GetCurrentMethod().Name + "::iResult=[" + iResult + "] Nothing");
                                     break;
                             }
-                            if (iResult != 0)
+                            if (iResult != TransConst.CGI_RES_RETCD_OK)
                             {
                                 return blnResult;
                             }
