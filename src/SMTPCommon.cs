@@ -1290,7 +1290,7 @@ namespace SupervisionTool
                     var destEnc = System.Text.Encoding.GetEncoding("utf-8");          // Unicode(UTF-8用)
 
                     // base64エンコード
-                    var convBytes = (destEnc.GetBytes(strCode));
+                    var convBytes = destEnc.GetBytes(strCode);
                     string strOut = System.Convert.ToBase64String(convBytes);
 
                     // ヘッダー用にエンコード
@@ -1542,7 +1542,7 @@ namespace SupervisionTool
                             SSCommon.MessageError(MessageCommon.MsgErrTermNothing);
                             break;
                         case WebExceptionStatus.ProtocolError:
-                            SSCommon.MessageError("SMTPCommon", MethodBase.GetCurrentMethod().Name, (Exception)webex);
+                            SSCommon.MessageError("SMTPCommon", MethodBase.GetCurrentMethod().Name, webex);
                             break;
                         default:
                             SSCommon.MessageError(MessageCommon.MsgListDownloadErr);
