@@ -281,8 +281,8 @@ namespace SupervisionTool.Transmissions
                 //SJIS文字列をUTF8文字列に変換
                 strChangeData = utf8.GetString(utf8.GetBytes(strChangeData));
                 // Each pair of hex characters becomes one byte, for example "000e" becomes 00 0E.
-                // The input must have exactly 2×iSize characters, or the index or Substring will
-                // throw.
+                // More than 2×iSize characters, or an odd count, makes the index or Substring
+                // throw; bytes without characters stay 00.
                 for (int j = 0; i < strChangeData.Length; i += iStep, j++)
                 {
                     m_ByteJoinMessage[j] = Convert.ToByte(strChangeData.Substring(i, 2), 16);
@@ -396,8 +396,8 @@ namespace SupervisionTool.Transmissions
                             + "::tstrMsgType=[" + tstrMsgType + "] NoMsgSize");
                         break;
                 }
-                // For an unknown type strRyaku stays empty, so the function-type byte is left out
-                // and the header is one byte short.
+                // For an unknown type strRyaku stays empty, so the function-type byte is left at
+                // 00 and the header keeps its length.
                 ByteChange(1, 2, strRyaku, ref byteResult);
             }
             catch (Exception e)
