@@ -728,7 +728,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("220"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_SERVICE_READY))
                     {
                         return blnResult;
                     }
@@ -765,7 +765,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED))
                     {
                         return blnResult;
                     }
@@ -798,7 +798,7 @@ namespace SupervisionTool
                                                                 TransConst.SSLMODE.NO,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("220"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_SERVICE_READY))
                     {
                         return blnResult;
                     }
@@ -838,7 +838,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -850,7 +850,7 @@ namespace SupervisionTool
                                                     sslMode,
                                                     strCommand
                                                     );
-                    if (!strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -863,7 +863,7 @@ namespace SupervisionTool
                                                     strCommand,
                                                     true
                                                     );
-                    if (!strRet.StartsWith("235"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_AUTHENTICATION_SUCCESSFUL))
                     {
                         return blnResult;
                     }
@@ -904,7 +904,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -917,7 +917,7 @@ namespace SupervisionTool
                                                     strCommand,
                                                     true
                                                     );
-                    if (!strRet.StartsWith("235"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_AUTHENTICATION_SUCCESSFUL))
                     {
                         return blnResult;
                     }
@@ -956,7 +956,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED))
                     {
                         return blnResult;
                     }
@@ -994,7 +994,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("251"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_RESPONSE_USER_NOT_LOCAL))
                     {
                         return blnResult;
                     }
@@ -1030,7 +1030,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -1068,7 +1068,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("3"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_POSITIVE_INTERMEDIATE))
                     {
                         return blnResult;
                     }
@@ -1101,7 +1101,7 @@ namespace SupervisionTool
                                                                 sslMode,
                                                                 strCommand
                                                                 );
-                    if (!strRet.StartsWith("250") && !strRet.StartsWith("221"))
+                    if (!strRet.StartsWith(TransConst.SMTP_RESPONSE_REQUESTED_COMPLETED) && !strRet.StartsWith(TransConst.SMTP_RESPONSE_SERVICE_CLOSING))
                     {
                         return blnResult;
                     }
@@ -1290,7 +1290,7 @@ namespace SupervisionTool
                     var destEnc = System.Text.Encoding.GetEncoding("utf-8");          // Unicode(UTF-8用)
 
                     // base64エンコード
-                    var convBytes = (destEnc.GetBytes(strCode));
+                    var convBytes = destEnc.GetBytes(strCode);
                     string strOut = System.Convert.ToBase64String(convBytes);
 
                     // ヘッダー用にエンコード
@@ -1542,7 +1542,7 @@ namespace SupervisionTool
                             SSCommon.MessageError(MessageCommon.MsgErrTermNothing);
                             break;
                         case WebExceptionStatus.ProtocolError:
-                            SSCommon.MessageError("SMTPCommon", MethodBase.GetCurrentMethod().Name, (Exception)webex);
+                            SSCommon.MessageError("SMTPCommon", MethodBase.GetCurrentMethod().Name, webex);
                             break;
                         default:
                             SSCommon.MessageError(MessageCommon.MsgListDownloadErr);
@@ -1588,38 +1588,38 @@ namespace SupervisionTool
                             int     iResult = SSCommon.TryParseInt32(strLines[0].Remove(0, iPosition + "Return=".Length));
                             switch (iResult)
                             {
-                                case 1:
+                                case TransConst.CGI_RES_RETCD_NG:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr1);
                                     break;
-                                case 21:
+                                case TransConst.CGI_RES_RETCD_IDPW:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr2);
                                     break;
-                                case 22:
+                                case TransConst.CGI_RES_RETCD_PARAM:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr3);
                                     break;
-                                case 23:
+                                case TransConst.CGI_RES_RETCD_NON_APPL:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr4);
                                     break;
-                                case 24:
+                                case TransConst.CGI_RES_RETCD_DUPLICATE:
                                     SSCommon.MessageError(MessageCommon.MsgListDownloadErr +
                                         MessageCommon.MsgListDownloadErr5);
                                     break;
-                                case 25:
+                                case TransConst.CGI_RES_RETCD_INIT:
                                     SSCommon.MessageError(MessageCommon.MsgErrVdNouseCgi.Replace("[strReplace1]", MessageCommon.MsgErrVdCgiUseCgi).
                                                                                             Replace("[strReplace2]", MessageCommon.MsgErrVdCgiNotUse).
                                                                                             Replace("[strReplace3]", SSConstLanguage.LanguageData.VioDownloadLblDataList));
                                     break;
-                                case 0:
+                                case TransConst.CGI_RES_RETCD_OK:
                                     break;
                                 default:
                                     SSCommon.WriteLog("Error::SMTPCommon::" + MethodBase.GetCurrentMethod().Name + "::iResult=[" + iResult + "] Nothing");
                                     break;
                             }
-                            if (iResult != 0)
+                            if (iResult != TransConst.CGI_RES_RETCD_OK)
                             {
                                 return blnResult;
                             }

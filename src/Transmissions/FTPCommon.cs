@@ -116,9 +116,6 @@ namespace SupervisionTool.Transmissions
 
             try
             {
-                byte[] bytSendMessage = new byte[0];
-                byte[] bytRecieveMessage = new byte[0];
-
                 string strPath = string.Empty;
 
                 // Per-terminal folder: terminal "12" gives ...\Log_OfUser\12\, and the trailing
@@ -203,11 +200,11 @@ namespace SupervisionTool.Transmissions
         /// 秘密鍵認証でログをダウンロード
         /// </summary>
         /// <param name="remotePathName"></param>
-        /// <param name="localUploadFilePathName"></param>
+        /// <param name="localDownloadFilePathName"></param>
         /// <param name="strUser"></param>
         /// <param name="strHostName"></param>
         /// <returns></returns>
-        private bool SFTPDownloadFile(string remotePathName, string localUploadFilePathName, string strUser, string strHostName)
+        private bool SFTPDownloadFile(string remotePathName, string localDownloadFilePathName, string strUser, string strHostName)
         {
             // The lock is per instance and shared by both overloads, so downloads through one
             // FTPCommon run one at a time.
@@ -220,14 +217,11 @@ namespace SupervisionTool.Transmissions
                 {
                     SSCommon.WriteLog("Debug::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName:strUser=[" + strHostName + ":" + strUser + "]");
 
-                    string url = strHostName;
-                    string user = strUser;
-
                     // The key file id_rsa is read from the exe folder that Program stores; because
                     // it is loaded inside the try, a missing or unreadable key ends as a logged
                     // false.
                     PrivateKeyFile pkf = new PrivateKeyFile(SSCommon.LocalPath(SSCommon.g_ApplicationPath + "\\id_rsa"), "YOUR_KEY_PASSPHRASE");
-                    var conn = new PrivateKeyConnectionInfo(url, 22, user, new[] { pkf });
+                    var conn = new PrivateKeyConnectionInfo(strHostName, 22, strUser, new[] { pkf });
 
 
                     // associate the encryption clear of conn to get the connection supporting aes256-ctr algorithm
@@ -244,9 +238,9 @@ namespace SupervisionTool.Transmissions
                     {
                         sftp.Connect();
 
-                        using (FileStream fs = File.Create(localUploadFilePathName))
+                        using (FileStream fs = File.Create(localDownloadFilePathName))
                         {
-                            SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" +":" + "GetBef" + "[" + remotePathName + "\u2192" + localUploadFilePathName + "]");
+                            SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" +":" + "GetBef" + "[" + remotePathName + "\u2192" + localDownloadFilePathName + "]");
                             // Streams the remote file into the local .gz file, whose folder
                             // DownloadLogFileFTP created.
                             sftp.DownloadFile(remotePathName, fs);
@@ -273,12 +267,12 @@ namespace SupervisionTool.Transmissions
         /// パスワード認証でログをダウンロード
         /// </summary>
         /// <param name="remotePathName"></param>
-        /// <param name="localUploadFilePathName"></param>
+        /// <param name="localDownloadFilePathName"></param>
         /// <param name="strUser"></param>
         /// <param name="strPw"></param>
         /// <param name="strHostName"></param>
         /// <returns></returns>
-        private bool SFTPDownloadFile(string remotePathName, string localUploadFilePathName, string strUser, string strPw, string strHostName)
+        private bool SFTPDownloadFile(string remotePathName, string localDownloadFilePathName, string strUser, string strPw, string strHostName)
         {
             lock (m_LockObject)
             {
@@ -290,11 +284,7 @@ namespace SupervisionTool.Transmissions
                     // The password is masked in the log, while host and user are written plainly.
                     SSCommon.WriteLog("Debug::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName:strUser:strPw=[" + strHostName + ":" + strUser + ":" + "********" + "]");
 
-                    string url = strHostName;
-                    string user = strUser;
-                    string pw = strPw;
-
-                    var conn = new PasswordConnectionInfo(url, 22, user, pw);
+                    var conn = new PasswordConnectionInfo(strHostName, 22, strUser, strPw);
 
                     // associate conn.Encryptions to get aes256-ctr encryption
                     conn.Encryptions.Clear();
@@ -309,9 +299,9 @@ namespace SupervisionTool.Transmissions
                     {
                         sftp.Connect();
 
-                        using (FileStream fs = File.Create(localUploadFilePathName))
+                        using (FileStream fs = File.Create(localDownloadFilePathName))
                         {
-                            SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" + ":" + "GetBef" + "[" + remotePathName + "\u2192" + localUploadFilePathName + "]");
+                            SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" + ":" + "GetBef" + "[" + remotePathName + "\u2192" + localDownloadFilePathName + "]");
                             sftp.DownloadFile(remotePathName, fs);
                             SSCommon.WriteLog("Commu::" + GetType().Name + "::" + MethodBase.GetCurrentMethod().Name + "::" + "strHostName" + "=[" + strHostName + "]" + ":" + "GetAft");
                         }
@@ -368,14 +358,14 @@ namespace SupervisionTool.Transmissions
             }
         }
 
-        public void DeCompressFile(string UnCompFilePathName, string localFilePathName)
+        public void DeCompressFile(string CompFilePathName, string localFilePathName)
         {
             try
             {
-                // The first argument is the compressed file despite its name. File.Create makes or
+                // The first argument is the compressed file. File.Create makes or
                 // truncates the output, and CopyTo expands the whole stream into it. A corrupt
                 // archive throws InvalidDataException, which is rethrown.
-                FileInfo fileToDecompress = new FileInfo(UnCompFilePathName);
+                FileInfo fileToDecompress = new FileInfo(CompFilePathName);
 
                 using (FileStream originalFileStream = fileToDecompress.OpenRead())
                 {

@@ -229,7 +229,7 @@ namespace SupervisionTool.Transmissions
             try
             {
                 //ヘッダ部作成
-                ByteDate = CreateRequestHeader(tstrTerMsg, "000e");
+                ByteDate = CreateRequestHeader(tstrTerMsg, TransConst.MESSAGETYPE_WARNING_CONFIRM);
             }
             catch (Exception e)
             {
@@ -251,7 +251,7 @@ namespace SupervisionTool.Transmissions
             try
             {
                 //ヘッダ部作成
-                ByteDate = CreateRequestHeader(tstrNum, "0018");
+                ByteDate = CreateRequestHeader(tstrNum, TransConst.MESSAGETYPE_BREAKDOWN_CONFIRM_RESULT);
             }
             catch (Exception e)
             {
@@ -281,8 +281,8 @@ namespace SupervisionTool.Transmissions
                 //SJIS文字列をUTF8文字列に変換
                 strChangeData = utf8.GetString(utf8.GetBytes(strChangeData));
                 // Each pair of hex characters becomes one byte, for example "000e" becomes 00 0E.
-                // The input must have exactly 2×iSize characters, or the index or Substring will
-                // throw.
+                // More than 2×iSize characters, or an odd count, makes the index or Substring
+                // throw; bytes without characters stay 00.
                 for (int j = 0; i < strChangeData.Length; i += iStep, j++)
                 {
                     m_ByteJoinMessage[j] = Convert.ToByte(strChangeData.Substring(i, 2), 16);
@@ -360,7 +360,7 @@ namespace SupervisionTool.Transmissions
                 string PASS = string.Empty;
                 // Type "0018" uses the shared trouble credentials. Any other type looks up the
                 // admin ID and password of the terminal keyed by tstrNum.
-                if (tstrMsgType.Equals("0018"))
+                if (tstrMsgType.Equals(TransConst.MESSAGETYPE_BREAKDOWN_CONFIRM_RESULT))
                 {
                     ID = MainDataList.SupervisionReadOnly.strTroubleID;
                     PASS = MainDataList.SupervisionReadOnly.strTroublePass;
@@ -373,11 +373,11 @@ namespace SupervisionTool.Transmissions
                 }
 
                 //電文種別の追加
-                ByteChange(2, 2, tstrMsgType, ref byteResult);
+                ByteChange(TransConst.MESSAGETYPE_BYTESIZE, 2, tstrMsgType, ref byteResult);
                 //MDSID(ID)
-                ByteChangeString(44, SSCommon.Base64Encode(ID), ref byteResult);
+                ByteChangeString(TransConst.ID_BYTESIZE, SSCommon.Base64Encode(ID), ref byteResult);
                 //MDSPW(パスワード)
-                ByteChangeString(44, SSCommon.Base64Encode(PASS), ref byteResult);
+                ByteChangeString(TransConst.PASS_BYTESIZE, SSCommon.Base64Encode(PASS), ref byteResult);
 
                 //予約
                 string strRyaku = "";
@@ -385,10 +385,10 @@ namespace SupervisionTool.Transmissions
                 //機能種別
                 switch (tstrMsgType)
                 {
-                    case "000e":
+                    case TransConst.MESSAGETYPE_WARNING_CONFIRM:
                         strRyaku = "5E";
                         break;
-                    case "0018":
+                    case TransConst.MESSAGETYPE_BREAKDOWN_CONFIRM_RESULT:
                         strRyaku = "5E";
                         break;
                     default:
@@ -396,8 +396,8 @@ namespace SupervisionTool.Transmissions
                             + "::tstrMsgType=[" + tstrMsgType + "] NoMsgSize");
                         break;
                 }
-                // For an unknown type strRyaku stays empty, so the function-type byte is left out
-                // and the header is one byte short.
+                // For an unknown type strRyaku stays empty, so the function-type byte is left at
+                // 00 and the header keeps its length.
                 ByteChange(1, 2, strRyaku, ref byteResult);
             }
             catch (Exception e)
@@ -442,7 +442,7 @@ namespace SupervisionTool.Transmissions
             {
                 return 11;
             }
-            return 11 + 16 * (bytRecv[9] << 8 | bytRecv[10]);
+            return 11 + TransConst.IPADRESS_BYTESIZE * (bytRecv[9] << 8 | bytRecv[10]);
         }
 
         /// <summary>
@@ -480,7 +480,7 @@ namespace SupervisionTool.Transmissions
                     //総項目数
                     ExecResult[2] = StrIntChangeByte(4, byteMsg);
                     //実行結果コードが正常（0000）で無い場合,戻り値配列作成してexit.
-                    if (!returnResult.Equals("0000"))
+                    if (!returnResult.Equals(TransConst.EXEC_RESULT_SUCCESS))
                     {
                         // On a nonzero result code the method returns a single element: "0001"
                         // stays as it is, while "0002" and "0003" both map to "0002". Any other
@@ -490,12 +490,12 @@ namespace SupervisionTool.Transmissions
                         //結果コードの差異を作成する
                         switch (returnResult)
                         {
-                            case "0001":
-                                returnCode[0] = "0001";
+                            case TransConst.EXEC_RESULT_FAILURE:
+                                returnCode[0] = TransConst.EXEC_RESULT_FAILURE;
                                 return returnCode;
-                            case "0002":
-                            case "0003":
-                                returnCode[0] = "0002";
+                            case TransConst.EXEC_INEQUALITY_IDPW:
+                            case TransConst.EXEC_FAULT_CONFIRM_CANNOTDO:
+                                returnCode[0] = TransConst.EXEC_INEQUALITY_IDPW;
                                 return returnCode;
 
                             default:
@@ -510,7 +510,7 @@ namespace SupervisionTool.Transmissions
                 switch (msgSendType)
                 {
                     case TransConst.MessageType.WarningConfirm:
-                        if (tcpMsgType.Equals("010E"))
+                        if (tcpMsgType.Equals(TransConst.MESSAGETYPE_RESPONSE_WARNING_CONFIRM))
                         {
                             // Byte 8 equal to "01" means the port fields are present. Bytes 9 and
                             // 10 then hold the big-endian count of waiting ports, for example 00
@@ -528,7 +528,7 @@ namespace SupervisionTool.Transmissions
                                         // Each waiting-port entry is 16 bytes wide, starting at
                                         // byte 11, so entry 0 is at 11 and entry 1 is at 27. IPv4
                                         // reads only the first 4 bytes of each entry.
-                                        iWaitAdd = 11 + i * 16;
+                                        iWaitAdd = 11 + i * TransConst.IPADRESS_BYTESIZE;
                                         if (MainDataList.SystemData.Transmission.Equals("IPv4"))
                                         {
                                             // IPv4
@@ -537,7 +537,7 @@ namespace SupervisionTool.Transmissions
                                         else
                                         {
                                             // IPv6
-                                            stringResult = stringResult + "&&&" + StringChangeIPv6(16, iWaitAdd, tmpString);
+                                            stringResult = stringResult + "&&&" + StringChangeIPv6(TransConst.IPADRESS_BYTESIZE, iWaitAdd, tmpString);
                                         }
                                     }
                                 }
@@ -557,7 +557,7 @@ namespace SupervisionTool.Transmissions
 
                         break;
                     case TransConst.MessageType.BreakdownConfirmResult:
-                        if (tcpMsgType.Equals("0118"))
+                        if (tcpMsgType.Equals(TransConst.MESSAGETYPE_RESPONSE_BREAKDOWN_CONFIRM_RESULT))
                         {
                             // A "0118" reply carries three NUL-padded text fields at byte 8 (64
                             // bytes), byte 72 (44 bytes) and byte 116 (44 bytes). After them come
@@ -633,7 +633,7 @@ namespace SupervisionTool.Transmissions
             {
                 // Each element is a two-hex-character byte, so 16 elements give 32 hex characters,
                 // which are then split into eight groups of four.
-                returnIP += SSCommon.TryParseString(strChangeDate[iStep++]);
+                returnIP += strChangeDate[iStep++];
             }
             //IPv6表記に準じて":"で区切る
             returnIP = string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}", returnIP.Substring(0, 4), returnIP.Substring(4, 4),
@@ -646,19 +646,19 @@ namespace SupervisionTool.Transmissions
         /// </summary>
         /// <param name="iSize">参照する要素数</param>
         /// <param name="iStep">開始地点</param>
-        /// <param name="byteChangeDate">変換対象</param>
+        /// <param name="strChangeDate">変換対象</param>
         /// <returns></returns>
-        public static string StringChangePort(int iSize, int iStep, string[] byteChangeDate)
+        public static string StringChangePort(int iSize, int iStep, string[] strChangeDate)
         {
-            string returnIP = string.Empty;
+            string returnPort = string.Empty;
             for (int i = 0; i < iSize; i++)
             {
-                returnIP += System.Convert.ToString(byteChangeDate[iStep++]);
+                returnPort += strChangeDate[iStep++];
             }
             // The hex digits are joined and read as one big-endian number, for example "1F","90"
             // gives "1F90", which is 8080.
-            returnIP = SSCommon.TryParseString(System.Convert.ToInt32(returnIP, 16));
-            return returnIP;
+            returnPort = SSCommon.TryParseString(System.Convert.ToInt32(returnPort, 16));
+            return returnPort;
         }
         #endregion
 
@@ -728,13 +728,13 @@ namespace SupervisionTool.Transmissions
             {
                 //結果変数の初期化
                 //メッセージ種別
-                byte[] newbyte = new byte[2];
-                Array.Copy(byteChangeData, newbyte, 2);
-                stringResult = "[" + BitConverter.ToString(newbyte,0,2) + "]";
+                byte[] newbyte = new byte[TransConst.MESSAGETYPE_BYTESIZE];
+                Array.Copy(byteChangeData, newbyte, TransConst.MESSAGETYPE_BYTESIZE);
+                stringResult = "[" + BitConverter.ToString(newbyte,0,TransConst.MESSAGETYPE_BYTESIZE) + "]";
                 stringResult = stringResult.Replace("-", "");
                 
                 //MDSIDは、NULL等がふくまれるため単純にデコードすると不正文字列になる
-                stringResult = stringResult + "[" + Encoding.UTF8.GetString(byteChangeData, 2, 44).Replace("\0", "") + "]";
+                stringResult = stringResult + "[" + Encoding.UTF8.GetString(byteChangeData, TransConst.MESSAGETYPE_BYTESIZE, TransConst.ID_BYTESIZE).Replace("\0", "") + "]";
 
                 //MDSPWは伏せ字で出力する
                 stringResult = stringResult + "[********]";
