@@ -175,7 +175,7 @@ namespace SupervisionTool.Displays
                             // Result codes 0001 to 0003 end the check with a "b" verdict, and the
                             // part fields are left as they are. These codes are handled the same
                             // for both station types.
-                            if ("0002" == strResultCode || "0001" == strResultCode || "0003" == strResultCode)
+                            if (TransConst.EXEC_INEQUALITY_IDPW == strResultCode || TransConst.EXEC_RESULT_FAILURE == strResultCode || TransConst.EXEC_FAULT_CONFIRM_CANNOTDO == strResultCode)
                             {
                                 strSubState = "2";
                                 strResultType = "b";
