@@ -668,7 +668,7 @@ namespace SupervisionTool.Displays
                 // read as a literal character and not as a range.
                 string checkString = @"^[0-9A-Za-z.-]+$";
                 // 削除できるように、バックスペースキー入力は制限しない
-                if (e.KeyChar != (char)8 && !Regex.IsMatch(iChar, checkString))
+                if (e.KeyChar != (char)Keys.Back && !Regex.IsMatch(iChar, checkString))
                 {
                     e.Handled = true;
                 }
@@ -690,7 +690,7 @@ namespace SupervisionTool.Displays
                 // the set and are blocked.
                 string checkString = @"^[a-zA-Z0-9""!#$%&*./?^_`{|}~+=-]+$";
                 // 削除できるように、バックスペースキー入力は制限しない
-                if (e.KeyChar != (char)8 && !Regex.IsMatch(iChar, checkString))
+                if (e.KeyChar != (char)Keys.Back && !Regex.IsMatch(iChar, checkString))
                 {
                     e.Handled = true;
                 }
@@ -712,7 +712,7 @@ namespace SupervisionTool.Displays
                 // digits, that is every printable ASCII character except space, plus ¥.
                 string checkString = @"^[a-zA-Z0-9!-/:-@¥[-`{-~]+$";
                 // 削除できるように、バックスペースキー入力は制限しない
-                if (e.KeyChar != (char)8 && !Regex.IsMatch(iChar, checkString))
+                if (e.KeyChar != (char)Keys.Back && !Regex.IsMatch(iChar, checkString))
                 {
                     e.Handled = true;
                 }
@@ -733,7 +733,7 @@ namespace SupervisionTool.Displays
                 if (('0' > e.KeyChar || e.KeyChar > '9'))
                 {
                     //削除できるように、バックスペースキー入力は制限しない
-                    if (e.KeyChar != (char)8)
+                    if (e.KeyChar != (char)Keys.Back)
                     {
                         e.Handled = true;
                     }
