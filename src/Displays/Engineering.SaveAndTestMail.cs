@@ -83,19 +83,19 @@ namespace SupervisionTool.Displays
                 if (this.rbLineUnAutomaticWatch.Checked)
                 {
                     //無し
-                    MainDataList.ConfigData.LineWatchType = 0;
+                    MainDataList.ConfigData.LineWatchType = (int)SSCommon.WatchType.UnautomaticWatch;
 
                 }
                 else if (this.rbLineFixedTimeWatch.Checked)
                 {
                     //定時
-                    MainDataList.ConfigData.LineWatchType = 1;
+                    MainDataList.ConfigData.LineWatchType = (int)SSCommon.WatchType.FixedTimeWach;
 
                 }
                 else if (this.rbLineCycleWatch.Checked)
                 {
                     //周期
-                    MainDataList.ConfigData.LineWatchType = 2;
+                    MainDataList.ConfigData.LineWatchType = (int)SSCommon.WatchType.CycleWatch;
 
                 }
                 else
@@ -120,19 +120,19 @@ namespace SupervisionTool.Displays
                 if (this.rbTroubleUnAutomaticWatch.Checked)
                 {
                     //無し
-                    MainDataList.ConfigData.TroubleWatchType = 0;
+                    MainDataList.ConfigData.TroubleWatchType = (int)SSCommon.WatchType.UnautomaticWatch;
 
                 }
                 else if (this.rbTroubleFixedTimeWatch.Checked)
                 {
                     //定時
-                    MainDataList.ConfigData.TroubleWatchType = 1;
+                    MainDataList.ConfigData.TroubleWatchType = (int)SSCommon.WatchType.FixedTimeWach;
 
                 }
                 else if (this.rbTroubleCycleWatch.Checked)
                 {
                     //周期
-                    MainDataList.ConfigData.TroubleWatchType = 2;
+                    MainDataList.ConfigData.TroubleWatchType = (int)SSCommon.WatchType.CycleWatch;
 
                 }
                 else
