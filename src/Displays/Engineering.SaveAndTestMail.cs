@@ -778,7 +778,6 @@ namespace SupervisionTool.Displays
                 // ErrChkCommon.IsInputItem takes a key naming the field's rule plus the text, and
                 // returns false when the text is rejected.
                 ErrChkCommon cls = new ErrChkCommon();
-                char[] fraudString = SSCommon.g_FraudStrings;
                 // 文字数ﾁｪｯｸ用
                 bool strLength = false;
 
