@@ -818,10 +818,9 @@ namespace SupervisionTool.Displays
             bool ret = true;
             try
             {
-                string strMsg = MessageCommon.MsgTrans;
                 // m_Form is a single field shared by every call. That works only because the calls
                 // run one after another, and each one waits for its own dialog to close.
-                m_Form = SSCommon.CreateShowDialog(strMsg);
+                m_Form = SSCommon.CreateShowDialog(MessageCommon.MsgTrans);
                 m_blnTestMailSent = false;
 
                 // The worker thread is started before ShowDialog. ShowDialog blocks this method
