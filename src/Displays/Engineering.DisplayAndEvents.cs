@@ -750,7 +750,7 @@ namespace SupervisionTool.Displays
         #region デザイナー生成部品のコントロールイベント
 
         /// <summary>
-        /// This screen is expected to be an MDI child of MainDisplay. If it is not, the cast throws
+        /// This screen is expected to be an MDI child of Parent. If it is not, the cast throws
         /// and the error is shown through MessageError.
         /// </summary>
         private void btnMainReturn_Click(object sender, EventArgs e)
