@@ -411,8 +411,7 @@ namespace SupervisionTool.Dialogs {
 
                     // システム設定ファイルのパス変更
                     SSCommon.g_LoadSystemDirectry = tmpFilePath;
-                    var newFileDir = @"\SystemData\" + (this.txtSysName.Text);
-                    MainDataList.SupervisionData.strLastSessionRelativePath = newFileDir;
+                    MainDataList.SupervisionData.strLastSessionRelativePath = @"\SystemData\" + this.txtSysName.Text;
                 } else {
                     tmpFilePath = SSCommon.g_ProgramDataPath + MainDataList.SupervisionData.strLastSessionRelativePath;   // 変更前のシステム設定ファイルが書き込まれたフォルダ
                     tmpFilePath = Path.GetDirectoryName(SSCommon.LocalPath(tmpFilePath));   // 変更前のシステム名を含まないファイルパス
