@@ -484,7 +484,6 @@ namespace SupervisionTool.Dialogs {
         /// </summary>
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SupervisionToolSetting));
             this.lblSetting = new System.Windows.Forms.Label();
             this.rctTitle = new Microsoft.VisualBasic.PowerPacks.RectangleShape();
             this.shcTitle = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
